@@ -1,0 +1,64 @@
+namespace Interop
+{
+    using System;
+    using System.ComponentModel;
+    using System.Runtime.InteropServices;
+    using System.Windows.Forms;
+
+    public sealed partial class DashboardPanel : System.Windows.Forms.UserControl
+    {
+        private void OnWorkerCompleted(object e, System.ComponentModel.RunWorkerCompletedEventArgs h)
+        {
+            if (h.Error == null)
+            {
+                this.statusLabel.Text = StringResources.GetString(32806);
+            }
+            else
+            {
+                this.statusLabel.Text = StringResources.GetString(32857);
+            }
+            // Progress resets on both success and failure so the next job starts from zero.
+            this.progressBar.Value = 0;
+            // Clearing this flag before enabling controls lets OnTabSelecting allow tab changes
+            // again.
+            this.isWorking = false;
+            this.SetControlsEnabled(true);
+        }
+
+        private void OnTabSelecting(object e, System.Windows.Forms.TabControlCancelEventArgs h)
+        {
+            // A switch is refused while either a job runs or a burn window holds the lock.
+            if (this.tabSwitchLocked || this.isWorking)
+            {
+                h.Cancel = true;
+            }
+        }
+
+        private void OnTemplateChanged(object e, System.EventArgs h)
+        {
+            // The cast throws if the combo holds anything other than ExportMode.
+            this.selectedTemplate = (ExportMode)this.templateCombo.SelectedItem;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            // Native objects are released on every Dispose call, including the finalizer path, and
+            // before the child controls are disposed, while the combo's items are still readable.
+            if (this.fileCombo != null && !this.fileCombo.IsDisposed)
+            {
+                foreach (Snapshot item in this.fileCombo.Items)
+                {
+                    if (item != null)
+                    {
+                        Marshal.ReleaseComObject(item);
+                    }
+                }
+            }
+            if (disposing && this.components != null)
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

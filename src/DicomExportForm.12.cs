@@ -1,0 +1,286 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
+
+
+namespace Interop
+{
+    public sealed partial class DicomExportForm : KryptonForm
+    {
+        #region Methods
+
+        /// <summary>
+        /// Sums the size column of the selected rows and shows it on the header. Any failure is
+        /// swallowed, and the header then keeps its previous text. An empty selection shows a total
+        /// of 0.
+        /// </summary>
+        private void UpdateHeaderTotal(KryptonDataGridView e, KryptonHeader h)
+        {
+            try
+            {
+                long total = 0;
+                // The column suffix is the character at index 4 of the grid's Name. A name shorter
+                // than five characters throws, so nothing is updated.
+                string gridSuffix = e.Name.Substring(4, 1);
+                foreach (DataGridViewRow row in e.SelectedRows)
+                {
+                    // Each cell value must be integer text. A null or non-numeric cell abandons
+                    // the whole sum.
+                    total += long.Parse(row.Cells[string.Concat(StringResources.GetString(11299), gridSuffix)].Value.ToString());
+                }
+                h.Values.Description = FormatSize(total, 3);
+            }
+            catch { }
+        }
+
+        private void OnPrimaryGridMouseDown(object e, MouseEventArgs h)
+        {
+            if (h.Button == MouseButtons.Left)
+            {
+                // RowIndex is -1 over headers or empty space, so a drag starts only over a row.
+                DataGridView.HitTestInfo hitTest = previewGrid.HitTest(h.X, h.Y);
+                if (hitTest.RowIndex > -1)
+                {
+                    // DoDragDrop does not return until the drop completes or is cancelled.
+                    DragDropEffects effect = previewGrid.DoDragDrop(previewGrid.SelectedRows, DragDropEffects.Copy);
+                }
+                dragRowIndex = 1;
+            }
+        }
+        private void OnPrimaryGridMouseMove(object e, MouseEventArgs h)
+        {
+        }
+        private void OnPrimaryGridMouseUp(object e, MouseEventArgs h)
+        {
+            dragRowIndex = -1;
+            this.Cursor = Cursors.Default;
+        }
+        private void OnGridDragEnter(object e, DragEventArgs h)
+        {
+            h.Effect = DragDropEffects.Copy;
+        }
+        private void OnGridDragDrop(object e, DragEventArgs h)
+        {
+            dragRowIndex = -1;
+            this.Cursor = Cursors.Default;
+            if (previewGrid.SelectedRows.Count == 0) return;
+
+            previewGrid.SelectedRows.OfType<DataGridViewRow>().Where(row => true).ToList().ForEach(SelectGridRow);
+        }
+        private Cursor CreateDragCursor()
+        {
+            Cursor dragCursor = null;
+
+            // This is the 1-based position of the current row among the displayed rows. With
+            // current row 7 and first displayed row 5, it is 3.
+            int rowCount = previewGrid.CurrentRow.Index - previewGrid.FirstDisplayedScrollingRowIndex + 1;
+            var formLeft = this.Location.X;
+            var gridLeft = previewGrid.Location.X;
+            // For example, form X 100, grid X 12 and row header width 41 give 158.
+            var screenX = formLeft + gridLeft + previewGrid.RowHeadersWidth + 5;
+            var formTop = this.Location.Y;
+            var gridTop = previewGrid.Location.Y;
+            // For example, a header height of 25 and a row height of 22 with rowCount 3 give 25 +
+            // 66 + 1 = 92 below the form and grid tops.
+            var screenY = formTop + gridTop + previewGrid.ColumnHeadersHeight + previewGrid.CurrentRow.Height * rowCount + 1;
+
+            Bitmap bitmap = new Bitmap(previewGrid.Width - previewGrid.RowHeadersWidth, previewGrid.CurrentRow.Height);
+
+            Graphics graphics = Graphics.FromImage(bitmap);
+
+            // This copies whatever is on screen at that spot, including any window covering the
+            // grid.
+            graphics.CopyFromScreen(screenX, screenY, 0, 0, new Size(bitmap.Width, previewGrid.CurrentRow.Height));
+
+            // The icon is taken before the bitmap is disposed below.
+            dragCursor = new Cursor(bitmap.GetHicon());
+
+            graphics.Dispose();
+            bitmap.Dispose();
+            return dragCursor;
+        }
+
+        private void SelectAllVisibleRows(object e, EventArgs h)
+        {
+            previewGrid.Rows.OfType<DataGridViewRow>().Where(row => row.Index < 10).ToList().ForEach(SelectGridRowDuplicate);
+        }
+        private void OnRowsChanged(object e, EventArgs h)
+        {
+            bool valid = ValidateAndSave();
+        }
+        private void OnModeChanged(object e, EventArgs h)
+        {
+            // Non-numeric text throws here, before ValidateAndSave runs.
+            idleThreshold = Int32.Parse(modeComboBox.Text);
+            bool valid = ValidateAndSave();
+        }
+        private void UpdateDetailVisibility(object e, EventArgs h)
+        {
+            if (deviceComboBox.SelectedIndex == 0 || deviceComboBox.SelectedIndex == 1)
+            {
+                helpLink.Visible = detailLabel.Visible = defaultComboBox.Visible = true;
+            }
+            else
+            {
+                helpLink.Visible = defaultComboBox.Visible = detailLabel.Visible = false;
+            }
+        }
+        private void OnPathSelected(object e, EventArgs h)
+        {
+            // The first piece of the item text, split on the resource characters, must be a code
+            // page number that GetEncoding accepts.
+            encoding = Encoding.GetEncoding(Int32.Parse(colorModeCombo.SelectedItem.ToString().Split(StringResources.GetString(7225).ToCharArray())[0]));
+        }
+        private void OnTypeDialogClicked(object e, EventArgs h)
+        {
+            DialogResult result = new SearchForm(deviceComboBox.SelectedIndex).ShowDialog();
+        }
+        private void RefreshControlStates(object e, EventArgs h)
+        {
+            this.actionButton.Visible = !this.toggleCheckBox.Checked;
+            this.browserPanel.Controls.OfType<WebBrowser>().ToList().ForEach(SetViewerEnabled);
+
+            if (!toggleCheckBox.Checked)
+            {
+                helpLabel.Visible = modeComboBox.Visible = moveLabel.Visible = moveUpButton.Visible = false;
+
+                this.destinationHeader.Values.Heading = StringResources.GetString(11547);
+                AppendLog(StringResources.GetString(11654));
+                AppendLog(StringResources.GetString(11773));
+            }
+            else
+            {
+                helpLabel.Visible = modeComboBox.Visible = true;
+
+                this.destinationHeader.Values.Heading = StringResources.GetString(11935);
+            }
+            this.actionButtonSpec.Visible = previewGrid.Rows.Count > 0 && !toggleCheckBox.Checked;
+            bool valid = ValidateAndSave();
+        }
+        private void OnEnabledChanged(object e, EventArgs h)
+        {
+            bool valid = ValidateAndSave();
+        }
+        private void OnStopClicked(object e, EventArgs h)
+        {
+            toggleCheckBox.Checked = false;
+
+            if (backgroundTimer != null)
+            {
+                // The stop is logged only if Dispose did not throw.
+                try
+                {
+                    backgroundTimer.Dispose();
+                    AppendLog(StringResources.GetString(12022));
+                }
+                catch { }
+            }
+            Dispatch(31, new string[] { "" });
+        }
+        private void OnAutoRefreshCheck(object e, EventArgs h)
+        {
+            // Settings are reloaded and monitoring restarted only when validation passes.
+            if (ValidateAndSave())
+            {
+                ReloadSettings();
+                RestartMonitoring();
+            }
+        }
+        private void OnMinimizeToTray(object e, EventArgs h)
+        {
+            if (startupCheckBox.Checked)
+            {
+                this.Visible = false;
+                this.showMenuItem.Text = StringResources.GetString(12077);
+                trayIcon.ShowBalloonTip(4000, StringResources.GetString(12086), StringResources.GetString(12107), ToolTipIcon.Info);
+            }
+        }
+        private void OnAboutClicked(object e, EventArgs h)
+        {
+            try
+            {
+                DialogResult result = new LicenseActivationForm().ShowDialog();
+            }
+            catch { }
+        }
+        private void ToggleTrayVisibility(object e, EventArgs h)
+        {
+            // The menu text doubles as the visibility state. It must match the texts set at 194
+            // and 200.
+            if (this.showMenuItem.Text == StringResources.GetString(12281))
+            {
+                this.Visible = false;
+                this.showMenuItem.Text = StringResources.GetString(12077);
+            }
+            else
+            {
+                this.Visible = true;
+                this.Activate();
+                this.showMenuItem.Text = StringResources.GetString(12281);
+                // Unchecking this stops OnMinimizeToTray from hiding the window again until it is
+                // rechecked.
+                startupCheckBox.Checked = false;
+            }
+        }
+        private void OnHelpClicked(object e, EventArgs h)
+        {
+            Application.Restart();
+        }
+        private void OnTrayToggleClicked(object e, EventArgs h)
+        {
+            ToggleTrayVisibility(e, h);
+        }
+        private void OnSelectionChanged(object e, EventArgs h)
+        {
+            if (destinationGrid.SelectedRows.Count == 0)
+            {
+                AppendLog(StringResources.GetString(12290));
+                AppendLog(StringResources.GetString(12357));
+            }
+            else { StartBurn(); }
+        }
+        private void ResetState(object e, EventArgs h)
+        {
+            if (backgroundTimer != null)
+            {
+                try
+                {
+                    backgroundTimer.Dispose();
+                }
+                catch { }
+            }
+            this.pollTimer.Enabled = false;
+            this.pollTimer.Stop();
+            lastMessage = "";
+            Dispatch(30, new string[] { StringResources.GetString(624) });
+            AppendLog(StringResources.GetString(12553));
+            Dispatch(31, new string[] { "" });
+        }
+        private void RefreshCacheSelection()
+        {
+            if (dataSource.Sections.Count > 0)
+            {
+                // SelectedIndex must be within Sections. The cast yields null for a section that
+                // is not PageSettings.
+                progressState = dataSource.Sections[formatBox.SelectedIndex] as PageSettings;
+                this.aeTitleSelectorView.Bind(progressState, keyText);
+
+                this.applyButton2.Enabled = true;
+            }
+            else
+            {
+                progressState = null;
+                this.applyButton2.Enabled = false;
+                // Binding null clears the previous layout from the view.
+                this.aeTitleSelectorView.Bind(null, keyText);
+            }
+        }
+
+        #endregion Methods
+
+
+    }
+}

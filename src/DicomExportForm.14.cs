@@ -1,0 +1,219 @@
+using System;  
+using System.Diagnostics;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using System.IO;
+using System.Threading;
+using ComponentFactory.Krypton.Toolkit;
+using ClearCanvas.Dicom;
+using System.Resources;
+
+
+namespace Interop
+{
+    public sealed partial class DicomExportForm : KryptonForm
+    {
+        private void ScanDevices()
+        { 
+            Thread.Sleep(500);
+			deviceRefreshed = true;
+			deviceTree.Nodes.Clear();
+			string savedDevice = IniFile.ReadIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(13449), "");
+			int deviceNumber = 1;
+			ProcessTree processTree = new ProcessTree();
+			TreeNode rootNode = deviceTree.Nodes.Add(StringResources.GetString(13484));
+			// Only drives that are ready and are removable or CD-ROM are listed. Each node's key
+			// is the drive's root path.
+			foreach (DriveInfo drive in DriveInfo.GetDrives().Where(d => d.IsReady).Where(d => d.DriveType == DriveType.Removable || d.DriveType == DriveType.CDRom))
+			{
+				try
+				{
+					// FirstOrDefault yields null when no burner node's path root matches this
+					// drive's root.
+					NodeBase device = processTree.GetNodes().Where(node => DriveUtilities.Paths.GetRoot(node.DevicePath) == Path.GetPathRoot(drive.RootDirectory.FullName)).FirstOrDefault();
+					TreeNode deviceNode = rootNode.Nodes.Add(drive.RootDirectory.FullName, string.Concat(StringResources.GetString(13517), deviceNumber, StringResources.GetString(6709), drive.Name));
+					// The number grows only after a node is added, so labels stay consecutive
+					// among listed drives.
+					deviceNumber += 1;
+					deviceNode.Tag = device;
+					// This compares against the same executable path that OnSaveClicked writes, so
+					// the last saved device is selected again on each scan.
+					if (savedDevice == ((ProcessNode)device).ExecutablePath())
+                    {
+						deviceTree.SelectedNode = deviceNode;
+						GetSelectedDevice = device;
+						deviceTree.Focus();
+					}
+				}
+				catch
+				{
+				}
+            }
+			deviceTree.EndUpdate();
+			deviceRefreshed = false;
+		}
+
+		NodeBase GetSelectedDevice
+		{
+			get { return selectedDevice; }
+			set { selectedDevice = value; }
+		}
+        
+        private void OnSaveClicked(object e, EventArgs h)
+		{
+			if (GetSelectedDevice == null)
+			{ 
+				DialogResult result = MessageBox.Show(this, StringResources.GetString(13526));
+            }
+			else
+			{
+				// This is the same section and key that ScanDevices reads back.
+				IniFile.WriteIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(13449), ((ProcessNode)GetSelectedDevice).ExecutablePath());
+				deviceTree.Focus();
+			}
+		}
+		private void OnNoOpClicked(object e, EventArgs h)
+		{
+			
+		}
+		private void OnDeviceSelected(object e, TreeViewEventArgs args)
+        {
+			// The root node has no NodeBase tag, so selecting it dispatches nothing.
+			if (deviceTree.SelectedNode != null && deviceTree.SelectedNode.Tag is NodeBase)
+            {
+				Dispatch(81, new string[] { "" });				
+			}
+		}
+        private void OnHelpClicked2(object e, EventArgs h)
+        {
+			DialogResult result = new MainForm(new OptionsCallback(Dispatch)).ShowDialog(this);
+			// The options dialog is modal, so items are reloaded only after it closes.
+			InitializeItems();
+            AppendLog(StringResources.GetString(13662));
+        }
+		
+		private void OnActionIndexChanged(object e, EventArgs h)
+        {
+			if (selectorCombo.SelectedIndex == 0)
+			{ 
+				refreshLinkLabel.Enabled = false;
+				actionButton.Text = StringResources.GetString(13777);
+				toggleCheckBox.Text = StringResources.GetString(13794);			
+				paperLabel.Enabled = deviceComboBox.Enabled = defaultComboBox.Enabled = true;
+            }
+			else if (deviceComboBox.SelectedIndex > 1 && selectorCombo.SelectedIndex == 1)
+			{ 
+				refreshLinkLabel.Enabled = true;
+				actionButton.Text = StringResources.GetString(13813);
+				toggleCheckBox.Text = StringResources.GetString(13832);
+				paperLabel.Enabled = deviceComboBox.Enabled = defaultComboBox.Enabled = false;
+			}
+			else if (deviceComboBox.SelectedIndex > 1 && selectorCombo.SelectedIndex == 2)
+			{
+				refreshLinkLabel.Enabled = true;
+				actionButton.Text = StringResources.GetString(13853);
+				toggleCheckBox.Text = StringResources.GetString(13888);
+				paperLabel.Enabled = deviceComboBox.Enabled = defaultComboBox.Enabled = true;			
+			}
+			UpdateButtonStates();
+			LayoutBrowsers();
+        }
+        void UpdateButtonStates()
+        {
+			// Buttons are enabled only when at least one slot has any part filled, a destination
+			// row is selected, and the mode is not index 0.
+			bool enabled = pageSlots.Where(slot => SlotValidator.IsFilled(slot.Header) || SlotValidator.IsFilled(slot.Footer) || SlotValidator.IsFilled(slot.Title) || SlotValidator.IsFilled(slot.Logo) || SlotValidator.IsFilled(slot.Note)).Count() > 0 && destinationGrid.SelectedRows.Count > 0 && (selectorCombo.SelectedIndex != 0);
+			refreshButton2.Enabled = okButton.Enabled = applyButton.Enabled = enabled;
+		}
+		private void OnOpenLinkClicked(object e, EventArgs h)
+		{
+			if (activeBrowser != null)
+            {
+				// Save, edit, preview and print all first invoke the same script with the same
+				// argument before using the page.
+				object scriptResult = activeBrowser.Document.InvokeScript(StringResources.GetString(13925), new object[] { StringResources.GetString(13940) });
+				string html = activeBrowser.Document.GetElementsByTagName(StringResources.GetString(13949))[0].OuterHtml;
+				// The temp file name is fixed, so each save overwrites the previous file.
+				var filePath = Path.Combine(Path.GetTempPath(), StringResources.GetString(13958));
+				AppendLog(StringResources.GetString(13969));
+				File.WriteAllText(filePath, html);
+				AppendLog(StringResources.GetString(14014));
+				// Starting a file path opens it in the application associated with its type.
+				System.Diagnostics.Process process = Process.Start(filePath);
+            }
+			else
+            {
+				
+            }
+		}
+            private void OnEditDeviceClicked(object e, EventArgs h)
+		{
+                        if (activeBrowser != null)
+            {
+				// The browser's Tag must hold a DisplayOptions, or this cast throws.
+				DisplayOptions options = (DisplayOptions)activeBrowser.Tag;
+				options.Selected = false;
+				options.Expanded = false;
+				options.PathText = Directory.GetCurrentDirectory();
+				// The body style is replaced only when Locked, with Opacity placed between two
+				// resource strings.
+				if (options.Locked) activeBrowser.Document.Body.Style = string.Concat(StringResources.GetString(14150), options.Opacity, StringResources.GetString(14161));
+				object scriptResult = activeBrowser.Document.InvokeScript(StringResources.GetString(13925), new object[] { StringResources.GetString(13940) });
+				string html = activeBrowser.Document.GetElementsByTagName(StringResources.GetString(13949))[0].OuterHtml;
+				options.MessageText = html;
+				options.Enabled = options.Checked = true;
+				AppendLog(StringResources.GetString(14166));
+				ApplyDisplayOptions(options);
+            }
+            else
+            {
+
+            }
+        }
+		private void OnResetClicked(object e, EventArgs h)
+		{
+
+			if (activeBrowser != null)
+			{
+				object scriptResult = activeBrowser.Document.InvokeScript(StringResources.GetString(13925), new object[] { StringResources.GetString(13940) });
+				activeBrowser.ShowPrintPreviewDialog();
+			}
+			else
+			{
+
+			}
+		}
+		private void OnFilterChanged(object e, EventArgs h)
+        {
+			namingComboBox.Enabled = overwriteCheckBox.Checked;
+			// UpdateFilterTextBoxState applies the same rule, so changes to either control keep
+			// this box in sync.
+			archiveNameTextBox.Enabled = overwriteCheckBox.Checked && namingComboBox.SelectedIndex == 2;
+        }
+        private void UpdateFilterTextBoxState(object e, EventArgs h)
+        {
+			archiveNameTextBox.Enabled = overwriteCheckBox.Checked && namingComboBox.SelectedIndex == 2;
+		}
+		private void OnClearClicked(object e, EventArgs h)
+		{
+			if (activeBrowser != null)
+            {
+				object scriptResult = activeBrowser.Document.InvokeScript(StringResources.GetString(13925), new object[] { StringResources.GetString(13940) });
+				activeBrowser.ShowPrintDialog();
+            }
+            else
+            {
+				
+            }
+		}
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,486 @@
+using System;
+using System.Drawing.Printing;
+using System.IO;
+using System.ServiceProcess;
+using System.Text;
+using System.Windows.Forms;
+using ClearCanvas.Dicom;
+using ClearCanvas.Dicom.Network;
+using ComponentFactory.Krypton.Toolkit;
+using iText.Html2pdf;
+using iText.Kernel.Pdf;
+
+namespace Interop
+{
+	public sealed partial class DicomExportForm : KryptonForm
+	{
+		private sealed class PdfPrintJob
+		{
+			public PdfPrintJob(
+				DicomExportForm.DisplayOptions options,
+				string filePath,
+				DicomExportForm.MessageHandler log)
+			{
+				DicomExportForm.PdfPrintJob.PrintJobState state = new DicomExportForm.PdfPrintJob.PrintJobState();
+				state.FilePath = filePath;
+				state.Log = log;
+				DicomExportForm.PdfPrintJob.PrintPageHandler handler = new DicomExportForm.PdfPrintJob.PrintPageHandler();
+				handler.State = state;
+				Cookie.cfe8324e9f327de89076511c81f9c0061(handler.State.Log, Beta.c760a1068367a0cc9889e5ded85973d02(StringResources.GetString(37946), options.LabelText));
+				handler.PageIndex = 0;
+				PdfReader pdfReader = new PdfReader(state.FilePath);
+				// The page count is taken once, before printing starts. Pages added to the file
+				// later are not printed.
+				handler.PageCount = OrchardHolder.cfe8324e9f327de89076511c81f9c0061(new PdfDocument(pdfReader));
+				InstanceHolder59.cfe8324e9f327de89076511c81f9c0061(pdfReader);
+				handler.Document = new PrintDocument();
+				c8eddd7f57364d847752e709c79d95e55.cfe8324e9f327de89076511c81f9c0061(Mu.cfe8324e9f327de89076511c81f9c0061(handler.Document), options.LabelText);
+				// A width of -1 leaves this document setting unchanged.
+				if (options.Width != -1)
+				{
+					c8ed7898b176caac9287c7d3b98ec64c1.cfe8324e9f327de89076511c81f9c0061(Yarrow.cfe8324e9f327de89076511c81f9c0061(handler.Document), InstanceHolder042.cfe8324e9f327de89076511c81f9c0061(ContextHost.cfe8324e9f327de89076511c81f9c0061(Mu.cfe8324e9f327de89076511c81f9c0061(handler.Document)), options.Width));
+				}
+				// A custom paper size is built when either dimension differs from ScaleX or
+				// ScaleY.
+				if (Stamp.cfe8324e9f327de89076511c81f9c0061(SingletonHolder23.cfe8324e9f327de89076511c81f9c0061(Yarrow.cfe8324e9f327de89076511c81f9c0061(handler.Document))) != options.ScaleX || !(SharedInstance36.cfe8324e9f327de89076511c81f9c0061(SingletonHolder23.cfe8324e9f327de89076511c81f9c0061(Yarrow.cfe8324e9f327de89076511c81f9c0061(handler.Document))) == options.ScaleY))
+				{
+					// The casts to int truncate, so a ScaleX of 850.7 becomes 850. System.Drawing
+					// paper sizes are in hundredths of an inch.
+					PaperSize paperSize = new PaperSize(StringResources.GetString(37973), (int)options.ScaleX, (int)options.ScaleY);
+					OasisHolder.cfe8324e9f327de89076511c81f9c0061(paperSize, 0);
+					c8ed7898b176caac9287c7d3b98ec64c1.cfe8324e9f327de89076511c81f9c0061(Yarrow.cfe8324e9f327de89076511c81f9c0061(handler.Document), paperSize);
+				}
+				// A height of -1 leaves this setting unchanged.
+				if (options.Height != -1)
+				{
+					Point2.cfe8324e9f327de89076511c81f9c0061(Yarrow.cfe8324e9f327de89076511c81f9c0061(handler.Document), SharedStateHolder60.cfe8324e9f327de89076511c81f9c0061(Interop.Icon.cfe8324e9f327de89076511c81f9c0061(Mu.cfe8324e9f327de89076511c81f9c0061(handler.Document)), options.Height));
+				}
+				// Any nonzero X passes true, and 0 passes false.
+				Holder09.cfe8324e9f327de89076511c81f9c0061(Yarrow.cfe8324e9f327de89076511c81f9c0061(handler.Document), (options.X == 0 ? 0 : 1) != 0);
+				// A Y of 0 leaves this setting untouched. Only a Y of 1 passes true, so 2 passes
+				// false.
+				if (options.Y != 0)
+				{
+					Sentinel35.cfe8324e9f327de89076511c81f9c0061(Yarrow.cfe8324e9f327de89076511c81f9c0061(handler.Document), (options.Y == 1 ? 1 : 0) != 0);
+				}
+				// Both handlers are attached before the last call on the document, so they are in
+				// place for any events that call raises.
+				InstanceHolder64.cfe8324e9f327de89076511c81f9c0061(handler.Document, new PrintPageEventHandler(handler.OnPrintPage));
+				Holder64.cfe8324e9f327de89076511c81f9c0061(handler.Document, new PrintEventHandler(handler.OnPrintFinished));
+				StatusHost.cfe8324e9f327de89076511c81f9c0061(handler.Document);
+			}
+
+			/// <summary>
+			/// Holds the file path and log target shared by the page handler for one print job.
+			/// </summary>
+			private sealed class PrintJobState
+			{
+				public PrintJobState()
+				{
+				}
+
+				public string FilePath;
+
+				public DicomExportForm.MessageHandler Log;
+			}
+
+			/// <summary>
+			/// Tracks page position for one job. PageIndex is zero-based and PageCount is fixed
+			/// when the job is built.
+			/// </summary>
+			private sealed class PrintPageHandler
+			{
+				public PrintPageHandler()
+				{
+				}
+
+				internal void OnPrintPage(object sender, PrintPageEventArgs e)
+				{
+					// The PDF file is reopened for every page, so it must stay in place and
+					// readable until the last page is drawn.
+					FileStream fileStream = Knot.c760a1068367a0cc9889e5ded85973d02(this.State.FilePath, FileMode.Open);
+					global::System.Drawing.Image img = HolderFiftySeven.c760a1068367a0cc9889e5ded85973d02(fileStream, null, this.PageIndex, 300, null, null, false, false);
+					Chi.cfe8324e9f327de89076511c81f9c0061(c90805303969dc791e14ed1aa5f003bb8.cfe8324e9f327de89076511c81f9c0061(e), img, Velvet.cfe8324e9f327de89076511c81f9c0061(e));
+					// The index advances before the remaining-pages check, so the check compares
+					// against the count of pages already drawn.
+					this.PageIndex = this.PageIndex + 1;
+					Sentinel38.cfe8324e9f327de89076511c81f9c0061(img);
+					SharedInstance01.cfe8324e9f327de89076511c81f9c0061(fileStream);
+					// The flag passed below is true while pages remain. With PageCount 3, pages 0,
+					// 1 and 2 are drawn, and after the third the index is 3, so false ends the
+					// job.
+					if (this.PageCount > this.PageIndex)
+					{
+						Archiver.cfe8324e9f327de89076511c81f9c0061(e, true);
+						return;
+					}
+					Archiver.cfe8324e9f327de89076511c81f9c0061(e, false);
+				}
+
+				internal void OnPrintFinished(object sender, PrintEventArgs e)
+				{
+					Cookie.cfe8324e9f327de89076511c81f9c0061(this.State.Log, Beta.c760a1068367a0cc9889e5ded85973d02(StringResources.GetString(38330), InstanceHolder403.cfe8324e9f327de89076511c81f9c0061(Mu.cfe8324e9f327de89076511c81f9c0061(this.Document))));
+					// Any exception from this call is swallowed, so finishing a job never throws
+					// back out of the print loop.
+					try
+					{
+						HolderSixtyTwo.cfe8324e9f327de89076511c81f9c0061(this.Document);
+					}
+					catch
+					{
+					}
+				}
+
+				public int PageIndex;
+
+				public int PageCount;
+
+				public PrintDocument Document;
+
+				public DicomExportForm.PdfPrintJob.PrintJobState State;
+			}
+		}
+
+		/// <summary>
+		/// Matches a single service against ServiceName. The comparison is done by StringEquality.
+		/// </summary>
+		private sealed class ServiceFilter
+		{
+			public ServiceFilter()
+			{
+			}
+
+			internal bool Matches(ServiceController service)
+			{
+				return StringEquality.c760a1068367a0cc9889e5ded85973d02(c12cd4a2da17e59623f93265dc5c29bc2.cfe8324e9f327de89076511c81f9c0061(service), this.ServiceName);
+			}
+
+			public string ServiceName;
+		}
+
+		private sealed class PageBrowserContext
+		{
+			public PageBrowserContext()
+			{
+			}
+
+			/// <summary>
+			/// The value is written under the form's folderPath, with a key built from the sender
+			/// browser. The form must have folderPath set before this event fires.
+			/// </summary>
+			internal void OnBrowserEvent(object sender, EventArgs e)
+			{
+				string foreColor = this.Form.folderPath;
+				string backColor = StringResources.GetString(7172);
+				string text = Beta.c760a1068367a0cc9889e5ded85973d02(SharedInstance66.cfe8324e9f327de89076511c81f9c0061((WebBrowser)sender), StringResources.GetString(7746));
+				int num = SharedInstance25.cfe8324e9f327de89076511c81f9c0061(this.Browser);
+				IniFile.WriteIniValue(foreColor, backColor, text, Grid.c760a1068367a0cc9889e5ded85973d02(ref num));
+			}
+
+			public WebBrowser Browser;
+
+			public DicomExportForm Form;
+		}
+
+		/// <summary>
+		/// Every delegate field here is static, so cached lambdas are shared by all instances of
+		/// the form.
+		/// </summary>
+		[Serializable]
+		private sealed class HandlerCache
+		{
+			/// <summary>
+			/// The single shared instance is created once, when the type is first used.
+			/// </summary>
+			static HandlerCache()
+			{
+				PageLayoutHandlers = new DicomExportForm.HandlerCache();
+			}
+
+			public HandlerCache()
+			{
+			}
+
+			internal void HideBrowser(WebBrowser browser)
+			{
+				HolderTwentyThree.cfe8324e9f327de89076511c81f9c0061(browser, false);
+			}
+
+			internal void HideSplitter(Splitter splitter)
+			{
+				HolderTwentyThree.cfe8324e9f327de89076511c81f9c0061(splitter, false);
+			}
+
+			internal bool IsVisible(DicomExportForm.DisplayOptions options)
+			{
+				return options.Visible;
+			}
+
+			internal void DeleteStaleFolder(DirectoryInfo folder)
+			{
+				// Failures are swallowed, so a folder that cannot be read or deleted is skipped
+				// and cleanup of the rest goes on.
+				try
+				{
+					// The folder is deleted only when the age computed from the current time and
+					// the folder's value exceeds the threshold built from 30.
+					if (SingletonHolder50.c760a1068367a0cc9889e5ded85973d02(TimeSpanCalculator.c760a1068367a0cc9889e5ded85973d02(cf5be0cb7b5ed3123189e3f2f60c3e606.c760a1068367a0cc9889e5ded85973d02(), c93e32c615a676be5da52d75522e7e28b.cfe8324e9f327de89076511c81f9c0061(folder)), SharedInstance12.c760a1068367a0cc9889e5ded85973d02(30d)))
+					{
+						HolderFifteen.cfe8324e9f327de89076511c81f9c0061(folder, true);
+					}
+				}
+				catch
+				{
+				}
+			}
+
+			/// <summary>
+			/// Same age rule and failure handling as DeleteStaleFolder.
+			/// </summary>
+			internal void DeleteStaleOutputFolder(DirectoryInfo folder)
+			{
+				try
+				{
+					if (SingletonHolder50.c760a1068367a0cc9889e5ded85973d02(TimeSpanCalculator.c760a1068367a0cc9889e5ded85973d02(cf5be0cb7b5ed3123189e3f2f60c3e606.c760a1068367a0cc9889e5ded85973d02(), c93e32c615a676be5da52d75522e7e28b.cfe8324e9f327de89076511c81f9c0061(folder)), SharedInstance12.c760a1068367a0cc9889e5ded85973d02(30d)))
+					{
+						HolderFifteen.cfe8324e9f327de89076511c81f9c0061(folder, true);
+					}
+				}
+				catch
+				{
+				}
+			}
+
+			internal long GetFileSize(FileInfo file)
+			{
+				return InstanceHolder17.cfe8324e9f327de89076511c81f9c0061(file);
+			}
+
+			internal void OnLicenseClick(object sender, EventArgs e)
+			{
+				DialogResult dialogResult = Sentinel15.c760a1068367a0cc9889e5ded85973d02(new LicenseActivationForm());
+			}
+
+			internal bool IsWritable(FieldSpec field)
+			{
+				return !field.IsReadOnly;
+			}
+
+			internal bool IsWritable2(FieldSpec field)
+			{
+				return !field.IsReadOnly;
+			}
+
+			internal bool IsWritable3(FieldSpec field)
+			{
+				return !field.IsReadOnly;
+			}
+
+			internal bool IsWritable4(FieldSpec field)
+			{
+				return !field.IsReadOnly;
+			}
+
+			internal bool IsWritable5(FieldSpec field)
+			{
+				return !field.IsReadOnly;
+			}
+
+			internal void SetReadOnly(FieldSpec field)
+			{
+				field.IsReadOnly = true;
+			}
+
+			internal bool IsWritable6(FieldSpec field)
+			{
+				return !field.IsReadOnly;
+			}
+
+			internal void SetReadOnly2(FieldSpec field)
+			{
+				field.IsReadOnly = true;
+			}
+
+			internal bool IsWritable7(FieldSpec field)
+			{
+				return !field.IsReadOnly;
+			}
+
+			internal void SetReadOnly3(FieldSpec field)
+			{
+				field.IsReadOnly = true;
+			}
+
+			internal bool IsPreviewable(FieldSpec field)
+			{
+				return !field.IsReadOnly;
+			}
+
+			/// <summary>
+			/// True only when the field is editable and its key passes the check against resource
+			/// 6854. A read-only field never matches, whatever its key.
+			/// </summary>
+			internal bool IsWritableKey(FieldSpec field)
+			{
+				return !field.IsReadOnly && Badge.cfe8324e9f327de89076511c81f9c0061(field.Key, StringResources.GetString(6854));
+			}
+
+			internal bool IsWritableKey2(FieldSpec field)
+			{
+				return !field.IsReadOnly && Badge.cfe8324e9f327de89076511c81f9c0061(field.Key, StringResources.GetString(6854));
+			}
+
+			internal bool IsWritableKey3(FieldSpec field)
+			{
+				return !field.IsReadOnly && Badge.cfe8324e9f327de89076511c81f9c0061(field.Key, StringResources.GetString(6854));
+			}
+
+			internal bool IsWritableKey4(FieldSpec field)
+			{
+				return !field.IsReadOnly && Badge.cfe8324e9f327de89076511c81f9c0061(field.Key, StringResources.GetString(6854));
+			}
+
+			internal object GetCellValue(DataGridViewCell cell)
+			{
+				return Interop.Padding.cfe8324e9f327de89076511c81f9c0061(cell);
+			}
+
+			/// <summary>
+			/// Rows whose first cell is null are left untouched. Otherwise the first cell is
+			/// cleared and the named cell gets the resource text.
+			/// </summary>
+			internal void ClearRow(DataGridViewRow row)
+			{
+				if (InstanceHolder132.cfe8324e9f327de89076511c81f9c0061(SharedInstance74.cfe8324e9f327de89076511c81f9c0061(NameSlot.cfe8324e9f327de89076511c81f9c0061(row), 0)) != null)
+				{
+					CellValueWriter.cfe8324e9f327de89076511c81f9c0061(SharedInstance74.cfe8324e9f327de89076511c81f9c0061(NameSlot.cfe8324e9f327de89076511c81f9c0061(row), 0), null);
+					ConstantHolder27.cfe8324e9f327de89076511c81f9c0061(ResourceHost.cfe8324e9f327de89076511c81f9c0061(NameSlot.cfe8324e9f327de89076511c81f9c0061(row), StringResources.GetString(37986)), StringResources.GetString(38007));
+				}
+			}
+
+			internal string GetEncodingName(EncodingInfo encoding)
+			{
+				return HolderSeventyFive.cfe8324e9f327de89076511c81f9c0061(encoding);
+			}
+
+			/// <summary>
+			/// A row counts as empty when only the named cell's value is null. Other cells are not
+			/// checked.
+			/// </summary>
+			internal bool IsRowEmpty(DataGridViewRow row)
+			{
+				return InstanceHolder132.cfe8324e9f327de89076511c81f9c0061(ResourceHost.cfe8324e9f327de89076511c81f9c0061(NameSlot.cfe8324e9f327de89076511c81f9c0061(row), StringResources.GetString(14819))) == null;
+			}
+
+			internal bool IsRowEmpty2(DataGridViewRow row)
+			{
+				return InstanceHolder132.cfe8324e9f327de89076511c81f9c0061(ResourceHost.cfe8324e9f327de89076511c81f9c0061(NameSlot.cfe8324e9f327de89076511c81f9c0061(row), StringResources.GetString(14819))) == null;
+			}
+
+			internal bool IsRemovable(DriveInfo drive)
+			{
+				return c9429cd41ec4c9eedc2e712e192c4d002.cfe8324e9f327de89076511c81f9c0061(drive) == DriveType.Removable;
+			}
+
+			internal bool IsVisible2(DicomExportForm.DisplayOptions options)
+			{
+				return options.Visible;
+			}
+
+			internal void DoNothing()
+			{
+			}
+
+			public static readonly DicomExportForm.HandlerCache PageLayoutHandlers;
+
+			public static Action<WebBrowser> BrowserAction;
+
+			public static Action<Splitter> SplitterAction;
+
+			public static Func<DicomExportForm.DisplayOptions, bool> VisibleFilter;
+
+			public static Action<DirectoryInfo> FolderCleanup;
+
+			public static Action<DirectoryInfo> OutputFolderCleanup;
+
+			public static Func<FileInfo, long> FileSizeSelector;
+
+			public static EventHandler LicenseClickHandler;
+
+			public static Func<FieldSpec, bool> WritableFilter;
+
+			public static Func<FieldSpec, bool> WritableFilter2;
+
+			public static Func<FieldSpec, bool> WritableFilter3;
+
+			public static Func<FieldSpec, bool> WritableFilter4;
+
+			public static Func<FieldSpec, bool> WritableFilter5;
+
+			public static Action<FieldSpec> ReadOnlyAction;
+
+			public static Func<FieldSpec, bool> WritableFilter6;
+
+			public static Action<FieldSpec> ReadOnlyAction2;
+
+			public static Func<FieldSpec, bool> WritableFilter7;
+
+			public static Action<FieldSpec> ReadOnlyAction3;
+
+			public static Func<FieldSpec, bool> PreviewFilter;
+
+			public static Func<FieldSpec, bool> KeyFilter;
+
+			public static Func<FieldSpec, bool> KeyFilter2;
+
+			public static Func<FieldSpec, bool> KeyFilter3;
+
+			public static Func<FieldSpec, bool> KeyFilter4;
+
+			public static Func<DataGridViewCell, object> cellValueSelector;
+
+			public static Action<DataGridViewRow> RowAction;
+
+			public static Func<EncodingInfo, string> NameSelector;
+
+			public static Func<DataGridViewRow, bool> EmptyRowFilter;
+
+			public static Func<DataGridViewRow, bool> EmptyRowFilter2;
+
+			public static Func<DriveInfo, bool> RemovableDriveFilter;
+
+			public static Func<DicomExportForm.DisplayOptions, bool> VisibleFilter2;
+		}
+
+		private sealed class BrowserLoadContext
+		{
+			public BrowserLoadContext()
+			{
+			}
+
+			/// <summary>
+			/// The browser that raised the event last becomes the form's active browser. Later
+			/// events overwrite earlier ones.
+			/// </summary>
+			internal void OnBrowserActivated(object sender, HtmlElementEventArgs e)
+			{
+				this.Form.activeBrowser = this.Browser;
+			}
+
+			public WebBrowser Browser;
+
+			public DicomExportForm Form;
+		}
+
+		private sealed partial class BrowserLoadHandlers
+		{
+			public BrowserLoadHandlers()
+			{
+			}
+
+			public DicomExportForm.DisplayOptions Settings;
+
+			public DicomExportForm.BrowserLoadContext State;
+		}
+	}
+}

@@ -1,0 +1,187 @@
+using ClearCanvas.Dicom;
+using ClearCanvas.Dicom.Network.Scu;
+using ComponentFactory.Krypton.Toolkit;
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace Interop
+{
+    public sealed partial class DicomTagGridControl : UserControl
+    {
+        public OptionsCallback Catalog;
+        private StudyRootMoveScu moveScu;
+
+        /// <summary>
+        /// Hidden from debugger variable windows; the LocalAE property still shows the value.
+        /// </summary>
+        [System.Diagnostics.DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private string localAeTitle;
+
+        /// <summary>
+        /// Hidden from debugger variable windows; the RemotePort property still shows the value.
+        /// </summary>
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private int remotePort;
+
+        KryptonSplitContainer mainSplit;
+        KryptonSplitContainer queryPanelSplit;
+        FlowLayoutPanel queryPanel;
+
+        KryptonLabel patientIdLabel;
+        KryptonTextBox portTextBox;
+        KryptonLabel patientNameLabel;
+        KryptonTextBox hostTextBox;
+        KryptonLabel studyDateLabel;
+        DateTimePicker studyDatePicker;
+        KryptonLabel accessionLabel;
+        KryptonTextBox accessionBox;
+        KryptonLabel modalityLabel;
+        KryptonTextBox aeTitleTextBox;
+
+        KryptonButton searchButton;
+
+        KryptonPanel buttonPanel;
+
+        KryptonButton clearButton;
+        KryptonLabel countLabel;
+
+        KryptonSplitContainer resultsSplit;
+        KryptonDataGridView SelectionGrid;
+        KryptonPanel bottomPanel;
+        KryptonButton moveButton;
+        KryptonLabel statusLabel;
+
+
+        KryptonSplitContainer detailSplit;
+        KryptonDataGridView ReviewGrid;
+        KryptonPanel detailPanel;
+        KryptonLabel detailLabel;
+        KryptonButton detailButton;
+
+        KryptonTextBox detailBox;
+        KryptonDataGridView ArchiveGrid;
+
+        KryptonButton refreshButton;
+        KryptonButton cancelButton;
+        KryptonButton retrieveButton;
+
+        DataGridViewCheckBoxColumn patientSelectColumn;
+        DataGridViewTextBoxColumn patientNameColumn;
+        DataGridViewTextBoxColumn patientIdColumn;
+        DataGridViewTextBoxColumn patientBirthColumn;
+        DataGridViewTextBoxColumn patientSexColumn;
+        DataGridViewTextBoxColumn patientStudiesColumn;
+        DataGridViewTextBoxColumn patientNotesColumn;
+
+        KryptonSplitContainer filterSplit;
+        KryptonComboBox PageSelector;
+        KryptonLabel levelLabel;
+
+        FlowLayoutPanel levelPanel;
+
+        KryptonLabel aeTitleLabel;
+        KryptonLabel hostLabel;
+        KryptonTextBox TitleBox;
+        KryptonLabel portLabel;
+        KryptonTextBox UrlBox;
+        KryptonLabel localAeLabel;
+        KryptonTextBox PageNumberBox;
+        KryptonButton testButton;
+        KryptonButton connectButton;
+        KryptonLabel dateLabel;
+        DateTimePicker dateFromPicker;
+        KryptonLabel dateToLabel;
+
+        DataGridViewCheckBoxColumn seriesSelectColumn;
+        DataGridViewTextBoxColumn seriesNumberColumn;
+        DataGridViewTextBoxColumn seriesDescriptionColumn;
+        DataGridViewTextBoxColumn seriesModalityColumn;
+        DataGridViewTextBoxColumn seriesCountColumn;
+        DataGridViewTextBoxColumn seriesDateColumn;
+        DataGridViewTextBoxColumn seriesTimeColumn;
+        DataGridViewTextBoxColumn seriesUidColumn;
+        DataGridViewTextBoxColumn seriesStatusColumn;
+        DataGridViewCheckBoxColumn studySelectColumn;
+        DataGridViewTextBoxColumn studyIdColumn;
+        DataGridViewTextBoxColumn studyDescriptionColumn;
+
+        private DicomQueryHandler moveRequest = null;
+        /// <summary>
+        /// Per-user roaming application-data folder, resolved once when the control is constructed.
+        /// </summary>
+        private string StoragePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), StringResources.GetString(3898));
+        /// <summary>
+        /// Starts unsignaled; each Set releases a single waiter and then resets by itself.
+        /// </summary>
+        private AutoResetEvent completionSignal = new AutoResetEvent(false);
+        IContainer components = null;
+
+        public DicomTagGridControl()
+        {
+            InitializeComponent();
+        }
+
+        public string LocalAE
+        {
+            get => localAeTitle;
+            set => localAeTitle = value;
+        }
+
+        public int RemotePort
+        {
+            get => remotePort;
+            set => remotePort = value;
+        }
+
+        private void OnLoad()
+        {
+        }
+
+        /// <summary>
+        /// Routes one move response to the grid for its query/retrieve level.
+        /// </summary>
+        private void ShowMoveResponse(DicomAttributeCollection e)
+        {
+            // When the attribute holds no value, an empty string is passed on instead of an
+            // exception.
+            string level = ManifestHolder.cfe8324e9f327de89076511c81f9c0061(e[DicomTags.QueryRetrieveLevel].GetString(0, ""));
+
+            // Each retrieval level updates only its own grid. A response whose level matches none
+            // of the three is dropped without error.
+            if (level == StringResources.GetString(26897))
+            {
+                SelectRowByTag(ArchiveGrid, e);
+            }
+            else if (level == StringResources.GetString(26908))
+            {
+                SelectRowByTag(SelectionGrid, e);
+            }
+            else if (level == StringResources.GetString(26921))
+            {
+                SelectRowByTag(ReviewGrid, e);
+            }
+        }
+
+        /// <summary>
+        /// Safe to call from any thread; the grid work runs only on the thread that owns the grid.
+        /// </summary>
+        private void RefreshGrid(KryptonDataGridView e)
+        {
+            if (e.InvokeRequired)
+            {
+                // Off the UI thread, this re-queues the same method through the control's message
+                // loop. BeginInvoke returns at once, so the refresh runs later and the caller does
+                // not wait for it.
+                BeginInvoke(new Action<KryptonDataGridView>(RefreshGrid), new object[] { e });
+            }
+            else
+            {
+                HolderSixtyFour.cfe8324e9f327de89076511c81f9c0061(LinkHost.cfe8324e9f327de89076511c81f9c0061(e));
+            }
+        }
+    }
+}

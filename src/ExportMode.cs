@@ -1,0 +1,12 @@
+namespace Interop
+{
+    /// <summary>
+    /// Values are fixed integers, so existing stored or marshalled numbers keep their meaning.
+    /// </summary>
+    public enum ExportMode
+    {
+        Disabled = 0,
+        Enabled = 1,
+        Forced = 2,
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Runtime.InteropServices;
+
+namespace Interop
+{
+    /// <summary>
+    /// The volume browser - is an extension of the ProbeBase() class
+    /// </summary>
+    public sealed class ProcessTree : ProbeBase
+    {
+        internal SortedDictionary<String, String> processPaths = new SortedDictionary<String, String>();
+
+        /// <summary>
+        /// Builds the volume-name to drive map once, when the tree is created, so later lookups
+        /// reflect only the drives present at that moment.
+        /// </summary>
+        public ProcessTree()
+            : base(new Guid(StringResources.GetString(37873)))
+        {
+            // Map each volume name to its drive.
+            foreach (String tag in Environment.GetLogicalDrives())
+            {
+                StringBuilder sbRead = new StringBuilder(1024);
+                // Only drives whose mount point resolves to a volume name get an entry. The buffer
+                // holds up to 1024 characters.
+                if (NativeMethods.GetVolumeNameForVolumeMountPoint(tag, sbRead, sbRead.Capacity))
+                {
+                    // Add throws if two drives report the same volume name, because the volume
+                    // name is the key.
+                    this.processPaths.Add(sbRead.ToString(), tag.Replace(StringResources.GetString(8844), ""));
+                }
+            }
+        }
+
+        // Override the virtual method so it creates a ProcessNode instead of NodeBase.
+        internal override NodeBase CreateNode(ProbeBase tool, NativeMethods.SP_DEVINFO_DATA data, String dir, Int32 File)
+        {
+            // Each device node of this tree is a ProcessNode, so ModuleName can cast m_Tool to
+            // ProcessTree.
+            return new ProcessNode(tool, data, dir, File);
+        }
+    }
+}
