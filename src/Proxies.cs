@@ -1,0 +1,13 @@
+// Call proxies: small static forwarders that the code calls in place of framework and library members.
+// Each method forwards to one member and does nothing more.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+
+namespace Interop
+{
+}
