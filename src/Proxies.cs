@@ -8,6 +8,4 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 
-namespace Interop
-{
-}
+namespace Interop;
