@@ -42,7 +42,8 @@ namespace Interop
 		/// 26496 = Encrypt | Compress | Restore | Backup | Sync | Audit (16384 + 8192 + 1024 + 512
 		/// + 256 + 128).
 		/// </summary>
-		Default = 26496
+		Default = 26496,
+		General = 67108864
 	}
 
 	public enum ToggleState

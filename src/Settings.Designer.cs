@@ -9,6 +9,7 @@ namespace Interop
 	internal enum SettingFlags : int
 	{
 		None = 0,
+		Disabled = None,
 		Bit0 = 1,
 		Bit1 = 2,
 		Bit2 = 4,
@@ -81,7 +82,7 @@ namespace Interop
 
 		void GetSessionInfo([Out] out nint data, ref uint size);
 
-		void SetWriteParameters([In] uint address, [In] Level level, [Out] out nint data, ref uint size);
+		void SetWriteParameters([In] uint address, [In] LevelKind level, [Out] out nint data, ref uint size);
 
 		void SetRecordingMode([In] StatusCode4 mode, [In] sbyte currentOnly, [Out] out nint data, ref uint size);
 

@@ -7,6 +7,7 @@ namespace Interop
     {
         StateZero = 0,
         StateOne = 1,
-        StateTwo = 2
+        StateTwo = 2,
+        Encrypted = StateOne
     }
 }

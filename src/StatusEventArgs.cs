@@ -1,0 +1,8 @@
+using System;
+
+namespace Interop
+{
+    internal sealed class StatusEventArgs : EventArgs
+    {
+    }
+}
