@@ -61,7 +61,8 @@ int GetPrivateProfileString(const char *section, const char *key, const char *de
     char *text = read_file(fileName), *name, *value, *line, *save;
     const char *found = defaultValue ? defaultValue : "";
     int inSection = 0;
-    for (line = text ? strtok_r(text, "\n", &save) : NULL; line; line = strtok_r(NULL, "\n", &save)) {
+    for (line = text && section && key ? strtok_r(text, "\n", &save) : NULL; line;
+         line = strtok_r(NULL, "\n", &save)) {
         int kind = parse_line(line, &name, &value);
         if (kind == 1)
             inSection = strcasecmp(name, section) == 0;
