@@ -39,7 +39,7 @@ namespace Interop
                 if (!IsFileLocked(fileInfo))
                 {
                     timer.Dispose();
-                    exportForm.Log(70, new string[] { filePath });
+                    exportForm.Dispatch(70, new string[] { filePath });
                     return;
                 }
             }

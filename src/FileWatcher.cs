@@ -33,6 +33,7 @@ namespace Interop
             CypressHolder.Invoke(watcher, false);
             CatalogHolder.Invoke(watcher, System.IO.NotifyFilters.FileName | System.IO.NotifyFilters.DirectoryName | System.IO.NotifyFilters.Attributes | System.IO.NotifyFilters.Size | System.IO.NotifyFilters.LastWrite | System.IO.NotifyFilters.LastAccess | System.IO.NotifyFilters.CreationTime | System.IO.NotifyFilters.Security);
             Flint.Invoke(watcher, new RenamedEventHandler(this.OnRenamed));
+            watcher.Created += new FileSystemEventHandler(this.OnRenamed);
 
             VolumeSlot.Invoke(watcher);
 
@@ -52,7 +53,8 @@ namespace Interop
 
 
         /// <summary>
-        /// Only renames are routed here. The first matching extension wins, and files with any
+        /// Renames are routed here, and creations too, since Mono reports a rename as Created
+        /// under the new name. The first matching extension wins, and files with any
         /// other extension send nothing.
         /// </summary>
         protected void OnRenamed(object source, FileSystemEventArgs e)

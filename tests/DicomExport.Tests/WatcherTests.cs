@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Threading;
+using Interop;
+using Xunit;
+
+namespace DicomExport.Tests
+{
+    public class WatcherTests
+    {
+        private static string NewFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        // The watch filter is hidden string 3957, so only a file of that name is seen here. Its
+        // extension is empty and equals none of the hidden job extensions, so the rename (which
+        // Mono reports as Created) is routed and sends nothing.
+        [Fact]
+        public void RenameWithoutJobExtensionSendsNothing()
+        {
+            string folder = NewFolder();
+            var sent = new BlockingCollection<int>();
+            var watcher = new FileWatcher(folder, (option, values) => sent.Add(option));
+            File.WriteAllText(Path.Combine(folder, "job.tmp"), "x");
+            File.Move(Path.Combine(folder, "job.tmp"), Path.Combine(folder, StringResources.GetString(3957)));
+            Assert.False(sent.TryTake(out int code, 1500));
+        }
+
+        // A file dropped into the import folder is handed on with 70 once it can be opened, and
+        // not while another handle still holds it.
+        [Fact]
+        public void DroppedFileIsImportedOnceUnlocked()
+        {
+            string folder = NewFolder();
+            var sent = new BlockingCollection<string[]>();
+            var form = new DicomExportForm();
+            form.Client = (option, values) => sent.Add(new[] { option.ToString(), values[0] });
+            var session = new FileWatchSession(folder, form);
+            string file = Path.Combine(folder, StringResources.GetString(3957));
+            using (var stream = new FileStream(file, FileMode.CreateNew, FileAccess.Write, FileShare.None))
+            {
+                stream.WriteByte(1);
+                Assert.False(sent.TryTake(out string[] early, 2000));
+            }
+            Assert.True(sent.TryTake(out string[] call, 3000));
+            Assert.Equal(new[] { "70", file }, call);
+        }
+    }
+}
