@@ -19,7 +19,7 @@ namespace Interop
                     State.Browser.Document.Body.Style = StringResources.GetString(14150) + Settings.Opacity + StringResources.GetString(14161);
                 // A handler is added on every completed load; repeated navigations accumulate
                 // click handlers on new documents.
-                State.Browser.Document.Click += new HtmlElementEventHandler(State.OnHtmlElementClick);
+                State.Browser.Document.Click += new HtmlElementEventHandler(State.OnBrowserActivated);
             }
         }
 

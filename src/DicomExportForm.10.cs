@@ -40,7 +40,7 @@ namespace Interop {
                 // The working copy is deleted only after all files are copied and both grids
                 // updated, so a failed copy leaves the source in place for another attempt.
                 FolderRemoveProxy.Invoke(InstanceHolder16.Invoke(GetWorkingFolder(), StringResources.GetString(8844), RowValueProxy.Call(row)), true);
-                AppendLog(InstanceHolder14.Invoke(StringResources.GetString(11040), Padding.Call(SharedInstance74.Call(NameSlot.Call(row), 0))));
+                AppendLog(InstanceHolder14.Invoke(StringResources.GetString(11040), Interop.Padding.Call(SharedInstance74.Call(NameSlot.Call(row), 0))));
                 copied = true;
             }
             catch (Exception ex) {
@@ -124,7 +124,7 @@ namespace Interop {
             // when empty, and the size is replaced.
             if (count == -1) {
                 var countCell = ResourceHost.Call(cells, Beta.Invoke(StringResources.GetString(11314), suffix));
-                ConstantHolder27.Call(countCell, Padding.Call(countCell) == null ? 1 : IntParseProxy.Invoke(SharedStateHolder11.Call(Padding.Call(countCell))) + 1);
+                ConstantHolder27.Call(countCell, Interop.Padding.Call(countCell) == null ? 1 : IntParseProxy.Invoke(SharedStateHolder11.Call(Interop.Padding.Call(countCell))) + 1);
                 try {
                     var sizeCell = ResourceHost.Call(cells, Beta.Invoke(StringResources.GetString(11299), suffix));
                     CellTagSetterProxy.Call(sizeCell, size);

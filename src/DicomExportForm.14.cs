@@ -39,7 +39,7 @@ namespace Interop
 					deviceNode.Tag = device;
 					// This compares against the same executable path that OnSaveClicked writes, so
 					// the last saved device is selected again on each scan.
-					if (savedDevice == ((ProcessNode)device).ExecutablePath())
+					if (savedDevice == ((ProcessNode)device).ExecutablePath)
                     {
 						deviceTree.SelectedNode = deviceNode;
 						GetSelectedDevice = device;
@@ -54,7 +54,7 @@ namespace Interop
 			deviceRefreshed = false;
 		}
 
-		NodeBase GetSelectedDevice
+		internal NodeBase GetSelectedDevice
 		{
 			get { return selectedDevice; }
 			set { selectedDevice = value; }
@@ -69,7 +69,7 @@ namespace Interop
 			else
 			{
 				// This is the same section and key that ScanDevices reads back.
-				IniFile.WriteIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(13449), ((ProcessNode)GetSelectedDevice).ExecutablePath());
+				IniFile.WriteIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(13449), ((ProcessNode)GetSelectedDevice).ExecutablePath);
 				deviceTree.Focus();
 			}
 		}

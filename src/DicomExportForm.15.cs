@@ -16,30 +16,30 @@ namespace Interop
 {
 	public sealed partial class DicomExportForm : KryptonForm
 	{
-		[AsyncStateMachine(typeof(DicomExportForm.ExportFilesStateMachine))]
+		[AsyncStateMachine(typeof(DicomExportForm.ImportStateMachine))]
 		[DebuggerStepThrough]
 		private Task ExportFilesAsync()
 		{
-			DicomExportForm.ExportFilesStateMachine stateMachine = new DicomExportForm.ExportFilesStateMachine();
+			DicomExportForm.ImportStateMachine stateMachine = new DicomExportForm.ImportStateMachine();
 			stateMachine.Form = this;
-			stateMachine.builder = AsyncTaskMethodBuilder.Create();
-			stateMachine.state = -1;
-			AsyncTaskMethodBuilder builder = stateMachine.builder;
-			builder.Start<DicomExportForm.ExportFilesStateMachine>(ref stateMachine);
-			return stateMachine.builder.Task;
+			stateMachine.Builder = AsyncTaskMethodBuilder.Create();
+			stateMachine.State = -1;
+			AsyncTaskMethodBuilder builder = stateMachine.Builder;
+			builder.Start<DicomExportForm.ImportStateMachine>(ref stateMachine);
+			return stateMachine.Builder.Task;
 		}
 
-		[AsyncStateMachine(typeof(DicomExportForm.ExportSelectedStateMachine))]
+		[AsyncStateMachine(typeof(DicomExportForm.ImportStateMachine))]
 		[DebuggerStepThrough]
 		private Task ExportSelectedAsync()
 		{
-			DicomExportForm.ExportSelectedStateMachine stateMachine = new DicomExportForm.ExportSelectedStateMachine();
+			DicomExportForm.ImportStateMachine stateMachine = new DicomExportForm.ImportStateMachine();
 			stateMachine.Form = this;
-			stateMachine.builder = AsyncTaskMethodBuilder.Create();
-			stateMachine.state = -1;
-			AsyncTaskMethodBuilder builder = stateMachine.builder;
-			builder.Start<DicomExportForm.ExportSelectedStateMachine>(ref stateMachine);
-			return stateMachine.builder.Task;
+			stateMachine.Builder = AsyncTaskMethodBuilder.Create();
+			stateMachine.State = -1;
+			AsyncTaskMethodBuilder builder = stateMachine.Builder;
+			builder.Start<DicomExportForm.ImportStateMachine>(ref stateMachine);
+			return stateMachine.Builder.Task;
 		}
 
 		private void Refresh()
@@ -51,7 +51,7 @@ namespace Interop
 		{
 			if (!this.fileQueue.IsBusy())
 			{
-				List<FieldSpec> _selectedRows = Enumerable.ToList<FieldSpec>(Enumerable.Where<FieldSpec>(Enumerable.Cast<FieldSpec>(this.files), new Func<FieldSpec, bool>(HandlerCache.PageLayoutHandlers.IsSelected)));
+				List<FieldSpec> _selectedRows = Enumerable.ToList<FieldSpec>(Enumerable.Where<FieldSpec>(Enumerable.Cast<FieldSpec>(this.files), new Func<FieldSpec, bool>(HandlerCache.PageLayoutHandlers.IsWritable)));
 				_selectedRows.ForEach(new Action<FieldSpec>(this.MarkFileSelected));
 				this.files.Clear();
 				if (!this.overwriteCheckBox.Checked)
@@ -174,8 +174,8 @@ namespace Interop
 		{
 			if (!this.pendingQueue.IsBusy())
 			{
-				List<FieldSpec> _selectedRows = Enumerable.ToList<FieldSpec>(Enumerable.Where<FieldSpec>(Enumerable.Cast<FieldSpec>(this.files), new Func<FieldSpec, bool>(HandlerCache.PageLayoutHandlers.IsUnselected)));
-				_selectedRows.ForEach(new Action<FieldSpec>(HandlerCache.PageLayoutHandlers.MarkQueued));
+				List<FieldSpec> _selectedRows = Enumerable.ToList<FieldSpec>(Enumerable.Where<FieldSpec>(Enumerable.Cast<FieldSpec>(this.files), new Func<FieldSpec, bool>(HandlerCache.PageLayoutHandlers.IsWritable2)));
+				_selectedRows.ForEach(new Action<FieldSpec>(HandlerCache.PageLayoutHandlers.SetReadOnly));
 				this.files.Clear();
 				this.pendingQueue.AddFiles(Enumerable.ToArray<FieldSpec>(_selectedRows));
 			}

@@ -34,7 +34,7 @@ namespace Interop
 				{
 					if (num != 0)
 					{
-						Files = Form.files.Cast<PreviewItem>().Where((PreviewItem p) => p.Checked && p.Exists).ToList();
+						Files = Form.files.Cast<FieldSpec>().Where((FieldSpec p) => p.IsRequired && !p.IsReadOnly).ToList();
 						FileEnumerator = Files.GetEnumerator();
 					}
 					try
@@ -47,8 +47,8 @@ namespace Interop
 							if (!resuming)
 							{
 								CurrentFile = FileEnumerator.Current;
-								CurrentPath = Path.Combine(DicomExportForm.GetDataFolder(), StringResources.GetString(8996), CurrentFile.Name);
-								Form.Dispatch(60, new string[] { CurrentFile.Name, StringResources.GetString(38029) });
+								CurrentPath = Path.Combine(DicomExportForm.GetDataFolder(), StringResources.GetString(8996), CurrentFile.Group);
+								Form.Dispatch(60, new string[] { CurrentFile.Group, StringResources.GetString(38029) });
 							}
 							try
 							{
@@ -117,11 +117,11 @@ namespace Interop
 											{
 												WebBrowser webBrowser = new WebBrowser();
 												webBrowser.ScrollBarsEnabled = false;
-												webBrowser.Padding = Padding.Empty;
+												webBrowser.Padding = System.Windows.Forms.Padding.Empty;
 												webBrowser.Tag = AsyncContext.Settings;
 												webBrowser.Size = new Size(100, 100);
 												Browser = webBrowser;
-												Browser.Padding = new Padding(0);
+												Browser.Padding = new System.Windows.Forms.Padding(0);
 												Browser.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(AsyncContext.OnDocumentCompletedAsync);
 												Browser.DocumentText = Form.BuildPageHtml(Path.GetDirectoryName(AsyncContext.Settings.StatusText), File.ReadAllText(AsyncContext.Settings.StatusText, Form.encoding), CurrentDicom);
 												Form.AppendLog(StringResources.GetString(38064) + AsyncContext.Settings.StatusText);
@@ -174,7 +174,7 @@ namespace Interop
 								Form.AppendLog(this.Error.Message);
 							}
 							CurrentPath = null;
-							CurrentFile = default(PreviewItem);
+							CurrentFile = default(FieldSpec);
 						}
 					}
 					finally
@@ -185,7 +185,7 @@ namespace Interop
 							FileEnumerator.Dispose();
 						}
 					}
-					FileEnumerator = default(List<PreviewItem>.Enumerator);
+					FileEnumerator = default(List<FieldSpec>.Enumerator);
 				}
 				catch (Exception ex2)
 				{

@@ -35,15 +35,15 @@ namespace Interop
                 // e.Label, or the module name alone.
                 if (FileHost.Invoke(Owner.firstRadioButton))
                 {
-                    string folder = ((ProcessNode)TargetSelector.Call(Owner)).ModuleName();
+                    string folder = ((ProcessNode)TargetSelector.Call(Owner)).ModuleName;
                     dateValue = Clock.Call();
                     message = SharedInstance72.Call(folder, InstanceHolder104.Call(ref dateValue, StringResources.GetString(38266)));
                 }
                 else if (FileHost.Invoke(Owner.networkRadio)) {
-                    message = SharedInstance72.Call(((ProcessNode)TargetSelector.Call(Owner)).ModuleName(), Matrix.Call(e.Label));
+                    message = SharedInstance72.Call(((ProcessNode)TargetSelector.Call(Owner)).ModuleName, Matrix.Call(e.Label));
                 }
                 else {
-                    string[] f10 = new String[] { ((ProcessNode)TargetSelector.Call(Owner)).ModuleName() };
+                    string[] f10 = new String[] { ((ProcessNode)TargetSelector.Call(Owner)).ModuleName };
                     message = InstanceHolder033.Call(f10);
                 }
 
@@ -147,7 +147,7 @@ namespace Interop
                                         // In this path the destination is always built from the
                                         // module name alone, whichever radio button is checked
                                         // above.
-                                        message = InstanceHolder033.Call(new string[]{((ProcessNode)TargetSelector.Call(Owner)).ModuleName()});
+                                        message = InstanceHolder033.Call(new string[]{((ProcessNode)TargetSelector.Call(Owner)).ModuleName});
                                         destPath = StringResources.GetString(9891);
                                         if (Owner.CopyFolder(Beta.Call(e.Label, destPath), message, CheckStateReader.Invoke(Owner.overwriteCheckBox))) {
                                             Bushing.Invoke(Owner.files, e);
@@ -240,7 +240,7 @@ namespace Interop
                 bool copied = true;
                 // The second call on workerSignal is made only after a successful copy.
                 InstanceSlotAcorn.Invoke(DicomExportForm.workerSignal);
-                string folder = ((ProcessNode)TargetSelector.Call(Owner)).ModuleName();
+                string folder = ((ProcessNode)TargetSelector.Call(Owner)).ModuleName;
                 string current = folder;
                 char separator = Path.DirectorySeparatorChar;
                 // Appends a directory separator when the folder lacks one, so D:\out becomes

@@ -81,7 +81,7 @@ namespace Interop
                             // DisplayOptions, so a slot must be a DisplayOptions.
                             web.Tag = local;
                             context.Browser = web;
-                            context.Browser.Resize += new EventHandler(context.OnBrowserResize);
+                            context.Browser.Resize += new EventHandler(context.OnBrowserEvent);
 
                             Splitter split = new Splitter();
                             split.Name = "split" + i;

@@ -53,7 +53,7 @@ namespace Interop
 					string name = Regex.Replace(row.Cells[StringResources.GetString(8962)].Value.ToString().Trim(), StringResources.GetString(7902) + ExportFolder + StringResources.GetString(7925), "");
 					string separator = StringResources.GetString(8993);
 					DicomDirectory dicomDirectory;
-					PreviewItem item;
+					FieldSpec item;
 					DateTime now = DateTime.Now;
 					// The tick count keeps repeat exports of the same name in separate folders.
 					folderName = name + separator + now.Ticks;
@@ -96,7 +96,7 @@ namespace Interop
 						if (!CopyDirectory(folderCombo.SelectedItem.ToString(), GetDataFolder() + StringResources.GetString(8996) + folderName, false))
 							return;
 					}
-					item = new PreviewItem(burnSize, GetDataFolder() + StringResources.GetString(8996) + folderName, "", folderName, true, false);
+					item = new FieldSpec(burnSize, GetDataFolder() + StringResources.GetString(8996) + folderName, "", folderName, true, false);
 					files.Add(item);
 				}
 				catch (Exception ex)
@@ -107,7 +107,7 @@ namespace Interop
 					AppendLog(ex.Message);
 				}
 			}
-			if (files.Cast<PreviewItem>().Select(tmpworker => tmpworker.IsDone()).Count() > 0)
+			if (files.Cast<FieldSpec>().Select(tmpworker => !tmpworker.IsReadOnly).Count() > 0)
 			{
 				RunBackgroundTask();
 			}
@@ -218,11 +218,11 @@ namespace Interop
 							if (!CopyDirectory(folderCombo.SelectedItem.ToString(), GetDataFolder() + StringResources.GetString(8996) + todayDate, false))
 								return;
 						}
-						PreviewItem item = new PreviewItem(burnSize, GetDataFolder() + StringResources.GetString(8996) + todayDate, "", todayDate, true, false);
+						FieldSpec item = new FieldSpec(burnSize, GetDataFolder() + StringResources.GetString(8996) + todayDate, "", todayDate, true, false);
 						files.Add(item);
 					}
 				}
-				if (files.Cast<PreviewItem>().Where(tmpworker => tmpworker.IsDone()).Count() > 0)
+				if (files.Cast<FieldSpec>().Where(tmpworker => !tmpworker.IsReadOnly).Count() > 0)
 				{
 					RunBackgroundTask();
 				}

@@ -122,11 +122,11 @@ namespace Interop
                             return;
                     }
 
-                    PreviewItem iTem = new PreviewItem(titleSuffix, string.Concat(GetDataFolder(), StringResources.GetString(8996), studyDescription), "", studyDescription, true, false);
+                    FieldSpec iTem = new FieldSpec(titleSuffix, string.Concat(GetDataFolder(), StringResources.GetString(8996), studyDescription), "", studyDescription, true, false);
                     files.Add(iTem);
                 }
                 // This checks every item in the list, including items added before this call.
-                if (files.Cast<PreviewItem>().Where(r => r.IsHuizhen).Count() > 0)
+                if (files.Cast<FieldSpec>().Where(r => !r.IsReadOnly).Count() > 0)
                 {
                     RunBackgroundTask();
                 }

@@ -14,7 +14,6 @@ namespace Interop {
 	using System.IO;
 	using ClearCanvas.Dicom;
 	using ClearCanvas.Dicom.Iod.Sequences;
-	using System.IO.Compression;
 	using iText.Kernel.Font;
 	using iText.Kernel.Pdf;
 	using iText.Layout;
@@ -34,7 +33,7 @@ namespace Interop {
             statusText = StringResources.GetString(9360);
             try
             {
-                var jobs = files.Cast<FieldSpec>().Where(c => c.FileCount > 0 && !String.IsNullOrEmpty(c.Group)).ToList();
+                var jobs = files.Cast<FieldSpec>().Where(c => !c.IsReadOnly && !String.IsNullOrEmpty(c.Group)).ToList();
                 jobs.ForEach(c => PrepareJob(c));
                 files.Clear();
                 foreach (var job in jobs)

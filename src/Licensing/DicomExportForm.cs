@@ -8,7 +8,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 
-namespace Licensing
+namespace Interop
 {
   public sealed partial class DicomExportForm : KryptonForm
   {
@@ -31,9 +31,9 @@ namespace Licensing
         case 0:
           break;
         case 10:
-          this.GetInstance().logTextBox.AppendText(DateTime.Now.ToString(StringResources.GetString(11081)) + StringResources.GetString(11098) + args[0] + Environment.NewLine);
-          this.GetInstance().logTextBox.Focus();
-          this.GetInstance().logTextBox.ScrollToCaret();
+          GetInstance().logTextBox.AppendText(DateTime.Now.ToString(StringResources.GetString(11081)) + StringResources.GetString(11098) + args[0] + Environment.NewLine);
+          GetInstance().logTextBox.Focus();
+          GetInstance().logTextBox.ScrollToCaret();
           break;
         case 30:
           this.testButton.Enabled = Convert.ToBoolean(args[0]);
@@ -160,7 +160,7 @@ namespace Licensing
             // The base name is the text before the first match of the pattern, or the whole name
             // when nothing matches.
             string baseName = Regex.Split(args[0], StringResources.GetString(11538), RegexOptions.IgnoreCase)[0];
-            Directory.Delete(this.GetDataFolder() + StringResources.GetString(8996) + baseName, true);
+            Directory.Delete(GetDataFolder() + StringResources.GetString(8996) + baseName, true);
           }
           catch (Exception ex)
           {
@@ -184,7 +184,7 @@ namespace Licensing
           }
           try
           {
-            Directory.Delete(this.GetDataFolder() + StringResources.GetString(8996) + baseName, true);
+            Directory.Delete(GetDataFolder() + StringResources.GetString(8996) + baseName, true);
           }
           catch (Exception ex)
           {
@@ -199,7 +199,7 @@ namespace Licensing
             {
               try
               {
-                Directory.Delete(string.Concat(this.GetDataFolder(), StringResources.GetString(9009), row.Tag), true);
+                Directory.Delete(string.Concat(GetDataFolder(), StringResources.GetString(9009), row.Tag), true);
               }
               catch (Exception ex)
               {
@@ -252,13 +252,13 @@ namespace Licensing
           this.SelectedDevice = null;
           bool isDeviceNode;
           // Only a Device node at level 1 counts as a direct selection.
-          if (this.deviceTree.SelectedNode != null && this.deviceTree.SelectedNode.Tag is Device)
+          if (this.deviceTree.SelectedNode != null && this.deviceTree.SelectedNode.Tag is NodeBase)
             isDeviceNode = this.deviceTree.SelectedNode.Level == 1;
           else
             isDeviceNode = false;
           if (isDeviceNode)
           {
-            this.SelectedDevice = this.deviceTree.SelectedNode.Tag as Device;
+            this.SelectedDevice = this.deviceTree.SelectedNode.Tag as NodeBase;
           }
           else
           {
@@ -266,10 +266,10 @@ namespace Licensing
             // last one wins. If none matches, the tree selection is cleared.
             foreach (TreeNode node in this.deviceTree.Nodes)
             {
-              if (node.Tag is Device)
+              if (node.Tag is NodeBase)
               {
                 this.deviceTree.SelectedNode = node;
-                this.SelectedDevice = node.Tag as Device;
+                this.SelectedDevice = node.Tag as NodeBase;
               }
             }
             if (this.SelectedDevice == null)
@@ -283,7 +283,7 @@ namespace Licensing
           {
             if (this.minimizeCheckBox.Checked)
             {
-              bool result = new DeviceCommand().Execute(((ProcessNode) (object) this.SelectedDevice).ModuleName());
+              bool result = new DeviceCommand().Execute(((ProcessNode) (object) this.SelectedDevice).ModuleName);
             }
           }
           catch
@@ -296,7 +296,7 @@ namespace Licensing
           scope.Names = args;
           // Each preview item is checked against the given names; ToList takes a copy before
           // marking.
-          this.files.Cast<PreviewItem>().ToList().ForEach(scope.Mark);
+          this.files.Cast<FieldSpec>().ToList().ForEach(scope.Mark);
           break;
         }
       }

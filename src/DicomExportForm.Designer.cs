@@ -1,0 +1,421 @@
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
+
+namespace Interop
+{
+    public sealed partial class DicomExportForm : KryptonForm
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        private KryptonDataGridView previewGrid;
+        private KryptonDataGridView destinationGrid;
+        private KryptonHeader sourceHeader;
+        private KryptonHeader destinationHeader;
+        private ButtonSpecAny actionButtonSpec;
+        private KryptonTextBox logTextBox;
+        private Panel browserPanel;
+        private KryptonTextBox hostTextBox;
+        private KryptonTextBox nameTextBox;
+        private KryptonTextBox archiveNameTextBox;
+        private KryptonTextBox filePathBox;
+        private KryptonComboBox deviceComboBox;
+        private KryptonComboBox selectorCombo;
+        private KryptonComboBox defaultComboBox;
+        private KryptonComboBox modeComboBox;
+        private KryptonComboBox colorModeCombo;
+        private KryptonComboBox folderCombo;
+        private KryptonComboBox namingComboBox;
+        private KryptonComboBox exportModeBox;
+        private KryptonComboBox formatBox;
+        private DomainUpDown numericUpDown;
+        private NumericUpDown copiesNumericUpDown;
+        private KryptonCheckBox toggleCheckBox;
+        private KryptonCheckBox autoStartCheckBox;
+        private KryptonCheckBox minimizeCheckBox;
+        private KryptonCheckBox overwriteCheckBox;
+        private KryptonCheckBox startupCheckBox;
+        private RadioButton firstRadioButton;
+        private RadioButton networkRadio;
+        private KryptonSplitContainer mainSplitter;
+        private KryptonSplitContainer innerSplitter;
+        private KryptonSplitContainer lowerSplitter;
+        private TreeView deviceTree;
+        private KryptonButton actionButton;
+        private KryptonButton testButton;
+        private KryptonButton moveUpButton;
+        private KryptonButton refreshButton2;
+        private KryptonButton okButton;
+        private KryptonButton applyButton;
+        private KryptonButton applyButton2;
+        private KryptonLabel moveLabel;
+        private KryptonLabel queueLabel;
+        private KryptonLabel helpLabel;
+        private KryptonLabel detailLabel;
+        private KryptonLabel paperLabel;
+        private KryptonLabel statusLabel;
+        private KryptonLabel summaryLabel;
+        private LinkLabel helpLink;
+        private LinkLabel refreshLinkLabel;
+        private NotifyIcon trayIcon;
+        private ContextMenuStrip trayMenu;
+        private ToolStripMenuItem showMenuItem;
+        private ContextMenuStrip gridMenu;
+        private TabControl mainTabs;
+        private TabPage ReportTab;
+        private JobProgressPanel aeTitleSelectorView;
+        private DicomTagGridControl Logger;
+        private System.Windows.Forms.Timer pollTimer;
+        private System.Windows.Forms.Timer statusTimer;
+        private BackgroundWorker backgroundWorker;
+
+        private DicomExportForm()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// The window in its plainest layout: the two study grids over the controls and the log,
+        /// and one tab each for the burner panel, the PACS browser, the settings, the removable
+        /// drives and the disc publisher.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.previewGrid = new KryptonDataGridView();
+            this.destinationGrid = new KryptonDataGridView();
+            this.sourceHeader = new KryptonHeader();
+            this.destinationHeader = new KryptonHeader();
+            this.actionButtonSpec = new ButtonSpecAny();
+            this.logTextBox = new KryptonTextBox();
+            this.browserPanel = new Panel();
+            this.hostTextBox = new KryptonTextBox();
+            this.nameTextBox = new KryptonTextBox();
+            this.archiveNameTextBox = new KryptonTextBox();
+            this.filePathBox = new KryptonTextBox();
+            this.deviceComboBox = new KryptonComboBox();
+            this.selectorCombo = new KryptonComboBox();
+            this.defaultComboBox = new KryptonComboBox();
+            this.modeComboBox = new KryptonComboBox();
+            this.colorModeCombo = new KryptonComboBox();
+            this.folderCombo = new KryptonComboBox();
+            this.namingComboBox = new KryptonComboBox();
+            this.exportModeBox = new KryptonComboBox();
+            this.formatBox = new KryptonComboBox();
+            this.numericUpDown = new DomainUpDown();
+            this.copiesNumericUpDown = new NumericUpDown();
+            this.toggleCheckBox = new KryptonCheckBox();
+            this.autoStartCheckBox = new KryptonCheckBox();
+            this.minimizeCheckBox = new KryptonCheckBox();
+            this.overwriteCheckBox = new KryptonCheckBox();
+            this.startupCheckBox = new KryptonCheckBox();
+            this.firstRadioButton = new RadioButton();
+            this.networkRadio = new RadioButton();
+            this.mainSplitter = new KryptonSplitContainer();
+            this.innerSplitter = new KryptonSplitContainer();
+            this.lowerSplitter = new KryptonSplitContainer();
+            this.deviceTree = new TreeView();
+            this.actionButton = new KryptonButton();
+            this.testButton = new KryptonButton();
+            this.moveUpButton = new KryptonButton();
+            this.refreshButton2 = new KryptonButton();
+            this.okButton = new KryptonButton();
+            this.applyButton = new KryptonButton();
+            this.applyButton2 = new KryptonButton();
+            this.moveLabel = new KryptonLabel();
+            this.queueLabel = new KryptonLabel();
+            this.helpLabel = new KryptonLabel();
+            this.detailLabel = new KryptonLabel();
+            this.paperLabel = new KryptonLabel();
+            this.statusLabel = new KryptonLabel();
+            this.summaryLabel = new KryptonLabel();
+            this.helpLink = new LinkLabel();
+            this.refreshLinkLabel = new LinkLabel();
+            this.trayIcon = new NotifyIcon(this.components);
+            this.trayMenu = new ContextMenuStrip(this.components);
+            this.showMenuItem = new ToolStripMenuItem();
+            this.gridMenu = new ContextMenuStrip(this.components);
+            this.mainTabs = new TabControl();
+            this.ReportTab = new TabPage();
+            this.aeTitleSelectorView = new JobProgressPanel();
+            this.Logger = new DicomTagGridControl();
+            this.pollTimer = new System.Windows.Forms.Timer(this.components);
+            this.statusTimer = new System.Windows.Forms.Timer(this.components);
+            this.backgroundWorker = new BackgroundWorker();
+            MenuStrip menu = new MenuStrip();
+            TabPage studiesTab = new TabPage("Studies");
+            TabPage pacsTab = new TabPage("PACS");
+            TabPage settingsTab = new TabPage("Settings");
+            TabPage drivesTab = new TabPage("USB");
+            TabPage publisherTab = new TabPage("Publisher");
+            FlowLayoutPanel controlsPanel = new FlowLayoutPanel();
+            FlowLayoutPanel settingsPanel = new FlowLayoutPanel();
+            FlowLayoutPanel drivesPanel = new FlowLayoutPanel();
+            FlowLayoutPanel publisherPanel = new FlowLayoutPanel();
+            KryptonButton saveDeviceButton = new KryptonButton();
+            KryptonButton refreshStatusButton = new KryptonButton();
+            KryptonButton openPageButton = new KryptonButton();
+            ((System.ComponentModel.ISupportInitialize)(this.previewGrid)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.destinationGrid)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.copiesNumericUpDown)).BeginInit();
+            this.SuspendLayout();
+            //
+            // menu
+            //
+            menu.Items.Add("Browse...", null, new System.EventHandler(this.OnBrowseClick));
+            menu.Items.Add("Page options...", null, new System.EventHandler(this.OnHelpClicked2));
+            menu.Items.Add("Licence...", null, new System.EventHandler(this.OnAboutClicked));
+            menu.Items.Add("Restart", null, new System.EventHandler(this.OnHelpClicked));
+            //
+            // the two grids: the preview list and the burn list. Their Name and Tag are the keys
+            // that the code tells them apart by; the column names end in the Name's fifth
+            // character.
+            //
+            this.previewGrid.Name = StringResources.GetString(11105);
+            this.previewGrid.Tag = StringResources.GetString(11105);
+            this.destinationGrid.Name = StringResources.GetString(13277);
+            this.destinationGrid.Tag = StringResources.GetString(13277);
+            AddGridColumns(this.previewGrid, StringResources.GetString(14819));
+            AddGridColumns(this.destinationGrid, StringResources.GetString(11500));
+            this.destinationGrid.Columns.Add(StringResources.GetString(37986), "");
+            foreach (KryptonDataGridView grid in new KryptonDataGridView[] { this.previewGrid, this.destinationGrid })
+            {
+                grid.Dock = DockStyle.Fill;
+                grid.AllowUserToAddRows = false;
+                grid.ReadOnly = true;
+                grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+                grid.ContextMenuStrip = this.gridMenu;
+            }
+            this.destinationGrid.AllowDrop = true;
+            this.previewGrid.SelectionChanged += new System.EventHandler(this.OnSourceGridChanged);
+            this.previewGrid.MouseDown += new MouseEventHandler(this.OnPrimaryGridMouseDown);
+            this.previewGrid.MouseMove += new MouseEventHandler(this.OnPrimaryGridMouseMove);
+            this.previewGrid.MouseUp += new MouseEventHandler(this.OnPrimaryGridMouseUp);
+            this.destinationGrid.SelectionChanged += new System.EventHandler(this.OnDestinationGridChanged);
+            this.destinationGrid.DragEnter += new DragEventHandler(this.OnGridDragEnter);
+            this.destinationGrid.DragDrop += new DragEventHandler(this.OnGridDragDrop);
+            this.gridMenu.Items.Add("Delete");
+            this.gridMenu.ItemClicked += new ToolStripItemClickedEventHandler(this.OnContextMenuItemClick);
+            //
+            // headers
+            //
+            this.sourceHeader.Dock = DockStyle.Top;
+            this.sourceHeader.Values.Heading = "Studies";
+            this.actionButtonSpec.Text = ">>";
+            this.actionButtonSpec.Visible = false;
+            this.actionButtonSpec.Click += new System.EventHandler(this.SelectAllVisibleRows);
+            this.sourceHeader.ButtonSpecs.Add(this.actionButtonSpec);
+            this.destinationHeader.Dock = DockStyle.Top;
+            this.destinationHeader.Values.Heading = "Burn list";
+            //
+            // splitters: grids above, controls and log below
+            //
+            this.mainSplitter.Dock = DockStyle.Fill;
+            this.mainSplitter.Orientation = Orientation.Horizontal;
+            this.mainSplitter.SplitterDistance = 300;
+            this.mainSplitter.Panel1.Controls.Add(this.innerSplitter);
+            this.mainSplitter.Panel2.Controls.Add(this.lowerSplitter);
+            this.innerSplitter.Dock = DockStyle.Fill;
+            this.innerSplitter.SplitterDistance = 480;
+            this.innerSplitter.Panel1.Controls.Add(this.previewGrid);
+            this.innerSplitter.Panel1.Controls.Add(this.sourceHeader);
+            this.innerSplitter.Panel2.Controls.Add(this.destinationGrid);
+            this.innerSplitter.Panel2.Controls.Add(this.destinationHeader);
+            this.lowerSplitter.Dock = DockStyle.Fill;
+            this.lowerSplitter.SplitterDistance = 330;
+            this.lowerSplitter.Panel1.Controls.Add(controlsPanel);
+            this.lowerSplitter.Panel2.Controls.Add(this.browserPanel);
+            //
+            // controls beside the log: start, reset, the countdown and the page actions
+            //
+            controlsPanel.Dock = DockStyle.Fill;
+            controlsPanel.AutoScroll = true;
+            this.actionButton.Text = "Start";
+            this.actionButton.Click += new System.EventHandler(this.OnSelectionChanged);
+            this.testButton.Text = "Reset";
+            this.testButton.Enabled = false;
+            this.testButton.Click += new System.EventHandler(this.ResetState);
+            this.moveUpButton.Text = "Stop";
+            this.moveUpButton.Enabled = false;
+            this.moveUpButton.Click += new System.EventHandler(this.OnStopClicked);
+            this.moveLabel.Enabled = false;
+            this.moveLabel.Visible = false;
+            this.queueLabel.AutoSize = true;
+            openPageButton.Text = "Open page";
+            openPageButton.Click += new System.EventHandler(this.OnOpenLinkClicked);
+            this.applyButton.Text = "Apply page";
+            this.applyButton.Click += new System.EventHandler(this.OnEditDeviceClicked);
+            this.refreshButton2.Text = "Print preview";
+            this.refreshButton2.Click += new System.EventHandler(this.OnResetClicked);
+            this.okButton.Text = "Print";
+            this.okButton.Click += new System.EventHandler(this.OnClearClicked);
+            this.refreshLinkLabel.Text = "Page options";
+            this.refreshLinkLabel.LinkClicked += new LinkLabelLinkClickedEventHandler(this.OnHelpClicked2);
+            controlsPanel.Controls.AddRange(new Control[] { this.actionButton, this.testButton, this.moveUpButton, this.moveLabel, this.queueLabel, openPageButton, this.applyButton, this.refreshButton2, this.okButton, this.refreshLinkLabel });
+            this.browserPanel.Dock = DockStyle.Fill;
+            this.logTextBox.Multiline = true;
+            this.logTextBox.ReadOnly = true;
+            this.logTextBox.ScrollBars = ScrollBars.Vertical;
+            this.logTextBox.Dock = DockStyle.Fill;
+            this.browserPanel.Controls.Add(this.logTextBox);
+            studiesTab.Controls.Add(this.mainSplitter);
+            //
+            // settings
+            //
+            settingsPanel.Dock = DockStyle.Fill;
+            settingsPanel.FlowDirection = FlowDirection.TopDown;
+            settingsPanel.AutoScroll = true;
+            this.nameTextBox.Text = "104";
+            this.hostTextBox.Leave += new System.EventHandler(this.OnAutoRefreshCheck);
+            this.nameTextBox.Leave += new System.EventHandler(this.OnAutoRefreshCheck);
+            this.deviceComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.deviceComboBox.Items.AddRange(new object[] { "Disc publisher (job file)", "Disc publisher (merge file)", "Disc burner", "USB drive" });
+            this.deviceComboBox.SelectedIndexChanged += new System.EventHandler(this.UpdateDetailVisibility);
+            this.deviceComboBox.SelectedIndexChanged += new System.EventHandler(this.OnRowsChanged);
+            this.detailLabel.Text = "Publisher";
+            this.defaultComboBox.SelectedIndexChanged += new System.EventHandler(this.OnRowsChanged);
+            this.helpLink.Text = "Media settings";
+            this.helpLink.LinkClicked += new LinkLabelLinkClickedEventHandler(this.OnTypeDialogClicked);
+            this.selectorCombo.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.selectorCombo.Items.AddRange(new object[] { "No pages", "Pages after export", "Pages with export" });
+            this.selectorCombo.SelectedIndexChanged += new System.EventHandler(this.OnActionIndexChanged);
+            this.paperLabel.Text = "Output";
+            this.toggleCheckBox.Text = "Automatic";
+            this.toggleCheckBox.CheckedChanged += new System.EventHandler(this.RefreshControlStates);
+            this.helpLabel.Text = "Idle seconds";
+            this.modeComboBox.Leave += new System.EventHandler(this.OnModeChanged);
+            this.autoStartCheckBox.Text = "One disc per study";
+            this.autoStartCheckBox.CheckedChanged += new System.EventHandler(this.OnEnabledChanged);
+            this.numericUpDown.SelectedItemChanged += new System.EventHandler(this.OnRowsChanged);
+            this.folderCombo.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.folderCombo.SelectedIndexChanged += new System.EventHandler(this.OnRowsChanged);
+            this.colorModeCombo.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.copiesNumericUpDown.Minimum = 1;
+            this.overwriteCheckBox.Text = "Zip with password";
+            this.overwriteCheckBox.CheckedChanged += new System.EventHandler(this.OnFilterChanged);
+            this.namingComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.namingComboBox.Items.AddRange(new object[] { "Birth date", "Patient ID", "Password below", "ID and birth date" });
+            this.namingComboBox.SelectedIndexChanged += new System.EventHandler(this.UpdateFilterTextBoxState);
+            this.startupCheckBox.Text = "Hide to tray";
+            AddField(settingsPanel, "AE title", this.hostTextBox);
+            AddField(settingsPanel, "Port", this.nameTextBox);
+            AddField(settingsPanel, "Device", this.deviceComboBox);
+            settingsPanel.Controls.Add(this.detailLabel);
+            settingsPanel.Controls.Add(this.defaultComboBox);
+            settingsPanel.Controls.Add(this.helpLink);
+            settingsPanel.Controls.Add(this.paperLabel);
+            settingsPanel.Controls.Add(this.selectorCombo);
+            settingsPanel.Controls.Add(this.toggleCheckBox);
+            settingsPanel.Controls.Add(this.helpLabel);
+            settingsPanel.Controls.Add(this.modeComboBox);
+            settingsPanel.Controls.Add(this.autoStartCheckBox);
+            AddField(settingsPanel, "Option", this.numericUpDown);
+            AddField(settingsPanel, "Template", this.folderCombo);
+            AddField(settingsPanel, "Encoding", this.colorModeCombo);
+            AddField(settingsPanel, "Copies", this.copiesNumericUpDown);
+            settingsPanel.Controls.Add(this.overwriteCheckBox);
+            AddField(settingsPanel, "Password from", this.namingComboBox);
+            AddField(settingsPanel, "Password", this.archiveNameTextBox);
+            settingsPanel.Controls.Add(this.startupCheckBox);
+            settingsTab.Controls.Add(settingsPanel);
+            //
+            // removable drives
+            //
+            this.deviceTree.Dock = DockStyle.Fill;
+            this.deviceTree.AfterSelect += new TreeViewEventHandler(this.OnDeviceSelected);
+            drivesPanel.Dock = DockStyle.Bottom;
+            drivesPanel.AutoSize = true;
+            saveDeviceButton.Text = "Keep this drive";
+            saveDeviceButton.Click += new System.EventHandler(this.OnSaveClicked);
+            this.minimizeCheckBox.Text = "Eject after copy";
+            this.minimizeCheckBox.CheckedChanged += new System.EventHandler(this.OnRowsChanged);
+            this.firstRadioButton.Text = "Folder by time";
+            this.firstRadioButton.AutoSize = true;
+            this.firstRadioButton.CheckedChanged += new System.EventHandler(this.OnRowsChanged);
+            this.networkRadio.Text = "Folder by name";
+            this.networkRadio.AutoSize = true;
+            this.networkRadio.CheckedChanged += new System.EventHandler(this.OnRowsChanged);
+            drivesPanel.Controls.AddRange(new Control[] { saveDeviceButton, this.minimizeCheckBox, this.firstRadioButton, this.networkRadio });
+            drivesTab.Controls.Add(this.deviceTree);
+            drivesTab.Controls.Add(drivesPanel);
+            //
+            // disc publisher: status and command file
+            //
+            publisherPanel.Dock = DockStyle.Top;
+            publisherPanel.AutoSize = true;
+            refreshStatusButton.Text = "Refresh";
+            refreshStatusButton.Click += new System.EventHandler(this.OnRefreshClick);
+            this.formatBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.formatBox.SelectedIndexChanged += new System.EventHandler(this.OnCancelClick);
+            this.exportModeBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.exportModeBox.Items.AddRange(new object[] { "0", "1", "2", "3", "4", "5" });
+            this.applyButton2.Text = "Send";
+            this.applyButton2.Enabled = false;
+            this.applyButton2.Click += new System.EventHandler(this.OnExportClick);
+            this.statusLabel.AutoSize = true;
+            this.summaryLabel.AutoSize = true;
+            publisherPanel.Controls.AddRange(new Control[] { refreshStatusButton, this.formatBox, this.exportModeBox, this.filePathBox, this.applyButton2, this.statusLabel, this.summaryLabel });
+            this.aeTitleSelectorView.Dock = DockStyle.Fill;
+            publisherTab.Controls.Add(this.aeTitleSelectorView);
+            publisherTab.Controls.Add(publisherPanel);
+            this.statusTimer.Interval = 1000;
+            this.statusTimer.Tick += new System.EventHandler(this.OnStatusTick);
+            //
+            // tabs
+            //
+            this.ReportTab.Text = "Burner";
+            this.Logger.Dock = DockStyle.Fill;
+            pacsTab.Controls.Add(this.Logger);
+            this.mainTabs.Dock = DockStyle.Fill;
+            this.mainTabs.TabPages.AddRange(new TabPage[] { studiesTab, this.ReportTab, pacsTab, settingsTab, drivesTab, publisherTab });
+            //
+            // tray
+            //
+            this.showMenuItem.Text = StringResources.GetString(12281);
+            this.showMenuItem.Click += new System.EventHandler(this.ToggleTrayVisibility);
+            this.trayMenu.Items.Add(this.showMenuItem);
+            this.trayIcon.ContextMenuStrip = this.trayMenu;
+            this.trayIcon.Icon = System.Drawing.SystemIcons.Application;
+            this.trayIcon.Visible = true;
+            this.trayIcon.DoubleClick += new System.EventHandler(this.OnTrayToggleClicked);
+            //
+            // DicomExportForm
+            //
+            this.ClientSize = new System.Drawing.Size(1000, 700);
+            this.Controls.Add(this.mainTabs);
+            this.Controls.Add(menu);
+            this.MainMenuStrip = menu;
+            this.Text = "DicomExport";
+            this.Load += new System.EventHandler(this.OnFormLoad);
+            this.Resize += new System.EventHandler(this.OnMinimizeToTray);
+            ((System.ComponentModel.ISupportInitialize)(this.previewGrid)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.destinationGrid)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.copiesNumericUpDown)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        /// <summary>
+        /// The columns in the order the code reads them by index: the media folder, the export
+        /// mark, name, ID, date, the status column given, count, description, modality, accession,
+        /// physician, and the size last.
+        /// </summary>
+        private static void AddGridColumns(KryptonDataGridView grid, string statusColumn)
+        {
+            string suffix = grid.Name.Substring(4, 1);
+            grid.Columns.Add("", "");
+            grid.Columns.Add("", "");
+            foreach (int id in new int[] { 11116, 11145, 11170 })
+                grid.Columns.Add(StringResources.GetString(id) + suffix, StringResources.GetString(id));
+            grid.Columns.Add(statusColumn, statusColumn);
+            grid.Columns.Add(StringResources.GetString(11314) + suffix, StringResources.GetString(11314));
+            foreach (int id in new int[] { 11193, 11218, 11241, 11268, 11299 })
+                grid.Columns.Add(StringResources.GetString(id) + suffix, StringResources.GetString(id));
+        }
+
+        private static void AddField(FlowLayoutPanel panel, string caption, Control control)
+        {
+            panel.Controls.Add(new Label { Text = caption, AutoSize = true });
+            panel.Controls.Add(control);
+        }
+    }
+}
