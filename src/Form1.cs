@@ -84,7 +84,7 @@ namespace Interop
 		Flag0 = 0
 	}
 
-	internal enum LevelKind : int
+	public enum LevelKind : int
 	{
 		Level0 = 0,
 		Level1 = 1,

@@ -11,8 +11,8 @@ namespace Interop
         /// Declaration order fixes the COM vtable slots; reordering or inserting methods misroutes
         /// every native call.
         /// </summary>
-        void GetEntry([In] uint pcElt, [Out] out IDocumentInfo prgElt, [Out] out uint pcEltFetched);
-        void GetOwner([In] uint celt, [Out] out IDocumentInfo rgelt, [Out] out uint pceltFetched);
+        void GetEntry([In] uint pcElt, [Out] out IMAPI2.Interop.IProgressItem prgElt, [Out] out uint pcEltFetched);
+        void GetOwner([In] uint celt, [Out] out IMAPI2.Interop.IProgressItem rgelt, [Out] out uint pceltFetched);
         void Release([In] uint celt);
         void Reset();
         void Duplicate([Out] out IObjectTable ppEnum);

@@ -64,7 +64,7 @@ namespace Interop
         }
 
         [DispId(258)]
-        Snapshot Details
+        IMAPI2.Interop.IDiscRecorder2 Details
         {
             get;
         }
