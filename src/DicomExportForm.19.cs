@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using ClearCanvas.Dicom;
 using ClearCanvas.Dicom.Network;
 using ComponentFactory.Krypton.Toolkit;
+using iText.Html2pdf;
 
 namespace Interop
 {
@@ -250,6 +251,21 @@ namespace Interop
             if (!Directory.Exists(importFolder))
                 Directory.CreateDirectory(importFolder);
             importSession = new FileWatchSession(importFolder, this);
+        }
+
+        /// <summary>
+        /// Turns a page's HTML into a PDF named after its template, in the folder PathText, and
+        /// prints it when the page is to be printed (Checked from the page view, Selected in the
+        /// export).
+        /// </summary>
+        private void ApplyDisplayOptions(DisplayOptions options)
+        {
+            string pdf = Path.Combine(options.PathText, Path.GetFileNameWithoutExtension(options.StatusText) + ".pdf");
+            using (FileStream stream = File.Create(pdf))
+                HtmlConverter.ConvertToPdf(options.MessageText, stream);
+            AppendLog(pdf);
+            if (options.Checked || options.Selected)
+                new PdfPrintJob(options, pdf, AppendLog);
         }
 
         private sealed partial class RowSelectionScope

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 
@@ -27,6 +28,7 @@ namespace Interop
         private KryptonComboBox namingComboBox;
         private KryptonComboBox exportModeBox;
         private KryptonComboBox formatBox;
+        private KryptonComboBox optionComboBox;
         private DomainUpDown numericUpDown;
         private NumericUpDown copiesNumericUpDown;
         private KryptonCheckBox toggleCheckBox;
@@ -101,6 +103,7 @@ namespace Interop
             this.namingComboBox = new KryptonComboBox();
             this.exportModeBox = new KryptonComboBox();
             this.formatBox = new KryptonComboBox();
+            this.optionComboBox = new KryptonComboBox();
             this.numericUpDown = new DomainUpDown();
             this.copiesNumericUpDown = new NumericUpDown();
             this.toggleCheckBox = new KryptonCheckBox();
@@ -162,7 +165,6 @@ namespace Interop
             // menu
             //
             menu.Items.Add("Browse...", null, new System.EventHandler(this.OnBrowseClick));
-            menu.Items.Add("Page options...", null, new System.EventHandler(this.OnHelpClicked2));
             menu.Items.Add("Licence...", null, new System.EventHandler(this.OnAboutClicked));
             menu.Items.Add("Restart", null, new System.EventHandler(this.OnHelpClicked));
             //
@@ -209,17 +211,20 @@ namespace Interop
             //
             // splitters: grids above, controls and log below
             //
+            this.mainSplitter.Size = new System.Drawing.Size(990, 640);
             this.mainSplitter.Dock = DockStyle.Fill;
             this.mainSplitter.Orientation = Orientation.Horizontal;
-            this.mainSplitter.SplitterDistance = 300;
+            this.mainSplitter.SplitterDistance = 380;
             this.mainSplitter.Panel1.Controls.Add(this.innerSplitter);
             this.mainSplitter.Panel2.Controls.Add(this.lowerSplitter);
+            this.innerSplitter.Size = new System.Drawing.Size(990, 380);
             this.innerSplitter.Dock = DockStyle.Fill;
-            this.innerSplitter.SplitterDistance = 480;
+            this.innerSplitter.SplitterDistance = 495;
             this.innerSplitter.Panel1.Controls.Add(this.previewGrid);
             this.innerSplitter.Panel1.Controls.Add(this.sourceHeader);
             this.innerSplitter.Panel2.Controls.Add(this.destinationGrid);
             this.innerSplitter.Panel2.Controls.Add(this.destinationHeader);
+            this.lowerSplitter.Size = new System.Drawing.Size(990, 255);
             this.lowerSplitter.Dock = DockStyle.Fill;
             this.lowerSplitter.SplitterDistance = 330;
             this.lowerSplitter.Panel1.Controls.Add(controlsPanel);
@@ -229,6 +234,8 @@ namespace Interop
             //
             controlsPanel.Dock = DockStyle.Fill;
             controlsPanel.AutoScroll = true;
+            foreach (Button button in new Button[] { this.actionButton, this.testButton, this.moveUpButton, openPageButton, this.applyButton, this.refreshButton2, this.okButton })
+                button.AutoSize = true;
             this.actionButton.Text = "Start";
             this.actionButton.Click += new System.EventHandler(this.OnSelectionChanged);
             this.testButton.Text = "Reset";
@@ -272,6 +279,7 @@ namespace Interop
             this.deviceComboBox.SelectedIndexChanged += new System.EventHandler(this.UpdateDetailVisibility);
             this.deviceComboBox.SelectedIndexChanged += new System.EventHandler(this.OnRowsChanged);
             this.detailLabel.Text = "Publisher";
+            this.defaultComboBox.Items.AddRange(new object[] { "0", "1", "2", "3" });
             this.defaultComboBox.SelectedIndexChanged += new System.EventHandler(this.OnRowsChanged);
             this.helpLink.Text = "Media settings";
             this.helpLink.LinkClicked += new LinkLabelLinkClickedEventHandler(this.OnTypeDialogClicked);
@@ -290,6 +298,9 @@ namespace Interop
             this.folderCombo.SelectedIndexChanged += new System.EventHandler(this.OnRowsChanged);
             this.colorModeCombo.DropDownStyle = ComboBoxStyle.DropDownList;
             this.copiesNumericUpDown.Minimum = 1;
+            this.optionComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.optionComboBox.Items.AddRange(new object[] { "1", "2", "3", "4", "5" });
+            this.optionComboBox.SelectedIndex = 0;
             this.overwriteCheckBox.Text = "Zip with password";
             this.overwriteCheckBox.CheckedChanged += new System.EventHandler(this.OnFilterChanged);
             this.namingComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -312,6 +323,7 @@ namespace Interop
             AddField(settingsPanel, "Template", this.folderCombo);
             AddField(settingsPanel, "Encoding", this.colorModeCombo);
             AddField(settingsPanel, "Copies", this.copiesNumericUpDown);
+            AddField(settingsPanel, "Job option", this.optionComboBox);
             settingsPanel.Controls.Add(this.overwriteCheckBox);
             AddField(settingsPanel, "Password from", this.namingComboBox);
             AddField(settingsPanel, "Password", this.archiveNameTextBox);
