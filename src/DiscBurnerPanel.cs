@@ -1,23 +1,11 @@
-using ClearCanvas.Dicom;
 using ComponentFactory.Krypton.Toolkit;
 using NuMediaSoft.NMSDVDNet;
-using NuMediaSoft.NMSDVDNet.Images;
 using NuMediaSoft.NMSDVDNet.Layout;
-using NuMediaSoft.NMSDVDNet.Video;
 using System;
 using System.Collections;
 using System.ComponentModel;
-using System.Management;
-using System.ServiceProcess;
 using System.Windows.Forms;
 using System.IO.Compression;
-using iText.Html2pdf;
-using iText.Kernel.Geom;
-using iText.Kernel.Pdf;
-using iText.Layout;
-using iText.Layout.Element;
-using PDFtoImage;
-using iText.Kernel.Utils;
 using System.Windows.Forms.VisualStyles;
 using System.Security.Cryptography;
 
@@ -49,7 +37,7 @@ namespace Interop
 		private System.ComponentModel.IContainer components;
         public System.Windows.Forms.MenuItem SettingsMenuItem;
 		private System.Windows.Forms.MenuItem menuItem1;
-		private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog;
+		private System.Windows.Forms.FolderBrowserDialog FolderDialog;
 
 		internal System.Windows.Forms.ListView FileListView;
 		internal System.Windows.Forms.ColumnHeader NameColumn;
@@ -60,7 +48,7 @@ namespace Interop
 		private System.Windows.Forms.MenuItem menuItem3;
         public KryptonButton AddButton;
         public KryptonButton RemoveButton;
-        public KryptonTextBox VolumeLabelBox;
+        public System.Windows.Forms.TextBox VolumeLabelBox;
         private KryptonPanel mainPanel;
         private PaletteTabControl tabControl;
         private TabPage tabPage1;
@@ -78,16 +66,16 @@ namespace Interop
         private KryptonButton kryptonButton2;
         private TableLayoutPanel tableLayoutPanel2;
         private KryptonCheckBox kryptonCheckBox3;
-        private BackgroundWorker backgroundWorker;
-		internal System.Windows.Forms.ProgressBar BurnProgress;
+        private BackgroundWorker backgroundTask;
+		internal System.Windows.Forms.ProgressBar burnProgressBar;
         private bool isBusy = false;
 
-        private IDevice device;
+        private IDevice burnDevice;
         private IFileLayout fileLayout;
         private DVDEngine engine;
         private IDynamicDataImage dataImage;
 
-        private Hashtable burnItemsByKey;
+        private Hashtable fileMap;
         private UInt64 lastWriteBytes;
         private Int64 burnLastSectors;
         private bool cancelled = false;
@@ -115,7 +103,7 @@ namespace Interop
                 // A failure is reported, not rethrown, so the constructor still returns a control
                 // whose designer fields may be only partly set. The exception message is passed as
                 // the single array element.
-                statusReporter.ShowMessage(10, 
+                statusReporter.Invoke(10, 
                     new string[]{
                         ex.Message});
             }

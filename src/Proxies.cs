@@ -9,3 +9,79 @@ using System.Text;
 using System.Windows.Forms;
 
 namespace Interop;
+
+// --- DiscBurnerPanel (NMSDVDNet burner) ---
+internal static partial class InstanceHolder65 { public static NuMediaSoft.NMSDVDNet.IWriteError.eWriteErrorCode Call(NuMediaSoft.NMSDVDNet.IWriteError e) => e.Code; }
+internal static partial class DeviceErrorGetter { public static NuMediaSoft.NMSDVDNet.IDeviceError Call(NuMediaSoft.NMSDVDNet.IWriteError e) => e.DeviceError; }
+internal static partial class DeviceErrorCodeGetter { public static NuMediaSoft.NMSDVDNet.IDeviceError.eDeviceErrorCode Call(NuMediaSoft.NMSDVDNet.IDeviceError e) => e.Code; }
+internal static partial class DeviceErrorDetailGetter { public static object Call(NuMediaSoft.NMSDVDNet.IDeviceError e) => e.SenseKey; }
+internal static partial class DeviceErrorExtraGetter { public static object Call(NuMediaSoft.NMSDVDNet.IDeviceError e) => e.Asc; }
+internal static partial class SharedInstance73 { public static object Call(NuMediaSoft.NMSDVDNet.IDeviceError e) => e.Ascq; }
+internal static partial class Basalt { public static string CallStatic(string format, object[] args) => string.Format(format, args); }
+internal static partial class Indigo { public static NuMediaSoft.NMSDVDNet.IFileError Call(NuMediaSoft.NMSDVDNet.IWriteError e) => e.FileError; }
+internal static partial class FileErrorCodeGetter { public static NuMediaSoft.NMSDVDNet.IFileError.eFileErrorCode Call(NuMediaSoft.NMSDVDNet.IFileError e) => e.Code; }
+internal static partial class FileErrorDetailGetter { public static object Call(NuMediaSoft.NMSDVDNet.IFileError e) => e.Path; }
+internal static partial class Holder15 { public static object Call(NuMediaSoft.NMSDVDNet.IFileError e) => e.Description; }
+internal static partial class Rect { public static string CallStatic(string format, object a, object b, object c) => string.Format(format, a, b, c); }
+internal static partial class WriteErrorValueGetter { public static uint Call(NuMediaSoft.NMSDVDNet.IWriteError e) => e.Value; }
+internal static partial class MessageFormatter { public static string CallStatic(string format, object a, object b) => string.Format(format, a, b); }
+internal static partial class NumberText { public static string CallStatic(ref uint value) => value.ToString(); }
+internal static partial class PolicyHost { public static string Call(NuMediaSoft.NMSDVDNet.IWriteError e) => e.Description; }
+internal static partial class Holder20 { public static void CallStatic() => Application.DoEvents(); }
+internal static partial class Button2 { public static void Call(NuMediaSoft.NMSDVDNet.Layout.IFileLayout layout) => layout.Reset(); }
+internal static partial class TrayLocker { public static bool Call(NuMediaSoft.NMSDVDNet.IDevice device, bool wait) => device.LockTray(wait); }
+internal static partial class Marker { public static bool Call(NuMediaSoft.NMSDVDNet.IDevice device, bool wait) => device.UnlockTray(wait); }
+internal static partial class UiInvoker { public static object CallStatic(Control control, Delegate method) => control.Invoke(method); }
+internal static partial class WorkerStarter { public static void Call(System.ComponentModel.BackgroundWorker worker) => worker.RunWorkerAsync(); }
+internal static partial class ImageProperty { public static NuMediaSoft.NMSDVDNet.IVolumeDescriptor Call(NuMediaSoft.NMSDVDNet.IDataImage image) => image.Volume; }
+internal static partial class ConstantHolder24 { public static void Call(NuMediaSoft.NMSDVDNet.IVolumeDescriptor volume, string label) => volume.VolumeLabel = label; }
+internal static partial class TabPageTextProvider { public static string Call(TextBox box) => box.Text; }
+internal static partial class ImageIdSetter { public static void Call(NuMediaSoft.NMSDVDNet.IDataImage image, uint id) => image.ImageId = id; }
+internal static partial class RandomFactory { public static Random CallStatic(int seed) => new Random(seed); }
+internal static partial class SharedInstance87 { public static int Call(Random random, int maxValue) => random.Next(maxValue); }
+internal static partial class Filter { public static ComboBox.ObjectCollection Call(ComboBox combo) => combo.Items; }
+internal static partial class SelectedIndexGetter { public static int Call(ComboBox combo) => combo.SelectedIndex; }
+internal static partial class SharedInstance07 { public static object Call(ComboBox.ObjectCollection items, int index) => items[index]; }
+internal static partial class SpeedSetter { public static void Call(NuMediaSoft.NMSDVDNet.IDataImage image, uint speed) => image.WriteSpeed = speed; }
+internal static partial class InstanceHolder482 { public static void Call(NuMediaSoft.NMSDVDNet.IDataImage image, bool value) => image.UseFeatureWrite = value; }
+internal static partial class LarchHolder { public static bool Call(NuMediaSoft.NMSDVDNet.IDevice device, NuMediaSoft.NMSDVDNet.IDevice.eFeatures feature) => device.IsFeatureSupported(feature); }
+internal static partial class SharedStateHolder40 { public static void Call(NuMediaSoft.NMSDVDNet.IDynamicDataImage image, NuMediaSoft.NMSDVDNet.IDynamicDataImage.eDynamicWriteMode mode) => image.WriteMode = mode; }
+internal static partial class CancelSetter { public static void Call(System.ComponentModel.CancelEventArgs args, bool cancel) => args.Cancel = cancel; }
+internal static partial class EngineFactory { public static NuMediaSoft.NMSDVDNet.DVDEngine CallStatic() => new NuMediaSoft.NMSDVDNet.DVDEngine(); }
+internal static partial class InstanceHolder68 { public static void Call(NuMediaSoft.NMSDVDNet.DVDEngine engine, string key) => engine.LicenseKey = key; }
+internal static partial class Batcher { public static bool Call(NuMediaSoft.NMSDVDNet.DVDEngine engine, bool silent) => engine.Initialize(silent); }
+internal static partial class StatusReporter { public static void Call(OptionsCallback callback, int option, string[] values) => callback(option, values); }
+internal static partial class HolderSixtySeven { public static void Call(ListView view, ImageList images) => view.SmallImageList = images; }
+internal static partial class InstanceHolder45 { public static NuMediaSoft.NMSDVDNet.IDynamicDataImage Call(NuMediaSoft.NMSDVDNet.DVDEngine engine) => engine.CreateDynamicDataImage(); }
+internal static partial class FileLayoutGetter { public static NuMediaSoft.NMSDVDNet.Layout.IFileLayout Call(NuMediaSoft.NMSDVDNet.IDataImage image) => image.Layout; }
+internal static partial class ConstantHolder12 { public static void Call(NuMediaSoft.NMSDVDNet.IDataImage image, NuMediaSoft.NMSDVDNet.IDataImage.eVolumeType type) => image.VolumeType = type; }
+internal static partial class IsoLevelSetter { public static void Call(NuMediaSoft.NMSDVDNet.IDataImage image, NuMediaSoft.NMSDVDNet.IDataImage.eISOLevel level) => image.ISOLevel = level; }
+internal static partial class ImageFlagSetter { public static void Call(NuMediaSoft.NMSDVDNet.IDataImage image, bool value) => image.LongFileNames = value; }
+internal static partial class OptionSlot { public static Hashtable CallStatic() => new Hashtable(); }
+internal static partial class DeviceGetter { public static NuMediaSoft.NMSDVDNet.IDevice Call(NuMediaSoft.NMSDVDNet.DVDEngine engine, short index) => engine.GetDevice(index); }
+internal static partial class SharedInstance70 { public static OpenFileDialog CallStatic() => new OpenFileDialog(); }
+internal static partial class Umbra { public static void Call(OpenFileDialog dialog, string title) => dialog.Title = title; }
+internal static partial class DialogShower { public static DialogResult Call(CommonDialog dialog) => dialog.ShowDialog(); }
+internal static partial class SharedStateHolder01 { public static string Call(OpenFileDialog dialog) => dialog.FileName; }
+internal static partial class DirectorySlot { public static FileInfo CallStatic(string path) => new FileInfo(path); }
+internal static partial class Beta { public static string CallStatic(string a, string b) => string.Concat(a, b); }
+internal static partial class InstanceHolder51 { public static string Call(FileInfo file) => file.Name; }
+internal static partial class DirectoryInfoFactory { public static DirectoryInfo CallStatic(string path) => new DirectoryInfo(path); }
+internal static partial class TamaracHolder { public static Uri CallStatic(string uriString) => new Uri(uriString); }
+internal static partial class FileEnumerator { public static FileInfo[] Call(DirectoryInfo directory, string pattern, SearchOption option) => directory.GetFiles(pattern, option); }
+internal static partial class PathNormalizer { public static string CallStatic(string path) => Path.GetDirectoryName(path); }
+internal static partial class Avatar { public static string Call(FileInfo file) => file.FullName; }
+internal static partial class HolderThirtyThree { public static string Call(string text, string oldValue, string newValue) => text.Replace(oldValue, newValue); }
+internal static partial class SharedStateHolder11 { public static string Call(Uri uri) => uri.ToString(); }
+internal static partial class SharedInstance09 { public static string CallStatic(ref char c) => c.ToString(); }
+internal static partial class SensorHost { public static string CallStatic(string a, string b, string c) => string.Concat(a, b, c); }
+internal static partial class NewFolderButtonSetter { public static void Call(FolderBrowserDialog dialog, bool show) => dialog.ShowNewFolderButton = show; }
+internal static partial class DescriptionSetter { public static void Call(FolderBrowserDialog dialog, string text) => dialog.Description = text; }
+internal static partial class SelectedPathGetter { public static string Call(FolderBrowserDialog dialog) => dialog.SelectedPath; }
+internal static partial class Holder39 { public static int Call(string text) => text.Length; }
+internal static partial class ReadyChecker { public static bool Call(NuMediaSoft.NMSDVDNet.IDevice device, bool wait) => device.IsReady(wait); }
+internal static partial class InstanceHolder202 { public static NuMediaSoft.NMSDVDNet.IDiscInfo Call(NuMediaSoft.NMSDVDNet.IDevice device) => device.DiscInfo; }
+internal static partial class InstanceHolder332 { public static NuMediaSoft.NMSDVDNet.IDiscInfo.eMediaType Call(NuMediaSoft.NMSDVDNet.IDiscInfo disc) => disc.MediaType; }
+internal static partial class BlankChecker { public static bool Call(NuMediaSoft.NMSDVDNet.IDiscInfo disc) => disc.IsBlank; }
+internal static partial class DeviceValueGetter { public static int Call(NuMediaSoft.NMSDVDNet.IDevice device) => device.WriteMode; }
+internal static partial class WriteChecker { public static bool Call(NuMediaSoft.NMSDVDNet.IDevice device, bool wait, int writeMode) => device.IsWritable(wait, writeMode); }
