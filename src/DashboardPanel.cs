@@ -36,19 +36,20 @@ namespace Interop
 
         private void OnTemplateChanged(object e, System.EventArgs h)
         {
-            // The cast throws if the combo holds anything other than ExportMode.
-            this.selectedTemplate = (ExportMode)this.templateCombo.SelectedItem;
+            // The three entries are the verification levels in ExportMode order.
+            this.selectedTemplate = (ExportMode)this.templateCombo.SelectedIndex;
         }
 
         protected override void Dispose(bool disposing)
         {
             // Native objects are released on every Dispose call, including the finalizer path, and
             // before the child controls are disposed, while the combo's items are still readable.
+            // Recorders that are not COM objects (the stand-in's) hold nothing to release.
             if (this.fileCombo != null && !this.fileCombo.IsDisposed)
             {
-                foreach (Snapshot item in this.fileCombo.Items)
+                foreach (IMAPI2.Interop.IDiscRecorder2 item in this.fileCombo.Items)
                 {
-                    if (item != null)
+                    if (item != null && Marshal.IsComObject(item))
                     {
                         Marshal.ReleaseComObject(item);
                     }
