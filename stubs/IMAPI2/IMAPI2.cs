@@ -1,6 +1,6 @@
 // Stand-in for the IMAPI2 interop assembly (Windows' disc-recording service, which is not rebuilt
 // here). It is a plain stand-in recorder: the disc master lists one recorder, whose "disc" is a
-// folder named by the environment variable DICOMEXPORT_DISC_DIR (a folder in the temp folder when
+// folder named by the environment variable IMAPI2_DISC_FOLDER (a folder in the temp folder when
 // unset). The data writer writes the file-system image into that folder as disc.iso (the image is
 // built by DiscUtils.Iso9660) and verifies it; the erase deletes it. Only the members that the
 // program calls are here. Where the real interfaces pass a COM IStream, these pass a Stream.
@@ -114,8 +114,8 @@ namespace IMAPI2.Interop
         {
             get
             {
-                string folder = Environment.GetEnvironmentVariable("DICOMEXPORT_DISC_DIR");
-                return string.IsNullOrEmpty(folder) ? Path.Combine(Path.GetTempPath(), "dicomexport-disc") : folder;
+                string folder = Environment.GetEnvironmentVariable("IMAPI2_DISC_FOLDER");
+                return string.IsNullOrEmpty(folder) ? Path.Combine(Path.GetTempPath(), "imapi2-disc") : folder;
             }
         }
 
