@@ -76,6 +76,8 @@ namespace Interop
         }
 
         /// <summary>
+        /// Settings are saved by the events a user raises (Click, SelectionChangeCommitted, Leave),
+        /// so loading them at start saves nothing.
         /// The window in its plainest layout: the two study grids over the controls and the log,
         /// and one tab each for the burner panel, the PACS browser, the settings, the removable
         /// drives and the disc publisher.
@@ -277,10 +279,10 @@ namespace Interop
             this.deviceComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             this.deviceComboBox.Items.AddRange(new object[] { "Disc publisher (job file)", "Disc publisher (merge file)", "Disc burner", "USB drive" });
             this.deviceComboBox.SelectedIndexChanged += new System.EventHandler(this.UpdateDetailVisibility);
-            this.deviceComboBox.SelectedIndexChanged += new System.EventHandler(this.OnRowsChanged);
+            this.deviceComboBox.SelectionChangeCommitted += new System.EventHandler(this.OnRowsChanged);
             this.detailLabel.Text = "Publisher";
             this.defaultComboBox.Items.AddRange(new object[] { "0", "1", "2", "3" });
-            this.defaultComboBox.SelectedIndexChanged += new System.EventHandler(this.OnRowsChanged);
+            this.defaultComboBox.SelectionChangeCommitted += new System.EventHandler(this.OnRowsChanged);
             this.helpLink.Text = "Media settings";
             this.helpLink.LinkClicked += new LinkLabelLinkClickedEventHandler(this.OnTypeDialogClicked);
             this.selectorCombo.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -288,14 +290,14 @@ namespace Interop
             this.selectorCombo.SelectedIndexChanged += new System.EventHandler(this.OnActionIndexChanged);
             this.paperLabel.Text = "Output";
             this.toggleCheckBox.Text = "Automatic";
-            this.toggleCheckBox.CheckedChanged += new System.EventHandler(this.RefreshControlStates);
+            this.toggleCheckBox.Click += new System.EventHandler(this.RefreshControlStates);
             this.helpLabel.Text = "Idle seconds";
             this.modeComboBox.Leave += new System.EventHandler(this.OnModeChanged);
             this.autoStartCheckBox.Text = "One disc per study";
-            this.autoStartCheckBox.CheckedChanged += new System.EventHandler(this.OnEnabledChanged);
-            this.numericUpDown.SelectedItemChanged += new System.EventHandler(this.OnRowsChanged);
+            this.autoStartCheckBox.Click += new System.EventHandler(this.OnEnabledChanged);
+            this.numericUpDown.Leave += new System.EventHandler(this.OnRowsChanged);
             this.folderCombo.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.folderCombo.SelectedIndexChanged += new System.EventHandler(this.OnRowsChanged);
+            this.folderCombo.SelectionChangeCommitted += new System.EventHandler(this.OnRowsChanged);
             this.colorModeCombo.DropDownStyle = ComboBoxStyle.DropDownList;
             this.copiesNumericUpDown.Minimum = 1;
             this.optionComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -339,13 +341,13 @@ namespace Interop
             saveDeviceButton.Text = "Keep this drive";
             saveDeviceButton.Click += new System.EventHandler(this.OnSaveClicked);
             this.minimizeCheckBox.Text = "Eject after copy";
-            this.minimizeCheckBox.CheckedChanged += new System.EventHandler(this.OnRowsChanged);
+            this.minimizeCheckBox.Click += new System.EventHandler(this.OnRowsChanged);
             this.firstRadioButton.Text = "Folder by time";
             this.firstRadioButton.AutoSize = true;
-            this.firstRadioButton.CheckedChanged += new System.EventHandler(this.OnRowsChanged);
+            this.firstRadioButton.Click += new System.EventHandler(this.OnRowsChanged);
             this.networkRadio.Text = "Folder by name";
             this.networkRadio.AutoSize = true;
-            this.networkRadio.CheckedChanged += new System.EventHandler(this.OnRowsChanged);
+            this.networkRadio.Click += new System.EventHandler(this.OnRowsChanged);
             drivesPanel.Controls.AddRange(new Control[] { saveDeviceButton, this.minimizeCheckBox, this.firstRadioButton, this.networkRadio });
             drivesTab.Controls.Add(this.deviceTree);
             drivesTab.Controls.Add(drivesPanel);

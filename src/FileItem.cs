@@ -40,7 +40,7 @@ namespace Interop
         {
             if (this.icon == null && File.Exists(this.FileLoc))
             {
-                this.icon = Icon.ExtractAssociatedIcon(this.FileLoc).ToBitmap();
+                this.icon = System.Drawing.Icon.ExtractAssociatedIcon(this.FileLoc).ToBitmap();
             }
             return this.icon;
         }
