@@ -9,3 +9,6 @@ using System.Text;
 using System.Windows.Forms;
 
 namespace Interop;
+
+// --- dialogs (MessageDialog) ---
+internal static partial class Validator { public static Image cf060735c704ab16ad003d3a2c0fea416(string path) => Image.FromFile(path); }

@@ -8,76 +8,76 @@ namespace Interop
         private void RefreshControlStates(object sender, System.EventArgs e)
         {
             //gestiono el comportamiento de cada control dependiendo del medio de salida seleccionado.
-            bool editable = !enableCheck.Checked;
-            // While enableCheck is checked, the tabs and both mode radios are locked and every
+            bool editable = !checkBoxAdvanced.Checked;
+            // While checkBoxAdvanced is checked, the tabs and both mode radios are locked and every
             // group is disabled, whatever the radio state.
-            mainTabs.Enabled = editable;
-            modeARadio.Enabled = editable;
-            modeBRadio.Enabled = editable;
+            tabControl.Enabled = editable;
+            radioButtonFirst.Enabled = editable;
+            radioButtonSecond.Enabled = editable;
 
-            if (!enableCheck.Checked)
+            if (!checkBoxAdvanced.Checked)
             {
-                // The two pairs of groups always get opposite states. With modeBRadio checked,
-                // modeAInnerGroup and modeAGroup are enabled and listsGroup and modeBGroup are
+                // The two pairs of groups always get opposite states. With radioButtonSecond checked,
+                // groupBoxValue1 and groupBoxMode1 are enabled and groupBoxLists2 and groupBoxLists1 are
                 // disabled; unchecked, the reverse.
-                bool enabled = !modeBRadio.Checked;
-                listsGroup.Enabled = enabled;
-                modeBGroup.Enabled = enabled;
+                bool enabled = !radioButtonSecond.Checked;
+                groupBoxLists2.Enabled = enabled;
+                groupBoxLists1.Enabled = enabled;
 
-                enabled = modeBRadio.Checked;
-                modeAInnerGroup.Enabled = enabled;
-                modeAGroup.Enabled = enabled;
+                enabled = radioButtonSecond.Checked;
+                groupBoxValue1.Enabled = enabled;
+                groupBoxMode1.Enabled = enabled;
             }
             else
             {
                 //desactivo todos los grupos.
-                modeAInnerGroup.Enabled = false;
-                modeAGroup.Enabled = false;
-                listsGroup.Enabled = false;
-                modeBGroup.Enabled = false;
+                groupBoxValue1.Enabled = false;
+                groupBoxMode1.Enabled = false;
+                groupBoxLists2.Enabled = false;
+                groupBoxLists1.Enabled = false;
             }
         }
 
         private void OnTransferToSecondaryClick(object sender, System.EventArgs e)
         {
-            // mergedListBox is the shared side for both firstListBox and secondListBox;
-            // fourthListBox plays the same role for chosenList and tagList.
-            MoveSelectedItem(mergedListBox, secondListBox);
+            // listBoxMiddle1 is the shared side for both listBoxRight1 and listBoxLeft1;
+            // listBoxMiddle2 plays the same role for listBoxLeft2 and listBoxRight2.
+            MoveSelectedItem(listBoxMiddle1, listBoxLeft1);
         }
 
         private void OnSecondaryToTransferClick(object sender, System.EventArgs e)
         {
-            MoveSelectedItem(secondListBox, mergedListBox);
+            MoveSelectedItem(listBoxLeft1, listBoxMiddle1);
         }
 
         private void OnTransferToPrimaryClick(object sender, System.EventArgs e)
         {
-            MoveSelectedItem(mergedListBox, firstListBox);
+            MoveSelectedItem(listBoxMiddle1, listBoxRight1);
         }
 
         private void OnPrimaryToTransferClick(object sender, System.EventArgs e)
         {
-            MoveSelectedItem(firstListBox, mergedListBox);
+            MoveSelectedItem(listBoxRight1, listBoxMiddle1);
         }
 
         private void OnPickToChosenClick(object sender, System.EventArgs e)
         {
-            MoveSelectedItem(fourthListBox, chosenList);
+            MoveSelectedItem(listBoxMiddle2, listBoxLeft2);
         }
 
         private void OnChosenToPickClick(object sender, System.EventArgs e)
         {
-            MoveSelectedItem(chosenList, fourthListBox);
+            MoveSelectedItem(listBoxLeft2, listBoxMiddle2);
         }
 
         private void OnPickToTagClick(object sender, System.EventArgs e)
         {
-            MoveSelectedItem(fourthListBox, tagList);
+            MoveSelectedItem(listBoxMiddle2, listBoxRight2);
         }
 
         private void OnTagToPickClick(object sender, System.EventArgs e)
         {
-            MoveSelectedItem(tagList, fourthListBox);
+            MoveSelectedItem(listBoxRight2, listBoxMiddle2);
         }
 
         #region Events
@@ -88,58 +88,58 @@ namespace Interop
 
             // Both branches write key 482, each with its own value, and each branch then writes
             // its own set of keys.
-            if (enableCheck.Checked)
+            if (checkBoxAdvanced.Checked)
             {
                 IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(482), StringResources.GetString(497));
 
                 // With no selection, a fixed fallback value from the string resources is written
                 // in place of the selected item.
-                IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(506), filterCombo.SelectedItem != null ? filterCombo.SelectedItem.ToString() : StringResources.GetString(535));
+                IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(506), comboBoxLeft.SelectedItem != null ? comboBoxLeft.SelectedItem.ToString() : StringResources.GetString(535));
 
-                IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(542), prefixCombo.SelectedItem != null ? prefixCombo.SelectedItem.ToString() : StringResources.GetString(567));
+                IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(542), comboBoxRight.SelectedItem != null ? comboBoxRight.SelectedItem.ToString() : StringResources.GetString(567));
 
-                IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(572), densityCombo.SelectedItem != null ? densityCombo.SelectedItem.ToString() : StringResources.GetString(605));
+                IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(572), comboBoxRightExtra.SelectedItem != null ? comboBoxRightExtra.SelectedItem.ToString() : StringResources.GetString(605));
             }
             else
             {
                 IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(482), StringResources.GetString(624));
 
-                IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(635), modeBRadio.Checked.ToString());
+                IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(635), radioButtonSecond.Checked.ToString());
 
                 // Only index 0 writes the value from resource 535; every other index, including
                 // -1, writes the value from resource 681.
-                if (secondCombo.SelectedIndex == 0) IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(650), StringResources.GetString(535));
+                if (comboBoxModeLeft1.SelectedIndex == 0) IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(650), StringResources.GetString(535));
                 else IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(650), StringResources.GetString(681));
 
-                if (firstCombo.SelectedIndex == 0) IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(690), StringResources.GetString(535));
+                if (comboBoxModeRight1.SelectedIndex == 0) IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(690), StringResources.GetString(535));
                 else IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(690), StringResources.GetString(681));
 
-                IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(721), minValue.Value.ToString());
-                IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(750), thresholdCombo.SelectedItem.ToString());
+                IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(721), numericValue1.Value.ToString());
+                IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(750), comboBoxUnit1.SelectedItem.ToString());
 
                 // Each item is followed by the separator from resource 785, then one character is
                 // cut off the end. This drops the trailing separator only while that string is one
                 // character long. An empty list stays an empty string.
-                var secondItems = ""; foreach (string s in secondListBox.Items) secondItems = secondItems + s + StringResources.GetString(785); if (secondItems.Length > 0) secondItems = secondItems.Substring(0, secondItems.Length - 1);
+                var secondItems = ""; foreach (string s in listBoxLeft1.Items) secondItems = secondItems + s + StringResources.GetString(785); if (secondItems.Length > 0) secondItems = secondItems.Substring(0, secondItems.Length - 1);
 
-                var firstItems = ""; foreach (string s in firstListBox.Items) firstItems = firstItems + s + StringResources.GetString(785); if (firstItems.Length > 0) firstItems = firstItems.Substring(0, firstItems.Length - 1);
+                var firstItems = ""; foreach (string s in listBoxRight1.Items) firstItems = firstItems + s + StringResources.GetString(785); if (firstItems.Length > 0) firstItems = firstItems.Substring(0, firstItems.Length - 1);
 
                 // Indexes 0 and 1 each map to their own value. Any other index, including -1 when
                 // nothing is selected, writes the value from resource 822.
-                if (borderCombo.SelectedIndex == 0) IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(788), StringResources.GetString(567));
-                else if (borderCombo.SelectedIndex == 1) IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(788), StringResources.GetString(815));
+                if (comboBoxModeLeft2.SelectedIndex == 0) IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(788), StringResources.GetString(567));
+                else if (comboBoxModeLeft2.SelectedIndex == 1) IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(788), StringResources.GetString(815));
                 else IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(788), StringResources.GetString(822));
 
-                if (alignCombo.SelectedIndex == 0) IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(835), StringResources.GetString(567));
-                else if (alignCombo.SelectedIndex == 1) IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(835), StringResources.GetString(815));
+                if (comboBoxModeRight2.SelectedIndex == 0) IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(835), StringResources.GetString(567));
+                else if (comboBoxModeRight2.SelectedIndex == 1) IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(835), StringResources.GetString(815));
                 else IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(835), StringResources.GetString(822));
 
-                IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(862), maxValue.Value.ToString());
-                IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(887), formatCombo.SelectedItem.ToString());
+                IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(862), numericValue2.Value.ToString());
+                IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(887), comboBoxUnit2.SelectedItem.ToString());
 
-                var chosenItems = ""; foreach (string s in chosenList.Items) chosenItems = chosenItems + s + StringResources.GetString(785); if (chosenItems.Length > 0) chosenItems = chosenItems.Substring(0, chosenItems.Length - 1);
+                var chosenItems = ""; foreach (string s in listBoxLeft2.Items) chosenItems = chosenItems + s + StringResources.GetString(785); if (chosenItems.Length > 0) chosenItems = chosenItems.Substring(0, chosenItems.Length - 1);
 
-                var tagItems = ""; foreach (string s in tagList.Items) tagItems = tagItems + s + StringResources.GetString(785); if (tagItems.Length > 0) tagItems = tagItems.Substring(0, tagItems.Length - 1);
+                var tagItems = ""; foreach (string s in listBoxRight2.Items) tagItems = tagItems + s + StringResources.GetString(785); if (tagItems.Length > 0) tagItems = tagItems.Substring(0, tagItems.Length - 1);
 
                 IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(918), secondItems);
                 IniFile.WriteIniValue(dataFilePath, section, StringResources.GetString(941), firstItems);

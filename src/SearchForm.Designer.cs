@@ -191,7 +191,7 @@ namespace Interop
             this.radioButtonSecond.Text = StringResources.GetString(1318);
             this.radioButtonSecond.UseVisualStyleBackColor = true;
             this.radioButtonSecond.Visible = false;
-            this.radioButtonSecond.CheckedChanged += new System.EventHandler(this.radioButtonSecond_CheckedChanged);
+            this.radioButtonSecond.CheckedChanged += new System.EventHandler(this.UpdateGroupStates);
             // 
             // textBoxInfo
             // 
@@ -212,7 +212,7 @@ namespace Interop
             this.checkBoxAdvanced.TabIndex = 0;
             this.checkBoxAdvanced.Text = StringResources.GetString(1669);
             this.checkBoxAdvanced.UseVisualStyleBackColor = true;
-            this.checkBoxAdvanced.CheckedChanged += new System.EventHandler(this.checkBoxAdvanced_CheckedChanged);
+            this.checkBoxAdvanced.CheckedChanged += new System.EventHandler(this.RefreshControlStates);
             // 
             // panelBottom
             // 
@@ -232,7 +232,7 @@ namespace Interop
             this.buttonSearch.TabIndex = 1;
             this.buttonSearch.Text = StringResources.GetString(1772);
             this.buttonSearch.UseVisualStyleBackColor = true;
-            this.buttonSearch.Click += new System.EventHandler(this.buttonSearch_Click);
+            this.buttonSearch.Click += new System.EventHandler(this.WriteSettings);
             // 
             // buttonClose
             // 
@@ -242,7 +242,7 @@ namespace Interop
             this.buttonClose.TabIndex = 0;
             this.buttonClose.Text = StringResources.GetString(1814);
             this.buttonClose.UseVisualStyleBackColor = true;
-            this.buttonClose.Click += new System.EventHandler(this.buttonClose_Click);
+            this.buttonClose.Click += new System.EventHandler(this.CloseForm);
             // 
             // panelFill
             // 
@@ -434,6 +434,7 @@ namespace Interop
             this.buttonRightLower1.TabIndex = 14;
             this.buttonRightLower1.Text = StringResources.GetString(2426);
             this.buttonRightLower1.UseVisualStyleBackColor = true;
+            this.buttonRightLower1.Click += new System.EventHandler(this.OnPrimaryToTransferClick);
             // 
             // buttonRightUpper1
             // 
@@ -443,6 +444,7 @@ namespace Interop
             this.buttonRightUpper1.TabIndex = 13;
             this.buttonRightUpper1.Text = StringResources.GetString(2464);
             this.buttonRightUpper1.UseVisualStyleBackColor = true;
+            this.buttonRightUpper1.Click += new System.EventHandler(this.OnTransferToPrimaryClick);
             // 
             // buttonLeftLower1
             // 
@@ -452,6 +454,7 @@ namespace Interop
             this.buttonLeftLower1.TabIndex = 12;
             this.buttonLeftLower1.Text = StringResources.GetString(2464);
             this.buttonLeftLower1.UseVisualStyleBackColor = true;
+            this.buttonLeftLower1.Click += new System.EventHandler(this.OnSecondaryToTransferClick);
             // 
             // buttonLeftUpper1
             // 
@@ -461,6 +464,7 @@ namespace Interop
             this.buttonLeftUpper1.TabIndex = 11;
             this.buttonLeftUpper1.Text = StringResources.GetString(2426);
             this.buttonLeftUpper1.UseVisualStyleBackColor = true;
+            this.buttonLeftUpper1.Click += new System.EventHandler(this.OnTransferToSecondaryClick);
             // 
             // groupBoxListRight1
             // 
@@ -753,6 +757,7 @@ namespace Interop
             this.buttonRightLower2.TabIndex = 14;
             this.buttonRightLower2.Text = StringResources.GetString(2426);
             this.buttonRightLower2.UseVisualStyleBackColor = true;
+            this.buttonRightLower2.Click += new System.EventHandler(this.OnTagToPickClick);
             // 
             // buttonRightUpper2
             // 
@@ -762,6 +767,7 @@ namespace Interop
             this.buttonRightUpper2.TabIndex = 13;
             this.buttonRightUpper2.Text = StringResources.GetString(2464);
             this.buttonRightUpper2.UseVisualStyleBackColor = true;
+            this.buttonRightUpper2.Click += new System.EventHandler(this.OnPickToTagClick);
             // 
             // buttonLeftLower2
             // 
@@ -771,6 +777,7 @@ namespace Interop
             this.buttonLeftLower2.TabIndex = 12;
             this.buttonLeftLower2.Text = StringResources.GetString(2464);
             this.buttonLeftLower2.UseVisualStyleBackColor = true;
+            this.buttonLeftLower2.Click += new System.EventHandler(this.OnChosenToPickClick);
             // 
             // buttonLeftUpper2
             // 
@@ -780,6 +787,7 @@ namespace Interop
             this.buttonLeftUpper2.TabIndex = 11;
             this.buttonLeftUpper2.Text = StringResources.GetString(2426);
             this.buttonLeftUpper2.UseVisualStyleBackColor = true;
+            this.buttonLeftUpper2.Click += new System.EventHandler(this.OnPickToChosenClick);
             // 
             // groupBoxListRight2
             // 

@@ -8,111 +8,111 @@ namespace Interop
 {
     public sealed partial class SearchForm : Form
     {
-        private Panel leftPanel;
-        private Panel centerPanel;
-        private Panel rightPanel;
-        private TextBox pathBox;
-        private CheckBox enableCheck;
-        private Button addPageButton;
-        private Button removePageButton;
-        private RadioButton modeARadio;
-        private RadioButton modeBRadio;
-        private TabControl mainTabs;
-        private TabPage generalTab;
-        private GroupBox modeAGroup;
-        private GroupBox firstLevelGroup;
-        private ComboBox firstCombo;
-        private GroupBox secondLevelGroup;
-        private ComboBox secondCombo;
-        private GroupBox modeBGroup;
-        private Button firstUpButton;
-        private Button firstDownButton;
-        private Button secondUpButton;
-        private Button secondDownButton;
-        private GroupBox firstListGroup;
-        private ListBox firstListBox;
-        private GroupBox mergedListGroup;
-        private ListBox mergedListBox;
-        private GroupBox secondListGroup;
-        private ListBox secondListBox;
-        private TabPage advancedTab;
-        private GroupBox listsGroup;
-        private Button thirdUpButton;
-        private Button thirdDownButton;
-        private Button fourthUpButton;
-        private Button fourthDownButton;
-        private GroupBox thirdListGroup;
-        private ListBox tagList;
-        private GroupBox fourthListGroup;
-        private ListBox fourthListBox;
-        private GroupBox fifthListGroup;
-        private ListBox chosenList;
-        private GroupBox modeAInnerGroup;
-        private ComboBox thresholdCombo;
-        private Label thresholdLabel;
-        private Label sizeLabel;
-        private NumericUpDown minValue;
-        private Label limitLabel;
-        private GroupBox limitGroup;
-        private ComboBox formatCombo;
-        private Label timeoutLabel;
-        private Label retryLabel;
-        private NumericUpDown maxValue;
-        private Label delayLabel;
-        private GroupBox delayGroup;
-        private GroupBox pagingGroup;
-        private ComboBox alignCombo;
-        private GroupBox orderGroup;
-        private ComboBox borderCombo;
-        private GroupBox layoutGroup;
-        private GroupBox sortGroup;
-        private ComboBox prefixCombo;
-        private GroupBox filterGroup;
-        private ComboBox filterCombo;
-        private ComboBox densityCombo;
+        private Panel panelTop;
+        private Panel panelBottom;
+        private Panel panelFill;
+        private TextBox textBoxInfo;
+        private CheckBox checkBoxAdvanced;
+        private Button buttonSearch;
+        private Button buttonClose;
+        private RadioButton radioButtonFirst;
+        private RadioButton radioButtonSecond;
+        private TabControl tabControl;
+        private TabPage tabPage1;
+        private GroupBox groupBoxMode1;
+        private GroupBox groupBoxModeRight1;
+        private ComboBox comboBoxModeRight1;
+        private GroupBox groupBoxModeLeft1;
+        private ComboBox comboBoxModeLeft1;
+        private GroupBox groupBoxLists1;
+        private Button buttonRightLower1;
+        private Button buttonRightUpper1;
+        private Button buttonLeftLower1;
+        private Button buttonLeftUpper1;
+        private GroupBox groupBoxListRight1;
+        private ListBox listBoxRight1;
+        private GroupBox groupBoxListMiddle1;
+        private ListBox listBoxMiddle1;
+        private GroupBox groupBoxListLeft1;
+        private ListBox listBoxLeft1;
+        private TabPage tabPage2;
+        private GroupBox groupBoxLists2;
+        private Button buttonRightLower2;
+        private Button buttonRightUpper2;
+        private Button buttonLeftLower2;
+        private Button buttonLeftUpper2;
+        private GroupBox groupBoxListRight2;
+        private ListBox listBoxRight2;
+        private GroupBox groupBoxListMiddle2;
+        private ListBox listBoxMiddle2;
+        private GroupBox groupBoxListLeft2;
+        private ListBox listBoxLeft2;
+        private GroupBox groupBoxValue1;
+        private ComboBox comboBoxUnit1;
+        private Label labelUnit1;
+        private Label labelSuffix1;
+        private NumericUpDown numericValue1;
+        private Label labelValue1;
+        private GroupBox groupBoxValue2;
+        private ComboBox comboBoxUnit2;
+        private Label labelUnit2;
+        private Label labelSuffix2;
+        private NumericUpDown numericValue2;
+        private Label labelValue2;
+        private GroupBox groupBoxMode2;
+        private GroupBox groupBoxModeRight2;
+        private ComboBox comboBoxModeRight2;
+        private GroupBox groupBoxModeLeft2;
+        private ComboBox comboBoxModeLeft2;
+        private GroupBox groupBoxOptions;
+        private GroupBox groupBoxRight;
+        private ComboBox comboBoxRight;
+        private GroupBox groupBoxLeft;
+        private ComboBox comboBoxLeft;
+        private ComboBox comboBoxRightExtra;
         private string dataFilePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), StringResources.GetString(3898));
         private IContainer components = null;
 
         public SearchForm(int tabIndex)
         {
             this.InitializeComponent();
-            this.mainTabs.SelectedIndex = tabIndex;
+            this.tabControl.SelectedIndex = tabIndex;
             // Every drop-down starts at index 0. A saved value that matches none of the expected
             // texts, or a missing key read with an empty default, keeps that first entry.
-            this.secondCombo.SelectedIndex = (this.firstCombo.SelectedIndex = (this.thresholdCombo.SelectedIndex = 0));
-            this.borderCombo.SelectedIndex = (this.alignCombo.SelectedIndex = (this.formatCombo.SelectedIndex = (this.densityCombo.SelectedIndex = 0)));
+            this.comboBoxModeLeft1.SelectedIndex = (this.comboBoxModeRight1.SelectedIndex = (this.comboBoxUnit1.SelectedIndex = 0));
+            this.comboBoxModeLeft2.SelectedIndex = (this.comboBoxModeRight2.SelectedIndex = (this.comboBoxUnit2.SelectedIndex = (this.comboBoxRightExtra.SelectedIndex = 0)));
             // Convert.ToBoolean accepts only "True" or "False", ignoring case and surrounding
             // spaces. These reads are not inside a try block, so any other stored text throws out
             // of the constructor.
-            this.enableCheck.Checked = Convert.ToBoolean(IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(482), StringResources.GetString(497)));
-            this.modeBRadio.Checked = Convert.ToBoolean(IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(635), StringResources.GetString(497)));
-            this.filterCombo.Text = IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(506), StringResources.GetString(535));
-            this.prefixCombo.Text = IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(542), StringResources.GetString(567));
-            this.densityCombo.Text = IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(572), StringResources.GetString(3925));
+            this.checkBoxAdvanced.Checked = Convert.ToBoolean(IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(482), StringResources.GetString(497)));
+            this.radioButtonSecond.Checked = Convert.ToBoolean(IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(635), StringResources.GetString(497)));
+            this.comboBoxLeft.Text = IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(506), StringResources.GetString(535));
+            this.comboBoxRight.Text = IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(542), StringResources.GetString(567));
+            this.comboBoxRightExtra.Text = IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(572), StringResources.GetString(3925));
             string text = IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(650), "");
             if (text == StringResources.GetString(535))
             {
-                this.secondCombo.SelectedIndex = 0;
+                this.comboBoxModeLeft1.SelectedIndex = 0;
             }
             else if (text == StringResources.GetString(681))
             {
-                this.secondCombo.SelectedIndex = 1;
+                this.comboBoxModeLeft1.SelectedIndex = 1;
             }
             text = IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(690), "");
             if (text == StringResources.GetString(535))
             {
-                this.firstCombo.SelectedIndex = 0;
+                this.comboBoxModeRight1.SelectedIndex = 0;
             }
             else if (text == StringResources.GetString(681))
             {
-                this.firstCombo.SelectedIndex = 1;
+                this.comboBoxModeRight1.SelectedIndex = 1;
             }
             try
             {
                 // This catch swallows both a value that does not parse as a decimal and one
                 // outside the control's Minimum/Maximum. In either case the control keeps its
                 // designer value.
-                this.minValue.Value = Convert.ToDecimal(IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(721), StringResources.GetString(3944)));
+                this.numericValue1.Value = Convert.ToDecimal(IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(721), StringResources.GetString(3944)));
             }
             catch
             {
@@ -120,63 +120,63 @@ namespace Interop
             text = IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(750), "");
             if (text == StringResources.GetString(1960))
             {
-                this.thresholdCombo.SelectedIndex = 0;
+                this.comboBoxUnit1.SelectedIndex = 0;
             }
             else if (text == StringResources.GetString(1969))
             {
-                this.thresholdCombo.SelectedIndex = 1;
+                this.comboBoxUnit1.SelectedIndex = 1;
             }
             // The separator is passed to Regex.Split as a pattern, so regex metacharacters in it
-            // are not matched literally. Each restored entry is removed from mergedListBox so that
+            // are not matched literally. Each restored entry is removed from listBoxMiddle1 so that
             // it appears in only one list. Remove does nothing for an entry that is not there.
             string[] array = Regex.Split(IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(918), ""), StringResources.GetString(785));
             foreach (string arg in array)
             {
-                this.secondListBox.Items.Add(arg);
-                this.mergedListBox.Items.Remove(arg);
+                this.listBoxLeft1.Items.Add(arg);
+                this.listBoxMiddle1.Items.Remove(arg);
             }
-            // This list is read after secondListBox and takes from the same mergedListBox. An
-            // entry stored under both keys is added to both lists but removed from mergedListBox
+            // This list is read after listBoxLeft1 and takes from the same listBoxMiddle1. An
+            // entry stored under both keys is added to both lists but removed from listBoxMiddle1
             // only once.
             string[] array2 = Regex.Split(IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(941), ""), StringResources.GetString(785));
             foreach (string arg2 in array2)
             {
-                this.firstListBox.Items.Add(arg2);
-                this.mergedListBox.Items.Remove(arg2);
+                this.listBoxRight1.Items.Add(arg2);
+                this.listBoxMiddle1.Items.Remove(arg2);
             }
             text = IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(788), "");
-            // borderCombo and alignCombo map the same three texts to indexes 0, 1 and 2, so their
+            // comboBoxModeLeft2 and comboBoxModeRight2 map the same three texts to indexes 0, 1 and 2, so their
             // items must stay in that order.
             if (text == StringResources.GetString(567))
             {
-                this.borderCombo.SelectedIndex = 0;
+                this.comboBoxModeLeft2.SelectedIndex = 0;
             }
             else if (text == StringResources.GetString(815))
             {
-                this.borderCombo.SelectedIndex = 1;
+                this.comboBoxModeLeft2.SelectedIndex = 1;
             }
             else if (text == StringResources.GetString(822))
             {
-                this.borderCombo.SelectedIndex = 2;
+                this.comboBoxModeLeft2.SelectedIndex = 2;
             }
             text = IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(835), "");
             if (text == StringResources.GetString(567))
             {
-                this.alignCombo.SelectedIndex = 0;
+                this.comboBoxModeRight2.SelectedIndex = 0;
             }
             else if (text == StringResources.GetString(815))
             {
-                this.alignCombo.SelectedIndex = 1;
+                this.comboBoxModeRight2.SelectedIndex = 1;
             }
             else if (text == StringResources.GetString(822))
             {
-                this.alignCombo.SelectedIndex = 2;
+                this.comboBoxModeRight2.SelectedIndex = 2;
             }
             try
             {
-                // As with minValue, a bad or out-of-range stored number leaves the designer value
+                // As with numericValue1, a bad or out-of-range stored number leaves the designer value
                 // in place.
-                this.maxValue.Value = Convert.ToDecimal(IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(862), StringResources.GetString(3944)));
+                this.numericValue2.Value = Convert.ToDecimal(IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(862), StringResources.GetString(3944)));
             }
             catch
             {
@@ -184,24 +184,24 @@ namespace Interop
             text = IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(887), "");
             if (text == StringResources.GetString(1960))
             {
-                this.formatCombo.SelectedIndex = 0;
+                this.comboBoxUnit2.SelectedIndex = 0;
             }
             else if (text == StringResources.GetString(1969))
             {
-                this.formatCombo.SelectedIndex = 1;
+                this.comboBoxUnit2.SelectedIndex = 1;
             }
-            // chosenList and tagList both draw their entries out of fourthListBox, in this order.
+            // listBoxLeft2 and listBoxRight2 both draw their entries out of listBoxMiddle2, in this order.
             string[] array3 = Regex.Split(IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(964), ""), StringResources.GetString(785));
             foreach (string arg3 in array3)
             {
-                this.chosenList.Items.Add(arg3);
-                this.fourthListBox.Items.Remove(arg3);
+                this.listBoxLeft2.Items.Add(arg3);
+                this.listBoxMiddle2.Items.Remove(arg3);
             }
             string[] array4 = Regex.Split(IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(983), ""), StringResources.GetString(785));
             foreach (string arg4 in array4)
             {
-                this.tagList.Items.Add(arg4);
-                this.fourthListBox.Items.Remove(arg4);
+                this.listBoxRight2.Items.Add(arg4);
+                this.listBoxMiddle2.Items.Remove(arg4);
             }
         }
 
@@ -229,25 +229,25 @@ namespace Interop
         }
 
         /// <summary>
-        /// When enableCheck is checked, all four groups are disabled whatever the radio state. When
-        /// it is unchecked, modeBRadio being checked enables modeAInnerGroup and modeAGroup and
-        /// disables listsGroup and modeBGroup. Being unchecked does the reverse.
+        /// When checkBoxAdvanced is checked, all four groups are disabled whatever the radio state. When
+        /// it is unchecked, radioButtonSecond being checked enables groupBoxValue1 and groupBoxMode1 and
+        /// disables groupBoxLists2 and groupBoxLists1. Being unchecked does the reverse.
         /// </summary>
         private void UpdateGroupStates(object sender, EventArgs e)
         {
             bool enabled;
-            if (!this.enableCheck.Checked)
+            if (!this.checkBoxAdvanced.Checked)
             {
-                this.listsGroup.Enabled = (enabled = !this.modeBRadio.Checked);
-                this.modeBGroup.Enabled = enabled;
-                this.modeAInnerGroup.Enabled = (enabled = this.modeBRadio.Checked);
-                this.modeAGroup.Enabled = enabled;
+                this.groupBoxLists2.Enabled = (enabled = !this.radioButtonSecond.Checked);
+                this.groupBoxLists1.Enabled = enabled;
+                this.groupBoxValue1.Enabled = (enabled = this.radioButtonSecond.Checked);
+                this.groupBoxMode1.Enabled = enabled;
                 return;
             }
-            this.modeAInnerGroup.Enabled = false;
-            this.modeAGroup.Enabled = false;
-            this.listsGroup.Enabled = false;
-            this.modeBGroup.Enabled = false;
+            this.groupBoxValue1.Enabled = false;
+            this.groupBoxMode1.Enabled = false;
+            this.groupBoxLists2.Enabled = false;
+            this.groupBoxLists1.Enabled = false;
         }
     }
 }
