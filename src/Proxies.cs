@@ -103,3 +103,6 @@ internal static partial class InstanceHolder332 { public static NuMediaSoft.NMSD
 internal static partial class BlankChecker { public static bool Call(NuMediaSoft.NMSDVDNet.IDiscInfo disc) => disc.IsBlank; }
 internal static partial class DeviceValueGetter { public static int Call(NuMediaSoft.NMSDVDNet.IDevice device) => device.WriteMode; }
 internal static partial class WriteChecker { public static bool Call(NuMediaSoft.NMSDVDNet.IDevice device, bool wait, int writeMode) => device.IsWritable(wait, writeMode); }
+
+// --- dialogs (MessageDialog) ---
+internal static partial class Validator { public static Image cf060735c704ab16ad003d3a2c0fea416(string path) => Image.FromFile(path); }
