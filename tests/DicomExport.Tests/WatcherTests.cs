@@ -49,5 +49,13 @@ namespace DicomExport.Tests
             Assert.True(sent.TryTake(out string[] call, 3000));
             Assert.Equal(new[] { "70", file }, call);
         }
+
+        // The volume list's device class GUID is hidden string 37873, which is no GUID here, so
+        // the volume tree stops as it starts and no removable drive gets its node.
+        [Fact]
+        public void VolumeListStopsAtHiddenClassGuid()
+        {
+            Assert.Throws<FormatException>(() => new ProcessTree());
+        }
     }
 }
