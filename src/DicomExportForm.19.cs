@@ -222,17 +222,21 @@ namespace Interop
         }
 
         /// <summary>
-        /// Brings the controls in line with the loaded settings, lists the drives and starts
-        /// watching for dropped studies.
+        /// Brings the controls in line with the loaded settings and starts watching for dropped
+        /// studies.
         /// </summary>
         private void InitializeView()
         {
             UpdateDetailVisibility(this, EventArgs.Empty);
             OnActionIndexChanged(this, EventArgs.Empty);
             OnFilterChanged(this, EventArgs.Empty);
-            ScanDevices();
             RestartMonitoring();
         }
+
+        /// <summary>
+        /// The drives are listed when their tab is opened, and again on each device change.
+        /// </summary>
+        private void OnDrivesTabEnter(object sender, EventArgs e) => RefreshDevices();
 
         /// <summary>
         /// The PACS browser takes the saved AE title.

@@ -13,7 +13,6 @@ namespace Interop {
 	using System.Threading;
 	using System.IO;
 	using ClearCanvas.Dicom;
-	using ClearCanvas.Dicom.Iod.Sequences;
 	using iText.Kernel.Font;
 	using iText.Kernel.Pdf;
 	using iText.Layout;

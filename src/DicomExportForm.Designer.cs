@@ -350,6 +350,7 @@ namespace Interop
             this.networkRadio.Click += new System.EventHandler(this.OnRowsChanged);
             drivesPanel.Controls.AddRange(new Control[] { saveDeviceButton, this.minimizeCheckBox, this.firstRadioButton, this.networkRadio });
             drivesTab.Controls.Add(this.deviceTree);
+            drivesTab.Enter += new System.EventHandler(this.OnDrivesTabEnter);
             drivesTab.Controls.Add(drivesPanel);
             //
             // disc publisher: status and command file
