@@ -84,7 +84,6 @@ namespace IMAPI2.Interop
 
     public interface IFsiItem
     {
-        string Name { get; }
         string FullPath { get; }
     }
 
@@ -102,7 +101,6 @@ namespace IMAPI2.Interop
     public interface IFileSystemImageResult
     {
         Stream ImageStream { get; }
-        int TotalBlocks { get; }
     }
 
     /// <summary>The stand-in disc: the folder that holds the image written by the recorder.</summary>
@@ -162,8 +160,6 @@ namespace IMAPI2.Interop
             this.image = image;
             this.FullPath = fullPath;
         }
-
-        public string Name => Path.GetFileName(this.FullPath);
 
         public string FullPath { get; }
 
@@ -231,8 +227,6 @@ namespace IMAPI2.Interop
             }
 
             public Stream ImageStream { get; }
-
-            public int TotalBlocks => (int)((this.ImageStream.Length + StandInDisc.SectorSize - 1) / StandInDisc.SectorSize);
         }
     }
 
@@ -247,7 +241,7 @@ namespace IMAPI2.Interop
         public event DiscFormat2Data_EventHandler Update;
 
         /// <summary>The stand-in disc is blank while it holds no image.</summary>
-        public bool MediaHeuristicallyBlank => !File.Exists(StandInDisc.ImagePath(this.Recorder));
+        private bool IsBlank => !File.Exists(StandInDisc.ImagePath(this.Recorder));
 
         public IMAPI_MEDIA_PHYSICAL_TYPE CurrentPhysicalMediaType => this.Recorder == null ? IMAPI_MEDIA_PHYSICAL_TYPE.IMAPI_MEDIA_TYPE_UNKNOWN : IMAPI_MEDIA_PHYSICAL_TYPE.IMAPI_MEDIA_TYPE_DISK;
 
@@ -258,7 +252,7 @@ namespace IMAPI2.Interop
             var clock = Stopwatch.StartNew();
             int sectors = (int)((data.Length + StandInDisc.SectorSize - 1) / StandInDisc.SectorSize);
             this.Report(clock, IMAPI_FORMAT2_DATA_WRITE_ACTION.IMAPI_FORMAT2_DATA_WRITE_ACTION_VALIDATING_MEDIA, sectors, 0);
-            if (!this.MediaHeuristicallyBlank)
+            if (!this.IsBlank)
             {
                 throw new IOException("The media in the recorder is not blank.");
             }
