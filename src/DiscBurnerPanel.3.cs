@@ -127,7 +127,7 @@ namespace Interop
         {
             if (InvokeRequired)
             {
-                BeginInvoke(new WriteProgressHandler(OnWriteProgress), sectorsWritten, sectorsTotal);
+                BeginInvoke(new NuMediaSoft.NMSDVDNet.WriteProgressHandler(OnWriteProgress), sectorsWritten, sectorsTotal);
                 return;
             }
             burnLastSectors = sectorsWritten;
