@@ -39,7 +39,6 @@ namespace NuMediaSoft.NMSDVDNet
         enum eFeatures { }
 
         string Name { get; }
-        string DiscFolder { get; }
         bool IsFeatureSupported(eFeatures feature);
         bool LockTray(bool wait);
         bool UnlockTray(bool wait);
@@ -197,7 +196,7 @@ namespace NuMediaSoft.NMSDVDNet
             if (writing) throw new InvalidOperationException("A write is already running.");
             writing = true;
             KeyValuePair<string, string>[] files = layout.Files.ToArray();
-            string target = System.IO.Path.Combine(device.DiscFolder, volume.VolumeLabel ?? "");
+            string target = System.IO.Path.Combine(((StandInDevice)device).DiscFolder, volume.VolumeLabel ?? "");
             new Thread(() => Write(files, target)) { IsBackground = true }.Start();
         }
 

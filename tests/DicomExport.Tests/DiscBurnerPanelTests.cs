@@ -88,7 +88,7 @@ namespace DicomExport.Tests
             Call("AddFolder", Path.Combine(sourceFolder, "study"));
             Call("UpdateCapacity");
             Assert.Equal(4, panel.FileListView.Items.Count);
-            Assert.StartsWith("0.0 / 4482.6 MB", Field<Control>("statusWrapLabel").Text);
+            Assert.Equal(string.Format("{0:0.0} / {1:0.0} MB", 0.0, 4482.6), Field<Control>("statusWrapLabel").Text);
 
             Field<Button>("validateButton").PerformClick();
             Assert.Empty(messages);
