@@ -18,21 +18,21 @@ namespace Interop
             {
                 // A new query makes every grid stale, so all three levels are emptied before the
                 // archive is asked again.
-                ClearGrid(ArchiveGrid);
-                ClearGrid(SelectionGrid);
-                ClearGrid(ReviewGrid);
-                moveRequest = new MoveRequest();
-                moveRequest.Catalog = Catalog;
-                moveRequest.Initialize(GetLocalAeTitle());
-                moveRequest.Host = hostTextBox.Text.Trim();
-                moveRequest.Port = portTextBox.Text.Trim();
-                moveRequest.AeTitle = aeTitleTextBox.Text.Trim();
+                RefreshGrid(ArchiveGrid);
+                RefreshGrid(SelectionGrid);
+                RefreshGrid(ReviewGrid);
+                moveRequest = new DicomQueryHandler();
+                moveRequest.logSource = Catalog;
+                moveRequest.LocalAeTitle = LocalAE;
+                moveRequest.PatientName = hostTextBox.Text.Trim();
+                moveRequest.PatientId = portTextBox.Text.Trim();
+                moveRequest.StudyId = aeTitleTextBox.Text.Trim();
                 // The level and item callbacks are registered before the first Query, so the
                 // results it returns reach the grids.
-                moveRequest.SetLevelFilter(new MoveRequest.FilterLevel(OnLevelFilter));
-                moveRequest.SetItemFilter(new MoveRequest.FilterItem(OnItemFilter));
+                moveRequest.ReleaseCompleted += OnLevelFilter;
+                moveRequest.ResultReceived += ShowMoveResponse;
                 var item = PageSelector.SelectedItem as DicomTagGridControl.LevelItem;
-                moveRequest.Query(item.AeTitle, item.Host, item.Port, StringResources.GetString(26897), "", "");
+                moveRequest.StartQuery(item.AeTitle, item.IpAddress, item.Port, StringResources.GetString(26897), "", "");
             }
         }
 
@@ -42,10 +42,10 @@ namespace Interop
             {
                 // Picking a different study invalidates the series and images shown for the old
                 // one. Only the lower grids are cleared, and the study list stays.
-                ClearGrid(SelectionGrid);
-                ClearGrid(ReviewGrid);
+                RefreshGrid(SelectionGrid);
+                RefreshGrid(ReviewGrid);
                 var item = PageSelector.SelectedItem as DicomTagGridControl.LevelItem;
-                moveRequest.Query(item.AeTitle, item.Host, item.Port, StringResources.GetString(26908),
+                moveRequest.StartQuery(item.AeTitle, item.IpAddress, item.Port, StringResources.GetString(26908),
                     ArchiveGrid.SelectedRows[0].Tag.ToString(), "");
             }
         }
@@ -55,11 +55,11 @@ namespace Interop
             if (SelectionGrid.SelectedRows.Count > 0)
             {
                 // Only the image grid depends on the chosen series, so only it is cleared.
-                ClearGrid(ReviewGrid);
+                RefreshGrid(ReviewGrid);
                 var item = PageSelector.SelectedItem as DicomTagGridControl.LevelItem;
                 // The series row's Tag holds its study UID and column 0 holds the series UID. Both
                 // narrow the image-level query.
-                moveRequest.Query(item.AeTitle, item.Host, item.Port, StringResources.GetString(26921),
+                moveRequest.StartQuery(item.AeTitle, item.IpAddress, item.Port, StringResources.GetString(26921),
                     SelectionGrid.SelectedRows[0].Tag.ToString(),
                     SelectionGrid.SelectedRows[0].Cells[0].Value.ToString());
             }
@@ -76,7 +76,7 @@ namespace Interop
                 var item = PageSelector.SelectedItem as DicomTagGridControl.LevelItem;
                 // The last argument is the move destination. It is this station's own AE title, so
                 // the archive sends the studies back here.
-                moveScu = new StudyRootMoveScu(GetLocalAeTitle(), item.AeTitle, item.Host, item.Port, GetLocalAeTitle());
+                moveScu = new StudyRootMoveScu(LocalAE, item.AeTitle, item.IpAddress, item.Port, LocalAE);
                 bool found = false;
                 foreach (DataGridViewRow row in ArchiveGrid.Rows)
                 {
@@ -113,7 +113,7 @@ namespace Interop
             else
             {
                 var item = PageSelector.SelectedItem as DicomTagGridControl.LevelItem;
-                moveScu = new StudyRootMoveScu(GetLocalAeTitle(), item.AeTitle, item.Host, item.Port, GetLocalAeTitle());
+                moveScu = new StudyRootMoveScu(LocalAE, item.AeTitle, item.IpAddress, item.Port, LocalAE);
                 bool found = false;
                 foreach (DataGridViewRow row in SelectionGrid.Rows)
                 {
@@ -152,7 +152,7 @@ namespace Interop
             else
             {
                 var item = PageSelector.SelectedItem as DicomTagGridControl.LevelItem;
-                moveScu = new StudyRootMoveScu(GetLocalAeTitle(), item.AeTitle, item.Host, item.Port, GetLocalAeTitle());
+                moveScu = new StudyRootMoveScu(LocalAE, item.AeTitle, item.IpAddress, item.Port, LocalAE);
                 bool found = false;
                 foreach (DataGridViewRow row in ReviewGrid.Rows)
                 {

@@ -71,9 +71,9 @@ namespace Interop
 
         private void ClearAllGrids(object sender, EventArgs e)
         {
-            ClearGrid(ArchiveGrid);
-            ClearGrid(SelectionGrid);
-            ClearGrid(ReviewGrid);
+            RefreshGrid(ArchiveGrid);
+            RefreshGrid(SelectionGrid);
+            RefreshGrid(ReviewGrid);
         }
 
         private void AddPage(object sender, EventArgs e)
@@ -159,10 +159,9 @@ namespace Interop
             {
                 string xml = IniFile.ReadIniValueLarge(StoragePath, StringResources.GetString(28907), StringResources.GetString(28922));
                 XmlSerializer serializer = new XmlSerializer(typeof(LevelItem[]));
-                // The stored text is re-encoded as UTF-8 bytes for the serializer, which then
-                // honours any declared encoding.
-                MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(xml));
-                LevelItem[] items = (LevelItem[])serializer.Deserialize(stream);
+                // The stored text is read as text, so its utf-16 declaration from SavePages's
+                // StringWriter does not clash with the bytes.
+                LevelItem[] items = (LevelItem[])serializer.Deserialize(new StringReader(xml));
                 foreach (LevelItem item in items)
                 {
                     PageSelector.Items.Add(item);

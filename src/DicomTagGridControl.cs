@@ -131,6 +131,24 @@ namespace Interop
             set => localAeTitle = value;
         }
 
+        /// <summary>
+        /// Sets this station's AE title, used as the calling AE and the move destination, and
+        /// brings back the saved archive list.
+        /// </summary>
+        public void Initialize(string localAe)
+        {
+            LocalAE = localAe;
+            LoadPages();
+        }
+
+        /// <summary>
+        /// A query's association has been released.
+        /// </summary>
+        private void OnLevelFilter()
+        {
+            completionSignal.Set();
+        }
+
         public int RemotePort
         {
             get => remotePort;
