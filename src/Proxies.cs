@@ -126,3 +126,8 @@ internal static partial class SingletonHolder55 { public static string Resolve(s
 internal static partial class Beta { public static string Resolve(string a, string b) => string.Concat(a, b); }
 internal static partial class InstanceSlotLumen { public static System.Threading.Timer Resolve(System.Threading.TimerCallback callback, object state, int dueTime, int period) => new System.Threading.Timer(callback, state, dueTime, period); }
 internal static partial class HolderSeventySeven { public static void Invoke(System.Threading.Timer timer) => timer.Dispose(); }
+
+// --- DICOM (DicomTagGridControl) ---
+internal static partial class ManifestHolder { public static string cfe8324e9f327de89076511c81f9c0061(string text) => text.Trim(); }
+internal static partial class LinkHost { public static DataGridViewRowCollection cfe8324e9f327de89076511c81f9c0061(DataGridView grid) => grid.Rows; }
+internal static partial class HolderSixtyFour { public static void cfe8324e9f327de89076511c81f9c0061(DataGridViewRowCollection rows) => rows.Clear(); }
