@@ -106,26 +106,6 @@ internal static partial class BlankChecker { public static bool Call(NuMediaSoft
 internal static partial class DeviceValueGetter { public static int Call(NuMediaSoft.NMSDVDNet.IDevice device) => device.WriteMode; }
 internal static partial class WriteChecker { public static bool Call(NuMediaSoft.NMSDVDNet.IDevice device, bool wait, int writeMode) => device.IsWritable(wait, writeMode); }
 
-// --- dialogs (MessageDialog) ---
-internal static partial class Validator { public static Image cf060735c704ab16ad003d3a2c0fea416(string path) => Image.FromFile(path); }
-// --- watch ---
-internal static partial class ConstantHolder07 { public static FileSystemWatcher Resolve(string path) => new FileSystemWatcher(path); }
-internal static partial class InstanceHolder62 { public static void Invoke(FileSystemWatcher watcher) => watcher.BeginInit(); }
-internal static partial class SharedStateHolder74 { public static void Invoke(FileSystemWatcher watcher, string filter) => watcher.Filter = filter; }
-internal static partial class ConstantHolder20 { public static void Invoke(FileSystemWatcher watcher, bool value) => watcher.EnableRaisingEvents = value; }
-internal static partial class CypressHolder { public static void Invoke(FileSystemWatcher watcher, bool value) => watcher.IncludeSubdirectories = value; }
-internal static partial class CatalogHolder { public static void Invoke(FileSystemWatcher watcher, NotifyFilters filters) => watcher.NotifyFilter = filters; }
-internal static partial class Flint { public static void Invoke(FileSystemWatcher watcher, RenamedEventHandler handler) => watcher.Renamed += handler; }
-internal static partial class VolumeSlot { public static void Invoke(FileSystemWatcher watcher) => watcher.EndInit(); }
-internal static partial class InstanceHolder56 { public static string Invoke(FileSystemEventArgs e) => e.FullPath; }
-internal static partial class PathTrimmer { public static string Resolve(string path) => Path.GetExtension(path); }
-internal static partial class InstanceHolder204 { public static string Invoke(string s) => s.ToLower(); }
-internal static partial class Badge { public static bool Invoke(string a, string b) => string.Equals(a, b); }
-internal static partial class StatusReporter { public static void Invoke(OptionsCallback callback, int option, string[] values) => callback.Invoke(option, values); }
-internal static partial class SingletonHolder55 { public static string Resolve(string path) => Path.GetFileNameWithoutExtension(path); }
-internal static partial class Beta { public static string Resolve(string a, string b) => string.Concat(a, b); }
-internal static partial class InstanceSlotLumen { public static System.Threading.Timer Resolve(System.Threading.TimerCallback callback, object state, int dueTime, int period) => new System.Threading.Timer(callback, state, dueTime, period); }
-internal static partial class HolderSeventySeven { public static void Invoke(System.Threading.Timer timer) => timer.Dispose(); }
 
 // --- DICOM (DicomTagGridControl) ---
 internal static partial class ManifestHolder { public static string cfe8324e9f327de89076511c81f9c0061(string text) => text.Trim(); }
