@@ -1,0 +1,187 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using ClearCanvas.Dicom;
+using Interop;
+using Xunit;
+
+namespace DicomExport.Tests
+{
+    /// <summary>
+    /// DICOM files made with dcmtk's dump2dcm, and the stand-in PACS (stubs/pacs/start.sh) on a free loopback port.
+    /// </summary>
+    public sealed class PacsFixture : IDisposable
+    {
+        public readonly string Folder = Path.Combine(Path.GetTempPath(), "dicom-" + Guid.NewGuid().ToString("N"));
+        public readonly int Port = FreePort();
+        private readonly string script = FindScript();
+
+        public PacsFixture()
+        {
+            Directory.CreateDirectory(Folder);
+            MakeFile("explicit.dcm", "+te", 1);
+            MakeFile("implicit.dcm", "+ti", 2);
+            Run("bash", $"\"{script}\" explicit.dcm implicit.dcm");
+        }
+
+        public void Dispose()
+        {
+            Run("bash", $"\"{script}\" stop");
+            Directory.Delete(Folder, true);
+        }
+
+        public string Path2(string name) => Path.Combine(Folder, name);
+
+        private void MakeFile(string name, string syntax, int instance)
+        {
+            File.WriteAllText(Path2(name + ".txt"), string.Join("\n",
+                "(0002,0002) UI =SecondaryCaptureImageStorage", $"(0002,0003) UI [1.2.826.0.1.3680043.99.1.{instance}]",
+                "(0008,0016) UI =SecondaryCaptureImageStorage", $"(0008,0018) UI [1.2.826.0.1.3680043.99.1.{instance}]",
+                "(0008,0020) DA [20240131]", "(0008,0060) CS [OT]", "(0008,1030) LO [Chest]", "(0010,0010) PN [Doe^Jane]",
+                "(0010,0020) LO [PID001]", "(0020,000d) UI [1.2.826.0.1.3680043.99.2]", "(0020,000e) UI [1.2.826.0.1.3680043.99.3]",
+                "(0020,0011) IS [7]", $"(0020,0013) IS [{instance}]", "(0028,0010) US 2", "(0029,0010) LO [TEST]", "(0029,1010) SQ (Sequence with undefined length)",
+                "(fffe,e000) na (Item with undefined length)", "(0008,0100) SH [X]", "(fffe,e00d) na", "(fffe,e0dd) na",
+                "(7fe0,0010) OB 01\\02\\03\\04"));
+            Run("dump2dcm", $"-e {syntax} {name}.txt {name}");
+        }
+
+        public string Run(string tool, string arguments)
+        {
+            var info = new ProcessStartInfo(tool, arguments) { WorkingDirectory = Folder, UseShellExecute = false, RedirectStandardOutput = true };
+            info.EnvironmentVariables["PACS_DIR"] = Folder;
+            info.EnvironmentVariables["PACS_PORT"] = Port.ToString();
+            info.EnvironmentVariables["RECEIVER_PORT"] = FreePort().ToString();
+            using (var process = Process.Start(info))
+            {
+                var output = process.StandardOutput.ReadToEndAsync();
+                Assert.True(process.WaitForExit(30000), tool + " timed out");
+                Assert.Equal(0, process.ExitCode);
+                return output.Result;
+            }
+        }
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        private static string FindScript()
+        {
+            var folder = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(folder, "stubs", "pacs", "start.sh"))) folder = Path.GetDirectoryName(folder.TrimEnd('/', '\\'));
+            return Path.Combine(folder, "stubs", "pacs", "start.sh");
+        }
+    }
+
+    public class DicomTests : IClassFixture<PacsFixture>
+    {
+        private readonly PacsFixture pacs;
+
+        public DicomTests(PacsFixture pacs)
+        {
+            this.pacs = pacs;
+        }
+
+        [Theory]
+        [InlineData("explicit.dcm", 1)]
+        [InlineData("implicit.dcm", 2)]
+        public void TagsAreReadFromFile(string name, int instance)
+        {
+            var file = new DicomFile();
+            file.Load(DicomReadOptions.DoNotStorePixelDataInDataSet, pacs.Path2(name));
+            DicomUid uid;
+            short series;
+            Assert.True(file.DataSet[DicomTags.SopInstanceUid].TryGetUid(0, out uid));
+            Assert.Equal("1.2.826.0.1.3680043.99.1." + instance, uid.ToString());
+            Assert.True(file.DataSet[DicomTags.SeriesNumber].TryGetInt16(0, out series));
+            Assert.Equal(7, series);
+            Assert.Equal("Doe^Jane", file.DataSet[0x00100010u].GetString(0, ""));
+            Assert.Equal(new DateTime(2024, 1, 31), file.DataSet[DicomTags.StudyDate].GetDateTime(0));
+            Assert.Equal("2", file.DataSet.Single(a => a.Tag.HexadecimalString == "00280010").ToString());
+            Assert.Equal("", file.DataSet[DicomTags.AccessionNumber].GetString(0, ""));
+            Assert.DoesNotContain(file.DataSet, a => a.Tag.TagValue == 0x00080100);
+            Assert.Throws<DicomException>(() => file.Load(pacs.Path2(name + ".txt")));
+        }
+
+        [Fact]
+        public void DicomDirectoryListsTwoFiles()
+        {
+            var directory = new DicomDirectory("");
+            directory.SourceApplicationEntityTitle = "EXPORT";
+            directory.FileSetId = "DISC1";
+            directory.AddFile(pacs.Path2("explicit.dcm"), "0001\\explicit.dcm");
+            directory.AddFile(pacs.Path2("implicit.dcm"), "0001\\implicit.dcm");
+            directory.Save(pacs.Path2("DICOMDIR"));
+
+            var dump = pacs.Run("dcmdump", "DICOMDIR");
+            Assert.Contains("[DISC1]", dump);
+            Assert.Contains("refFileID=\"0001\\explicit.dcm\"", dump);
+            Assert.Contains("refFileID=\"0001\\implicit.dcm\"", dump);
+            Assert.Equal(new[] { "PATIENT", "STUDY", "SERIES", "IMAGE", "IMAGE" }, dump.Split('\n').Where(l => l.Contains("DirectoryRecordType")).Select(l => l.Split('[', ']')[1]));
+        }
+
+        [Fact]
+        public void ArchiveListIsSavedAndLoaded()
+        {
+            var control = NewControl();
+            Pages(control).Items.Add(new DicomTagGridControl.LevelItem("PACS", "127.0.0.1", 104));
+            control.SavePages();
+
+            var again = NewControl();
+            again.Initialize("EXPORT");
+            var item = (DicomTagGridControl.LevelItem)Assert.Single(Pages(again).Items.Cast<object>());
+            Assert.Equal(new object[] { "PACS", "127.0.0.1", 104 }, new object[] { item.AeTitle, item.IpAddress, item.Port });
+            Assert.Equal(0, Pages(again).SelectedIndex);
+        }
+
+        [Theory]
+        [InlineData("PACS", "27153")]
+        [InlineData("WRONG", "27031CalledAETitleNotRecognized")]
+        public void QueryReachesPacs(string calledAe, string lastLog)
+        {
+            var control = NewControl();
+            var log = new List<string>();
+            control.Catalog = (option, values) => { lock (log) log.Add(string.Concat(values)); };
+            control.LocalAE = "DICOMEXPORT";
+            Pages(control).Items.Add(new DicomTagGridControl.LevelItem(calledAe, "127.0.0.1", pacs.Port));
+            Pages(control).SelectedIndex = 0;
+            ((Button)Field(control, "queryButton")).PerformClick();
+
+            var watch = Stopwatch.StartNew();
+            while (!Logged(log, lastLog) && watch.ElapsedMilliseconds < 30000) Application.DoEvents();
+            Assert.True(Logged(log, lastLog), string.Join(" | ", log));
+            if (calledAe == "PACS")
+            {
+                Assert.Equal(new[] { "26965DICOMEXPORT6709PACS27026127.0.0.1:" + pacs.Port, "26932", "27153" }, log);
+                Assert.Contains("C-FIND RQ", File.ReadAllText(pacs.Path2("dcmqrscp.log")));
+            }
+        }
+
+        private static bool Logged(List<string> log, string text)
+        {
+            lock (log) return log.Contains(text);
+        }
+
+        /// <summary>A control whose archive list is kept in this test's own INI file.</summary>
+        private DicomTagGridControl NewControl()
+        {
+            var control = new DicomTagGridControl();
+            typeof(DicomTagGridControl).GetField("StoragePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(control, pacs.Path2("settings.ini"));
+            return control;
+        }
+
+        private static ComboBox Pages(DicomTagGridControl control) => (ComboBox)Field(control, "PageSelector");
+
+        private static object Field(object owner, string name) => owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+    }
+}
