@@ -264,11 +264,6 @@ namespace ComponentFactory.Krypton.Toolkit
         {
             _owner.Controls.Add(spec.Button);
         }
-
-        public void AddRange(ButtonSpecAny[] specs)
-        {
-            foreach (ButtonSpecAny spec in specs) Add(spec);
-        }
     }
 
     public static class KryptonMessageBox

@@ -6,11 +6,11 @@ namespace ComponentFactory.Krypton.Toolkit
 {
     public enum LabelStyle { NormalPanel, ItalicControl }
 
-    public enum ButtonStyle { Standalone, Alternate }
+    public enum ButtonStyle { Alternate }
 
-    public enum SeparatorStyle { LowProfile, HighProfile }
+    public enum SeparatorStyle { HighProfile }
 
-    public enum PaletteDrawBorders { None = 0, All = 15 }
+    public enum PaletteDrawBorders { All = 15 }
 
     public enum PaletteState { Normal, Tracking, Pressed }
 
