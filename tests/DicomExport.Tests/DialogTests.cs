@@ -68,7 +68,7 @@ namespace DicomExport.Tests
             Field<Button>(form, "buttonSearch").PerformClick();
             Assert.True(form.IsDisposed);
             Assert.Equal(S(624), IniFile.ReadIniValue(path, S(447), S(482), ""));
-            Assert.Equal("42.5", IniFile.ReadIniValue(path, S(447), S(721), ""));
+            Assert.Equal(42.5m.ToString(), IniFile.ReadIniValue(path, S(447), S(721), ""));
 
             form = OpenMediaSettings(path, 0);
             Assert.Equal(42.5m, Field<NumericUpDown>(form, "numericValue1").Value);
