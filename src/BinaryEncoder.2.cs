@@ -40,7 +40,7 @@ namespace Interop {
 		// a count of 3 gives 7. With the unlimited limit of 32767, a count of 0 gives 32767. The
 		// narrowing can wrap: a limit of -32768 with a count of 1 gives -32769, which becomes
 		// 32767.
-		short remaining = (short)(get_PrimaryLimit() - get_PrimaryCount());
+		short remaining = (short)(get_Limit() - get_PrimaryCount());
 		// A count above the limit would give a negative result, so it is clamped to 0. For
 		// example, a limit of 5 with a count of 8 gives -3, which becomes 0.
 		if ( remaining < 0 ) remaining = 0;

@@ -7,6 +7,7 @@ namespace Interop
 	using System.Runtime.CompilerServices;
 	using System.Text;
 	using System.Xml;
+	using LicenseFlags = Interop.WriteOptions; using LicenseEdition = Interop.SettingFlags; using OptionalParts = Interop.LicenseUsage; using PlatformKind = Interop.FlagKind2; using ProtectionLevel = Interop.MonitorFlags; using ActivationResult = Interop.ChoiceMode;
 
 	internal sealed partial class BinaryEncoder
 	{
@@ -43,7 +44,7 @@ namespace Interop
 
 				if (response != null && response.Length > 0)
 				{
-					LicenseKey = response;
+					set_LicenseKey(response);
 					return ActivationResult.Default;
 				}
 			}

@@ -1,4 +1,5 @@
 namespace Interop {
+    using LicenseFlags = Interop.WriteOptions;
     internal sealed partial class BinaryEncoder {
         public void SetValue(string value) {
             if (!Initialized) throw ExceptionFactory.Create(StringResources.GetString(39254));

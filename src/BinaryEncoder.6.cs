@@ -22,15 +22,15 @@ namespace Interop
             get
             {
                 CheckState();
-                return this.assemblyName;
+                return this.AssemblyIdentity2;
             }
             set
             {
-                // A non-null value sets Bit19, which IsEnabled reports. Null clears it. So
-                // IsEnabled follows whether this setter last got a name.
+                // A non-null value sets Bit19, which HasAssemblyIdentity reports. Null clears it.
+                // So HasAssemblyIdentity follows whether this setter last got a name.
                 if (!Initialized)
                     throw ExceptionFactory.Create(StringResources.GetString(39254));
-                this.assemblyName = value;
+                this.AssemblyIdentity2 = value;
                 if (value == null)
                 {
                     // The mask holds every bit except Bit19, so this AND clears Bit19 alone and
@@ -73,7 +73,7 @@ namespace Interop
             }
         }
         [ComVisible(false)]
-        public bool IsEnabled
+        public bool HasAssemblyIdentity
         {
             get
             {
@@ -138,10 +138,10 @@ namespace Interop
         }
 
         [SpecialName]
-        public Assembly GetAssembly() => this.assembly;
+        public Assembly GetAssembly() => this.Assembly;
 
         [SpecialName]
-        public void SetAssembly(Assembly value) => this.assembly = value;
+        public void SetAssembly(Assembly value) => this.Assembly = value;
 
         [EditorBrowsable(EditorBrowsableState.Never),
         ComVisible(false)]
@@ -216,13 +216,13 @@ namespace Interop
             this.Interval = other.Interval;
             this.expiresAt = other.expiresAt;
             // A null name stays null and is not cloned.
-            this.assemblyName = other.assemblyName == null ? null : CloneHelper.Invoke(other.assemblyName) as AssemblyName;
+            this.AssemblyIdentity2 = other.AssemblyIdentity2 == null ? null : CloneHelper.Invoke(other.AssemblyIdentity2) as AssemblyName;
             // Called after every field is assigned, so it acts on the state just copied in.
             this.Dispose(true);
         }
 
         [SpecialName]
-        public StatusCode GetStorageMode() => this.storageMode;
+        public StatusCode GetStorageMode() => this.Scope;
 
         /// <summary>
         /// Changing the mode also resets the phase to Read and the state to Level0, disposes the
@@ -231,7 +231,7 @@ namespace Interop
         [SpecialName]
         public void SetStorageMode(StatusCode value)
         {
-            this.storageMode = value;
+            this.Scope = value;
             this.CurrentPhase = Features.Read;
             this.CurrentState = LevelKind.Level0;
             this.Dispose();
@@ -244,7 +244,7 @@ namespace Interop
             bool success = false;
             try
             {
-                switch (this.storageMode)
+                switch (this.Scope)
                 {
                     case StatusCode.Ready:
                     {
@@ -331,7 +331,7 @@ namespace Interop
                         {
                             Stream stream =
                                 Aspen.Invoke(
-                                    this.assembly, text3);
+                                    this.Assembly, text3);
                             // A missing manifest resource gives a null stream, so success stays
                             // false.
                             if (stream != null)
@@ -358,7 +358,7 @@ namespace Interop
                             string id = InstanceHolder08.Invoke(text3, num + 1);
                             ResourceManager resourceManager =
                                 ResourceManagerFactory.Create(text4,
-                                    this.assembly);
+                                    this.Assembly);
                             // A resource that is not a string reaches LoadFromText as null.
                             this.LoadFromText(
                                 Combo.Invoke(resourceManager,
@@ -392,7 +392,7 @@ namespace Interop
             bool success = false;
             try
             {
-                switch (this.storageMode)
+                switch (this.Scope)
                 {
                     case StatusCode.Ready:
                     {
@@ -468,7 +468,7 @@ namespace Interop
             bool success = false;
             try
             {
-                switch (this.storageMode)
+                switch (this.Scope)
                 {
                     case StatusCode.Ready:
                     {

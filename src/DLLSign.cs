@@ -98,7 +98,7 @@ Interop
 					Entropy=h;
 					Passphrase=e;
 				}
-				if(!TryLoad())
+				if(!Validate())
 					LoadDefaults();
 			}catch	(Exception i)
 			{
@@ -157,7 +157,7 @@ Interop
 		RequiresVerification
 		(	)
 		{
-			bool	e=TryLoad();
+			bool	e=Validate();
 
 			if(CurrentState!=LevelKind.Level2)
 				return	true;
@@ -263,7 +263,7 @@ Interop
 		h)
 		{
 			if(!Initialized)
-				if(!TryLoad())
+				if(!Validate())
 					return	false;
 			if(Level==	SettingFlags.Disabled
 			)
@@ -288,7 +288,7 @@ Interop
 		(int	e,bool	h)
 		{
 			if(!Initialized)
-				if(!TryLoad())
+				if(!Validate())
 					return	false;
 			if(Bits==null)
 				return	false;
@@ -459,7 +459,7 @@ Interop
 		public Hashtable ReadSettings
 		(string e)
 		{
-			bool	h=TryLoad();
+			bool	h=Validate();
 			return	ParseSettings
 			(DefaultSettingsText,e);
 		}
@@ -488,7 +488,7 @@ Interop
 		}
 		public void Commit()
 		{
-			bool	e=TryLoad();
+			bool	e=Validate();
 			if((Access & WriteOptions.Combination1)!=
 				0)
 				GetStore(
@@ -496,7 +496,7 @@ Interop
 		}
 		public bool CanCommit()
 		{
-			bool	e=TryLoad();
+			bool	e=Validate();
 			if((Access & WriteOptions.Combination1)!=
 				0)
 				return	GetStore().CanApply();
