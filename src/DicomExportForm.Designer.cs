@@ -373,6 +373,7 @@ namespace Interop
             publisherTab.Controls.Add(this.aeTitleSelectorView);
             publisherTab.Controls.Add(publisherPanel);
             this.statusTimer.Interval = 1000;
+            this.statusTimer.Enabled = true;
             this.statusTimer.Tick += new System.EventHandler(this.OnStatusTick);
             //
             // tabs

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Concurrent;
 using System.IO;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using Interop;
 using Xunit;
 
@@ -30,24 +32,34 @@ namespace DicomExport.Tests
             Assert.False(sent.TryTake(out int code, 1500));
         }
 
-        // A file dropped into the import folder is handed on with 70 once it can be opened, and
-        // not while another handle still holds it.
+        // A file dropped into the import folder is handed on to the main window's import (Dispatch
+        // 70) once it can be opened, and not while another handle still holds it; this file is no
+        // DICOM file, so the import logs its error and keeps it.
         [Fact]
         public void DroppedFileIsImportedOnceUnlocked()
         {
             string folder = NewFolder();
-            var sent = new BlockingCollection<string[]>();
-            var form = new DicomExportForm();
-            form.Client = (option, values) => sent.Add(new[] { option.ToString(), values[0] });
-            var session = new FileWatchSession(folder, form);
-            string file = Path.Combine(folder, StringResources.GetString(3957));
-            using (var stream = new FileStream(file, FileMode.CreateNew, FileAccess.Write, FileShare.None))
+            var form = DicomExportForm.Create();
+            var log = (TextBox)typeof(DicomExportForm).GetField("logTextBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            try
             {
-                stream.WriteByte(1);
-                Assert.False(sent.TryTake(out string[] early, 2000));
+                var session = new FileWatchSession(folder, form);
+                string file = Path.Combine(folder, StringResources.GetString(3957));
+                using (var stream = new FileStream(file, FileMode.CreateNew, FileAccess.Write, FileShare.None))
+                {
+                    stream.WriteByte(1);
+                    Thread.Sleep(2000);
+                    Assert.Equal("", log.Text);
+                }
+                for (int i = 0; i < 30 && log.Text == ""; i++)
+                    Thread.Sleep(100);
+                Assert.NotEqual("", log.Text);
+                Assert.True(File.Exists(file));
             }
-            Assert.True(sent.TryTake(out string[] call, 3000));
-            Assert.Equal(new[] { "70", file }, call);
+            finally
+            {
+                form.Dispose();
+            }
         }
 
         // The volume list's device class GUID is hidden string 37873, which is no GUID here, so

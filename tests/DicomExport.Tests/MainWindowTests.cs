@@ -1,0 +1,96 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
+using Interop;
+using Xunit;
+
+namespace DicomExport.Tests
+{
+    public class MainWindowTests
+    {
+        private static string S(int id) => StringResources.GetString(id);
+
+        private static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+
+        // The program's start runs the licence check, and with no licence stored here it opens the
+        // activation dialog (title: hidden string 6375), not the main window. The program is run
+        // under its own file name, so its "close the other instance" step finds no other process.
+        [Fact]
+        public void StartShowsTheActivationDialog()
+        {
+            string bin = Path.GetDirectoryName(typeof(DicomExportForm).Assembly.Location);
+            string name = "DicomExport_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            File.Copy(Path.Combine(bin, "DicomExport.exe"), Path.Combine(bin, name + ".exe"));
+            File.Copy(Path.Combine(bin, "DicomExport.exe.config"), Path.Combine(bin, name + ".exe.config"));
+            Process program = Process.Start(new ProcessStartInfo("mono", name + ".exe") { WorkingDirectory = bin, UseShellExecute = false });
+            try
+            {
+                string windows = "";
+                for (int i = 0; i < 60 && !windows.Contains("\"" + S(6375) + "\":"); i++)
+                {
+                    Thread.Sleep(500);
+                    Process list = Process.Start(new ProcessStartInfo("xwininfo", "-root -tree") { UseShellExecute = false, RedirectStandardOutput = true });
+                    windows = list.StandardOutput.ReadToEnd();
+                    list.WaitForExit();
+                }
+                Assert.Contains("\"" + S(6375) + "\":", windows);
+                Assert.DoesNotContain("\"DicomExport\":", windows);
+            }
+            finally
+            {
+                program.Kill();
+                program.WaitForExit();
+                File.Delete(Path.Combine(bin, name + ".exe"));
+                File.Delete(Path.Combine(bin, name + ".exe.config"));
+            }
+        }
+
+        // Behind the check, Create() opens the one main window; its start-up (OnFormLoad) joins the
+        // grids, the burner panel in its tab, the PACS browser and the watcher on the watch folder.
+        // The settings file holds what a saved start needs, since the hidden defaults do not parse.
+        [Fact]
+        public void CreateOpensTheMainWindowWithItsPartsJoined()
+        {
+            string watch = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(watch);
+            string ini = Path.Combine(watch, "settings.ini");
+            foreach (int slot in new[] { 1, 2, 3 })
+                foreach (int key in new[] { 7282, 7482, 7564, 7601 })
+                    IniFile.WriteIniValue(ini, S(7172), slot + S(key), false.ToString());
+            IniFile.WriteIniValue(ini, S(7172), S(7189), "0");
+            IniFile.WriteIniValue(ini, S(7172), S(7208), "0");
+            IniFile.WriteIniValue(ini, S(6938), S(11333), watch);
+            string templates = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), S(9134));
+            bool madeTemplates = !Directory.Exists(templates);
+            string current = Environment.CurrentDirectory;
+            Directory.CreateDirectory(templates);
+            DicomExportForm form = DicomExportForm.Create();
+            Assert.Same(form, DicomExportForm.GetInstance());
+            form.folderPath = ini;
+            form.Show();
+            Application.DoEvents();
+            try
+            {
+                Assert.Same(form, Field<KryptonDataGridView>(form, "previewGrid").FindForm());
+                Assert.NotNull(Field<KryptonDataGridView>(form, "destinationGrid").Columns[S(11299) + S(13277).Substring(4, 1)]);
+                Assert.Equal(4, Field<KryptonComboBox>(form, "deviceComboBox").Items.Count);
+                Assert.IsType<DiscBurnerPanel>(Assert.Single(Field<TabPage>(form, "ReportTab").Controls));
+                DicomTagGridControl browser = Field<DicomTagGridControl>(form, "Logger");
+                Assert.Same(form, browser.FindForm());
+                Assert.NotNull(browser.Catalog);
+                Assert.Equal(watch, Field<FileWatcher>(form, "Watcher").Path);
+            }
+            finally
+            {
+                form.Close();
+                Environment.CurrentDirectory = current;
+                if (madeTemplates)
+                    Directory.Delete(templates);
+            }
+        }
+    }
+}
