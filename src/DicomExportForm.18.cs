@@ -10,6 +10,17 @@ namespace Interop
 {
     public sealed partial class DicomExportForm : KryptonForm
     {
+        /// <summary>
+        /// Device 3: each tick copies the queued drive items to the selected drive; RunExport
+        /// stops the timer once a drive is there.
+        /// </summary>
+        private void OnPollTimerTick(object sender, EventArgs e)
+        {
+            ExportState state = new ExportState();
+            state.Owner = this;
+            System.Linq.Enumerable.ToList(System.Linq.Enumerable.Where(System.Linq.Enumerable.Cast<FieldSpec>(files), HandlerCache.PageLayoutHandlers.IsWritableKey)).ForEach(state.RunExport);
+        }
+
         private sealed partial class ExportState
         {
             internal void RunExport(FieldSpec e)

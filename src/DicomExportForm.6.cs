@@ -88,12 +88,12 @@ namespace Interop
 					// The extra folder is merged only when a real entry is chosen, not the
 					// placeholder text, and it exists on disk.
 					if (folderCombo.SelectedIndex != -1 && !folderCombo.Text.Equals(StringResources.GetString(9054)))
-						copyFromFolder = Directory.Exists(folderCombo.SelectedItem.ToString());
+						copyFromFolder = Directory.Exists(folderCombo.SelectedValue.ToString());
 					else
 						copyFromFolder = false;
 					if (copyFromFolder)
 					{
-						if (!CopyDirectory(folderCombo.SelectedItem.ToString(), GetDataFolder() + StringResources.GetString(8996) + folderName, false))
+						if (!CopyDirectory(folderCombo.SelectedValue.ToString(), GetDataFolder() + StringResources.GetString(8996) + folderName, false))
 							return;
 					}
 					item = new FieldSpec(burnSize, GetDataFolder() + StringResources.GetString(8996) + folderName, "", folderName, true, false);
@@ -210,12 +210,12 @@ namespace Interop
 						newdir.Save(GetDataFolder() + StringResources.GetString(8996) + todayDate + StringResources.GetString(9035));
 						bool copyFromFolder;
 						if (folderCombo.SelectedIndex != -1 && !folderCombo.Text.Equals(StringResources.GetString(9054)))
-							copyFromFolder = Directory.Exists(folderCombo.SelectedItem.ToString());
+							copyFromFolder = Directory.Exists(folderCombo.SelectedValue.ToString());
 						else
 							copyFromFolder = false;
 						if (copyFromFolder)
 						{
-							if (!CopyDirectory(folderCombo.SelectedItem.ToString(), GetDataFolder() + StringResources.GetString(8996) + todayDate, false))
+							if (!CopyDirectory(folderCombo.SelectedValue.ToString(), GetDataFolder() + StringResources.GetString(8996) + todayDate, false))
 								return;
 						}
 						FieldSpec item = new FieldSpec(burnSize, GetDataFolder() + StringResources.GetString(8996) + todayDate, "", todayDate, true, false);

@@ -116,9 +116,9 @@ namespace Interop
 
                     // The extra folder is merged into the media root only when a real entry is
                     // chosen, it isn't the placeholder text, and it exists on disk.
-                    if ((folderCombo.SelectedIndex != -1) && folderCombo.Text != StringResources.GetString(9054) && Directory.Exists(folderCombo.SelectedItem.ToString()))
+                    if ((folderCombo.SelectedIndex != -1) && folderCombo.Text != StringResources.GetString(9054) && Directory.Exists(folderCombo.SelectedValue.ToString()))
                     {
-                        if (!CopyDirectory(folderCombo.SelectedItem.ToString(), string.Concat(GetDataFolder(), StringResources.GetString(8996), studyDescription), false))
+                        if (!CopyDirectory(folderCombo.SelectedValue.ToString(), string.Concat(GetDataFolder(), StringResources.GetString(8996), studyDescription), false))
                             return;
                     }
 
@@ -170,7 +170,8 @@ namespace Interop
                 {
                     DirectoryInfo dirInfo = Directory.CreateDirectory(filepath);
                 }
-                var allFiles = Directory.GetFileSystemEntries(sourcePath);
+                // A single file, such as a zip, is copied into the target folder.
+                var allFiles = File.Exists(sourcePath) ? new[] { sourcePath } : Directory.GetFileSystemEntries(sourcePath);
                 foreach (string fileName in allFiles)
                 {
                     if (Directory.Exists(fileName))

@@ -181,6 +181,11 @@ namespace Interop
             AddGridColumns(this.previewGrid, StringResources.GetString(14819));
             AddGridColumns(this.destinationGrid, StringResources.GetString(11500));
             this.destinationGrid.Columns.Add(StringResources.GetString(37986), "");
+            // The export reads the burn list's name and ID columns, and the label fields, by these names.
+            this.destinationGrid.Columns[2].Name = StringResources.GetString(8962);
+            this.destinationGrid.Columns[3].Name = StringResources.GetString(9073);
+            foreach (int id in new int[] { 9990, 10015, 10040, 10067, 10096 })
+                this.destinationGrid.Columns.Add(StringResources.GetString(id), StringResources.GetString(id));
             foreach (KryptonDataGridView grid in new KryptonDataGridView[] { this.previewGrid, this.destinationGrid })
             {
                 grid.Dock = DockStyle.Fill;
@@ -372,6 +377,8 @@ namespace Interop
             this.aeTitleSelectorView.Dock = DockStyle.Fill;
             publisherTab.Controls.Add(this.aeTitleSelectorView);
             publisherTab.Controls.Add(publisherPanel);
+            this.pollTimer.Interval = 1000;
+            this.pollTimer.Tick += new System.EventHandler(this.OnPollTimerTick);
             this.statusTimer.Interval = 1000;
             this.statusTimer.Enabled = true;
             this.statusTimer.Tick += new System.EventHandler(this.OnStatusTick);

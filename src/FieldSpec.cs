@@ -1,10 +1,10 @@
 namespace Interop
 {
     /// <summary>
-    /// Value type: assignment copies all fields, and default(FieldSpec) has null strings with both
-    /// flags false.
+    /// A queued media folder. A reference type, so that marking an item read-only through a
+    /// filtered copy of the list marks the item in the list too.
     /// </summary>
-    public struct FieldSpec
+    public class FieldSpec
     {
         public string Key;
         public string Label;

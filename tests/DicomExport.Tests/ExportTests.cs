@@ -1,0 +1,256 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
+using Interop;
+using Ionic.Zip;
+using Xunit;
+
+namespace DicomExport.Tests
+{
+    /// <summary>
+    /// Export from the main window, opened behind the licence check from Create(). The paths that the
+    /// export reads are made of hidden strings (GetString gives the id's digits, so the separator
+    /// 8844 is no separator), so the studies are laid out where the code looks for them under those
+    /// names: folders and files named 3957, a study's series under data + 9009 + UID + 8844 + 3957.
+    /// The start-up scan lists them in the preview grid, and the move's own last step
+    /// (HandleDestinationRow) puts them on the burn list.
+    /// </summary>
+    public sealed class ExportWindow : IDisposable
+    {
+        public readonly string Watch = Path.Combine(Path.GetTempPath(), "export-" + Guid.NewGuid().ToString("N"));
+        public readonly DicomExportForm Form;
+        public string Data => Path.Combine(Watch, Environment.MachineName);
+        private readonly string current = Environment.CurrentDirectory;
+
+        private static string S(int id) => StringResources.GetString(id);
+
+        public ExportWindow(int device, bool perRow, bool perPatient, bool zip = false)
+        {
+            Directory.CreateDirectory(Path.Combine(Data, S(7864)));
+            Directory.CreateDirectory(Path.Combine(Data, S(7884)));
+            string ini = Path.Combine(Watch, "settings.ini");
+            foreach (int slot in new[] { 1, 2, 3 })
+                foreach (int key in new[] { 7282, 7482, 7564, 7601 })
+                    IniFile.WriteIniValue(ini, S(7172), slot + S(key), false.ToString());
+            IniFile.WriteIniValue(ini, S(7172), S(7189), "0");
+            IniFile.WriteIniValue(ini, S(7172), S(7208), "0");
+            IniFile.WriteIniValue(ini, S(6938), S(11333), Watch);
+            IniFile.WriteIniValue(ini, S(6938), S(7037), device.ToString());
+            IniFile.WriteIniValue(ini, S(6938), S(7016), perRow.ToString());
+            IniFile.WriteIniValue(ini, S(6938), S(6974), perPatient.ToString());
+            // The robot's media settings (SearchForm writes them): no fixed or automatic media.
+            IniFile.WriteIniValue(ini, S(447), S(482), false.ToString());
+            IniFile.WriteIniValue(ini, S(447), S(635), false.ToString());
+            // The label files that the robot jobs name, as installed beside the data.
+            File.WriteAllText(Path.Combine(Data, S(9670)), "label");
+            File.WriteAllText(Path.Combine(Data, S(10478)), "label");
+            Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), S(9134)));
+            Study("DoeJane", "PID0001", "1.2.826.0.1.3680043.99.10", 2);
+            Study("DoeJane", "PID0001", "1.2.826.0.1.3680043.99.11", 1);
+            Study("RoeRick", "PID0002", "1.2.826.0.1.3680043.99.12", 3);
+            Form = DicomExportForm.Create();
+            Form.folderPath = ini;
+            Form.Show();
+            Application.DoEvents();
+            Control<CheckBox>("overwriteCheckBox").Checked = zip;
+            KryptonDataGridView preview = Control<KryptonDataGridView>("previewGrid");
+            MethodInfo move = typeof(DicomExportForm).GetMethod("HandleDestinationRow", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (DataGridViewRow row in preview.Rows.Cast<DataGridViewRow>().ToList())
+                move.Invoke(Form, new object[] { Grid, row, true });
+            Assert.Equal(3, Grid.Rows.Count);
+        }
+
+        public T Control<T>(string name) => (T)typeof(DicomExportForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Form);
+
+        public KryptonDataGridView Grid => Control<KryptonDataGridView>("destinationGrid");
+
+        public string Log => Control<KryptonTextBox>("logTextBox").Text;
+
+        /// <summary>The media folders that Start queued, by the burn list's first cell.</summary>
+        public string[] Groups => Grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value as string).Where(g => g != null).Distinct().ToArray();
+
+        public void Start()
+        {
+            Control<Button>("actionButton").PerformClick();
+            Application.DoEvents();
+        }
+
+        public void WaitFor(Func<bool> done, int seconds = 20)
+        {
+            for (int i = 0; i < seconds * 20 && !done(); i++)
+            {
+                Thread.Sleep(50);
+                Application.DoEvents();
+            }
+            Assert.True(done(), Log);
+        }
+
+        private void Study(string name, string patientId, string uid, int series)
+        {
+            string scanned = Path.Combine(Data, patientId + uid.Substring(uid.Length - 2), S(3957));
+            Directory.CreateDirectory(Path.Combine(Data + S(9009) + uid, S(3957)));
+            for (int n = 1; n <= series; n++)
+            {
+                foreach (string folder in new[] { Path.Combine(scanned, "s" + n), Path.Combine(Data + S(9009) + uid + S(8844) + S(3957), "s" + n) })
+                {
+                    Directory.CreateDirectory(folder);
+                    File.WriteAllText(Path.Combine(folder, "dump.txt"), string.Join("\n",
+                        "(0002,0002) UI =SecondaryCaptureImageStorage", $"(0002,0003) UI [{uid}.{n}.1]",
+                        "(0008,0016) UI =SecondaryCaptureImageStorage", $"(0008,0018) UI [{uid}.{n}.1]",
+                        "(0008,0020) DA [20240131]", "(0008,0060) CS [OT]", "(0008,1030) LO [Chest]", $"(0010,0010) PN [{name}]",
+                        $"(0010,0020) LO [{patientId}]", "(0010,0030) DA [19700215]", $"(0020,000d) UI [{uid}]", $"(0020,000e) UI [{uid}.{n}]",
+                        $"(0020,0011) IS [{n}]", "(0020,0013) IS [1]"));
+                    var dump = Process.Start(new ProcessStartInfo("dump2dcm", "dump.txt " + S(3957)) { WorkingDirectory = folder, UseShellExecute = false });
+                    Assert.True(dump.WaitForExit(10000));
+                    File.Delete(Path.Combine(folder, "dump.txt"));
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            Form.Close();
+            Environment.CurrentDirectory = current;
+            Directory.Delete(Watch, true);
+        }
+    }
+
+    public class ExportTests
+    {
+        private static string S(int id) => StringResources.GetString(id);
+
+        // Device 0, one media folder per row: each row gets its own folder with a DICOMDIR, the robot's
+        // job file is written beside the watch folder (its separator 8844 is hidden), and the row shows
+        // the job's status (Dispatch 60).
+        [Fact]
+        public void RobotJobPerRow()
+        {
+            using (var window = new ExportWindow(0, perRow: true, perPatient: false))
+            {
+                window.Start();
+                string[] groups = window.Groups;
+                Assert.True(groups.Length == 3, window.Log);
+                foreach (string group in groups)
+                {
+                    Assert.True(Directory.Exists(ExportWindow_Media(window, group)), window.Log);
+                    Assert.True(File.Exists(ExportWindow_Media(window, group) + S(9035)), window.Log);
+                    string job = File.ReadAllText(window.Watch + S(8844) + group + S(9465));
+                    Assert.Contains(S(9651) + "1", job);
+                }
+                Assert.All(window.Grid.Rows.Cast<DataGridViewRow>(), row => Assert.Equal(S(10129), row.Cells[S(11500)].Value));
+            }
+        }
+
+        // Device 1, one media folder per patient: the two studies of one patient share a folder, and
+        // the robot gets a job file and a merge file per folder.
+        [Fact]
+        public void RobotJobPerPatient()
+        {
+            using (var window = new ExportWindow(1, perRow: false, perPatient: true))
+            {
+                window.Start();
+                string[] groups = window.Groups;
+                Assert.True(groups.Length == 2, window.Log);
+                foreach (string group in groups)
+                {
+                    Assert.True(File.Exists(window.Watch + S(8844) + group + S(10267)), window.Log);
+                    Assert.Contains(S(10733) + "1" + S(10750), File.ReadAllText(window.Watch + S(8844) + group + S(10276)));
+                }
+            }
+        }
+
+        // Device 1 with the zip option: the media folder is packed into a zip with the typed password
+        // (naming choice 2) before the robot's job names the zip.
+        [Fact]
+        public void RobotJobWithPasswordZip()
+        {
+            using (var window = new ExportWindow(1, perRow: false, perPatient: true, zip: true))
+            {
+                window.Control<ComboBox>("namingComboBox").SelectedIndex = 2;
+                window.Control<TextBox>("archiveNameTextBox").Text = " secret ";
+                window.Start();
+                foreach (string group in window.Groups)
+                {
+                    string zip = ExportWindow_Media(window, group) + S(9891);
+                    Assert.True(ZipFile.IsZipFile(zip), window.Log);
+                    Assert.Contains(S(10285) + zip, File.ReadAllText(window.Watch + S(8844) + group + S(10267)));
+                }
+                Assert.Contains(S(9951) + "secret", window.Log);
+            }
+        }
+
+        // Device 2, one DICOMDIR for the selection: the media folder goes to the burner panel, which
+        // burns it to the stand-in disc. Under the hidden separator the studies are copied beside the
+        // media folder, not into it, so the burn ends with the panel's empty-image error (36236).
+        [Fact]
+        public void BurnerPanelBurnsTheQueuedFolder()
+        {
+            using (var window = new ExportWindow(2, perRow: false, perPatient: false))
+            {
+                // The user looks at the burner tab first, which loads the panel's drive.
+                TabControl tabs = window.Control<TabControl>("mainTabs");
+                tabs.SelectedTab = window.Control<TabPage>("ReportTab");
+                Application.DoEvents();
+                tabs.SelectedIndex = 0;
+                window.Grid.SelectAll();
+                window.Start();
+                DiscBurnerPanel panel = window.Control<DiscBurnerPanel>("pendingQueue");
+                window.WaitFor(() => !panel.IsBusy() && window.Log.Contains(S(36236)));
+                Assert.Single(window.Groups, group => File.Exists(ExportWindow_Media(window, group) + S(9035)));
+                Assert.Empty(window.Control<System.ComponentModel.BindingList<FieldSpec>>("files"));
+            }
+        }
+
+        // Device 3: Start queues the folder for the drive and the poll timer looks for the chosen
+        // drive; the drive list is never filled here (its device class GUID is a hidden string), so
+        // each tick logs that no drive is chosen.
+        [Fact]
+        public void DriveExportWaitsForTheChosenDrive()
+        {
+            using (var window = new ExportWindow(3, perRow: true, perPatient: false))
+            {
+                window.Start();
+                Assert.True(window.Control<System.Windows.Forms.Timer>("pollTimer").Enabled, window.Log);
+                window.WaitFor(() => window.Log.Contains(S(38099)), 5);
+                Assert.Equal(3, window.Control<System.ComponentModel.BindingList<FieldSpec>>("files").Count);
+            }
+        }
+
+        // The robot's answers. A rename in the watch folder reaches the watcher, but its routing
+        // compares the extension with hidden strings, so nothing is sent here; the answers are then
+        // given as the watcher gives them, through its client: a status, then done, which removes
+        // the rows, the media folder and the studies' folders.
+        [Fact]
+        public void RobotAnswersUpdateAndRemoveTheRows()
+        {
+            using (var window = new ExportWindow(0, perRow: true, perPatient: false))
+            {
+                window.Start();
+                string group = window.Groups[0];
+                DataGridViewRow row = window.Grid.Rows.Cast<DataGridViewRow>().First(r => group.Equals(r.Cells[0].Value));
+                string job = Path.Combine(window.Watch, group + S(4009));
+                File.WriteAllText(job, "");
+                File.Move(job, Path.Combine(window.Watch, group + S(4103)));
+                Thread.Sleep(500);
+                Application.DoEvents();
+                Assert.Equal(S(10129), row.Cells[S(11500)].Value);
+                OptionsCallback robot = window.Control<FileWatcher>("Watcher").Client;
+                robot(60, group, S(3982));
+                Assert.Equal(S(3982), row.Cells[S(11500)].Value);
+                string studies = window.Data + S(9009) + row.Tag;
+                Assert.True(Directory.Exists(studies));
+                robot(62, group, S(4112));
+                Assert.Equal(2, window.Grid.Rows.Count);
+                Assert.False(Directory.Exists(ExportWindow_Media(window, group)));
+                Assert.False(Directory.Exists(studies));
+            }
+        }
+
+        private static string ExportWindow_Media(ExportWindow window, string group) => window.Data + S(8996) + group;
+    }
+}
