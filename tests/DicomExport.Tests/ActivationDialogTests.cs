@@ -159,5 +159,39 @@ namespace DicomExport.Tests
             Assert.IsType<System.ComponentModel.Win32Exception>(errors[1]);
             Assert.IsType<System.ComponentModel.Win32Exception>(errors[2]);
         }
+
+        /// <summary>
+        /// Behind the licence check, the main window's licence menu entry opens this dialog.
+        /// </summary>
+        [Fact]
+        public void MainWindowLicenceEntryOpensTheDialog()
+        {
+            string ini = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".ini");
+            string current = Environment.CurrentDirectory;
+            DicomExportForm window = DicomExportForm.Create();
+            window.folderPath = ini;
+            window.Show();
+            Application.DoEvents();
+            Form opened = null;
+            var closer = new System.Windows.Forms.Timer { Interval = 100 };
+            closer.Tick += (o, e) =>
+            {
+                opened = Application.OpenForms.OfType<LicenseActivationForm>().FirstOrDefault();
+                if (opened != null) opened.Close();
+            };
+            try
+            {
+                closer.Start();
+                window.MainMenuStrip.Items[1].PerformClick();
+                Assert.NotNull(opened);
+            }
+            finally
+            {
+                closer.Dispose();
+                window.Close();
+                Environment.CurrentDirectory = current;
+                System.IO.File.Delete(ini);
+            }
+        }
     }
 }
