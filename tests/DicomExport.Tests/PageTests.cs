@@ -26,6 +26,7 @@ namespace DicomExport.Tests
         private readonly string template;
         private readonly string dicom;
         private readonly DicomExportForm form;
+        private readonly string current = Environment.CurrentDirectory;
 
         public PageTests()
         {
@@ -55,6 +56,7 @@ namespace DicomExport.Tests
         public void Dispose()
         {
             form.Close();
+            Environment.CurrentDirectory = current;
             Directory.Delete(folder, true);
         }
 
