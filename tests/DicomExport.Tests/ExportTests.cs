@@ -223,8 +223,8 @@ namespace DicomExport.Tests
 
         // The robot's answers. A rename in the watch folder reaches the watcher, but its routing
         // compares the extension with hidden strings, so nothing is sent here; the answers are then
-        // given as the watcher gives them, through its client: a status, then done, which removes
-        // the rows, the media folder and the studies' folders.
+        // given as the watcher gives them, through its client: a status; done, which removes the
+        // rows, the media folder and the studies' folders; and an error.
         [Fact]
         public void RobotAnswersUpdateAndRemoveTheRows()
         {
@@ -248,6 +248,13 @@ namespace DicomExport.Tests
                 Assert.Equal(2, window.Grid.Rows.Count);
                 Assert.False(Directory.Exists(ExportWindow_Media(window, group)));
                 Assert.False(Directory.Exists(studies));
+                // An error answer clears the row's folder key and deletes the media folder.
+                string failed = window.Groups[0];
+                row = window.Grid.Rows.Cast<DataGridViewRow>().First(r => failed.Equals(r.Cells[0].Value));
+                robot(61, failed, S(4068) + window.Watch);
+                Assert.Null(row.Cells[0].Value);
+                Assert.Equal(S(4068) + window.Watch, row.Cells[5].Value);
+                Assert.False(Directory.Exists(ExportWindow_Media(window, failed)));
             }
         }
 
