@@ -28,7 +28,7 @@ namespace Interop {
                     char separator = Path.DirectorySeparatorChar;
                     // GetNextFileIndex gives a starting point, but the loop still advances past
                     // any name already present so an existing file is never overwritten.
-                    while (HolderSeventeen.Invoke(InstanceHolder022.Invoke(new object[]{ targetFolder, subFolder, SharedInstance09.Invoke(ref separator), fileIndex }))) {
+                    while (HolderSeventeen.Invoke(InstanceHolder022.Invoke(new object[]{ targetFolder, subFolder, SharedInstance09.Invoke(ref separator), PadFileName(XylemHolder.Invoke(fileIndex), "") }))) {
                         fileIndex++;
                     }
                     // The last argument is false, so the copy does not overwrite; the loop above
@@ -166,12 +166,12 @@ namespace Interop {
         private void AddRowToGrid(KryptonDataGridView grid, DataGridViewRow row)
         {
             if (ThreadGuard.Call(grid)) {
-                // The synchronous invoker waits here, so the row is in the grid before
+                // The synchronous invoker waits here, so the row has left the grid before
                 // CopyRowFiles goes on to the destination grid and deletion.
                 ControlSyncInvoker.Invoke(this, new DicomExportForm.RowActionHandler(AddRowToGrid), new object[]{grid, row});
                 return;
             }
-            RowsAddRowProxy.Call(LinkHost.Call(grid), row);
+            RowsRemoveProxy.Call(LinkHost.Call(grid), row);
             // The action button needs at least one row in the preview grid as well as an unchecked
             // toggle box.
             KilnHolder.Call(actionButtonSpec, HolderSixty.Call(LinkHost.Call(previewGrid)) > 0 && !CheckedProxy.Call(toggleCheckBox));

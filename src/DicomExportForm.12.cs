@@ -27,9 +27,9 @@ namespace Interop
                 string gridSuffix = e.Name.Substring(4, 1);
                 foreach (DataGridViewRow row in e.SelectedRows)
                 {
-                    // Each cell value must be integer text. A null or non-numeric cell abandons
-                    // the whole sum.
-                    total += long.Parse(row.Cells[string.Concat(StringResources.GetString(11299), gridSuffix)].Value.ToString());
+                    // The size cell shows the formatted size; its Tag holds the bytes. A cell
+                    // without a Tag abandons the whole sum.
+                    total += long.Parse(row.Cells[string.Concat(StringResources.GetString(11299), gridSuffix)].Tag.ToString());
                 }
                 h.Values.Description = FormatSize(total, 3);
             }

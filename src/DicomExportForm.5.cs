@@ -79,9 +79,9 @@ namespace Interop
                 }
 
                 // Numbering starts at the folder's file count and moves up while a file with that
-                // unpadded number exists.
+                // padded number exists.
                 var num2 = GetFileCount(stringBuilder.ToString());
-                while (File.Exists(stringBuilder.ToString() + Path.DirectorySeparatorChar.ToString() + num2))
+                while (File.Exists(stringBuilder.ToString() + Path.DirectorySeparatorChar.ToString() + PadFileName(Convert.ToString(num2), "")))
                 {
                     num2++;
                 }

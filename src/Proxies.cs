@@ -387,3 +387,5 @@ internal static partial class c90805303969dc791e14ed1aa5f003bb8 { public static 
 internal static partial class c93e32c615a676be5da52d75522e7e28b { public static DateTime cfe8324e9f327de89076511c81f9c0061(DirectoryInfo folder) => folder.CreationTime; }
 internal static partial class c9429cd41ec4c9eedc2e712e192c4d002 { public static DriveType cfe8324e9f327de89076511c81f9c0061(DriveInfo drive) => drive.DriveType; }
 internal static partial class cf5be0cb7b5ed3123189e3f2f60c3e606 { public static DateTime c760a1068367a0cc9889e5ded85973d02() => DateTime.Now; }
+// --- main window jobs ---
+internal static partial class RowsRemoveProxy { public static void Call(DataGridViewRowCollection rows, DataGridViewRow row) => rows.Remove(row); }

@@ -92,9 +92,9 @@ namespace Interop
           string appFolder = Path.GetDirectoryName(Application.ExecutablePath);
           string templateFolder = appFolder + Path.DirectorySeparatorChar.ToString() + StringResources.GetString(9134);
           string selectedTemplate = IniFile.ReadIniValue(this.folderPath, StringResources.GetString(6938), StringResources.GetString(7099), "");
-          // Directory.GetFiles throws if the template folder does not exist, and this call is
-          // outside the try below.
-          foreach (string file in Directory.GetFiles(templateFolder))
+          // Each template is a folder that the export copies onto the medium. Directory.GetDirectories
+          // throws if the template folder does not exist, and this call is outside the try below.
+          foreach (string file in Directory.GetDirectories(templateFolder))
             pairList.Add(new KeyValuePair<string, string>(Path.GetFileNameWithoutExtension(file), file));
           this.folderCombo.DisplayMember = StringResources.GetString(11459);
           this.folderCombo.ValueMember = StringResources.GetString(11466);

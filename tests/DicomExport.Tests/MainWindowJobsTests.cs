@@ -1,0 +1,268 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
+using Interop;
+using Xunit;
+
+namespace DicomExport.Tests
+{
+    /// <summary>
+    /// The main window's jobs, run as a user would: the window is opened behind the licence check
+    /// from Create() with a saved settings file, on DICOM files made with dump2dcm (two patients,
+    /// the first with two series).
+    /// </summary>
+    public class MainWindowJobsTests : IDisposable
+    {
+        private const string StudyA = "1.2.826.0.1.3680043.77.1", StudyB = "1.2.826.0.1.3680043.77.2";
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "jobs-" + Guid.NewGuid().ToString("N"));
+        private readonly string ini, templates, current = Environment.CurrentDirectory;
+        private readonly bool madeTemplates;
+        private DicomExportForm form;
+
+        private static string S(int id) => StringResources.GetString(id);
+
+        private T Field<T>(string name) => (T)typeof(DicomExportForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+
+        public MainWindowJobsTests()
+        {
+            Directory.CreateDirectory(folder);
+            ini = Path.Combine(folder, "settings.ini");
+            foreach (int slot in new[] { 1, 2, 3 })
+                foreach (int key in new[] { 7282, 7482, 7564, 7601 })
+                    IniFile.WriteIniValue(ini, S(7172), slot + S(key), false.ToString());
+            IniFile.WriteIniValue(ini, S(7172), S(7189), "0");
+            IniFile.WriteIniValue(ini, S(7172), S(7208), "0");
+            IniFile.WriteIniValue(ini, S(6938), S(11333), folder);
+            IniFile.WriteIniValue(ini, S(6938), S(6991), "30");
+            IniFile.WriteIniValue(ini, S(6778), S(6789), "STORE1");
+            IniFile.WriteIniValue(ini, S(6778), S(6804), "11112");
+            IniFile.WriteIniValue(ini, S(6938), S(7037), "2");
+            templates = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), S(9134));
+            madeTemplates = !Directory.Exists(templates);
+            Directory.CreateDirectory(templates);
+            // The start-up scan needs the data folder's two work subfolders.
+            foreach (int sub in new[] { 7864, 7884 })
+                Directory.CreateDirectory(Path.Combine(DataFolder, S(sub)));
+        }
+
+        public void Dispose()
+        {
+            form?.Close();
+            Environment.CurrentDirectory = current;
+            if (madeTemplates)
+                Directory.Delete(templates);
+            Directory.Delete(folder, true);
+        }
+
+        private string DataFolder => Path.Combine(folder, Environment.MachineName);
+
+        private void Open()
+        {
+            form = DicomExportForm.Create();
+            form.folderPath = ini;
+            form.Show();
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// A DICOM file of the given study and series made with dump2dcm.
+        /// </summary>
+        private string MakeDicom(string path, string study, string patient, string id, int series, int instance)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            string uid = study + "." + series + "." + instance;
+            File.WriteAllText(path + ".txt", string.Join("\n",
+                "(0002,0002) UI =SecondaryCaptureImageStorage", $"(0002,0003) UI [{uid}]",
+                "(0008,0016) UI =SecondaryCaptureImageStorage", $"(0008,0018) UI [{uid}]",
+                "(0008,0020) DA [20240131]", "(0008,0050) SH [ACC7]", "(0008,0060) CS [CT]", "(0008,0090) PN [Who^Doctor]",
+                "(0008,1030) LO [Chest]", $"(0010,0010) PN [{patient}]", $"(0010,0020) LO [{id}]",
+                $"(0020,000d) UI [{study}]", $"(0020,000e) UI [{study}.{series}]", $"(0020,0011) IS [{series}]",
+                $"(0020,0013) IS [{instance}]", "(7fe0,0010) OB 01\\02\\03\\04"));
+            using (Process process = Process.Start(new ProcessStartInfo("dump2dcm", $"\"{path}.txt\" \"{path}\"") { UseShellExecute = false }))
+                Assert.True(process.WaitForExit(20000));
+            File.Delete(path + ".txt");
+            return path;
+        }
+
+        /// <summary>
+        /// Answers the next modal dialog (a message box or the file dialog) once it shows.
+        /// </summary>
+        private static void Answer(Action<Form> answer)
+        {
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (dialog == null)
+                    return;
+                timer.Dispose();
+                answer(dialog);
+            };
+            timer.Start();
+        }
+
+        private static string MessageOf(Form box) => (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
+
+        private static void Leave(Control control) => typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+
+        private string Cell(DataGridViewRow row, int column) => Convert.ToString(row.Cells[S(column) + row.DataGridView.Name.Substring(4, 1)].Value);
+
+        // Mono's message box gives its buttons no DialogResult; Yes is the first of Yes and No.
+        private static void PressYes(Form box) => box.Controls.OfType<Button>().First().PerformClick();
+
+        // Dispatch 41 loads the saved settings at start; leaving the AE box and picking a device
+        // save them again (ValidateAndSave) with the new values.
+        [Fact]
+        public void SettingsLoadAtStartAndAreSavedOnChange()
+        {
+            Open();
+            var host = Field<KryptonTextBox>("hostTextBox");
+            var devices = Field<KryptonComboBox>("deviceComboBox");
+            Assert.Equal("STORE1", host.Text);
+            Assert.Equal("11112", Field<KryptonTextBox>("nameTextBox").Text);
+            Assert.Equal(2, devices.SelectedIndex);
+            Assert.Equal(Path.Combine(folder, Environment.MachineName), DicomExportForm.GetDataFolder());
+
+            host.Text = " STORE2 ";
+            Leave(host);
+            devices.SelectedIndex = 3;
+            typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(devices, new object[] { EventArgs.Empty });
+            Assert.Equal("STORE2", IniFile.ReadIniValue(ini, S(6778), S(6789), ""));
+            Assert.Equal("11112", IniFile.ReadIniValue(ini, S(6778), S(6804), ""));
+            Assert.Equal("3", IniFile.ReadIniValue(ini, S(6938), S(7037), ""));
+            Assert.Equal("STORE2", Field<DicomTagGridControl>("Logger").LocalAE);
+        }
+
+        // An empty AE title and a port that is no number are refused with their messages, and
+        // nothing is written.
+        [Fact]
+        public void SettingsRefuseEmptyAeTitleAndNonNumericPort()
+        {
+            Open();
+            var host = Field<KryptonTextBox>("hostTextBox");
+            var port = Field<KryptonTextBox>("nameTextBox");
+            string message = null;
+            Answer(box => { message = MessageOf(box); box.Close(); });
+            host.Text = "  ";
+            Leave(host);
+            Assert.Equal(S(6712), message);
+            host.Text = "STORE2";
+            Answer(box => { message = MessageOf(box); box.Close(); });
+            port.Text = "11x";
+            Leave(port);
+            Assert.Equal(S(6741), message);
+            Assert.Equal("", port.Text);
+            Assert.Equal("STORE1", IniFile.ReadIniValue(ini, S(6778), S(6789), ""));
+            Assert.Equal("11112", IniFile.ReadIniValue(ini, S(6778), S(6804), ""));
+        }
+
+        // Browse hands each picked file to ImportFile; so does Dispatch 70, which is used here
+        // because the dialog's filter is hidden string 8905, which the dialog refuses. The study is
+        // copied to the path the hidden format strings 8813 and 8847 give (under the current
+        // folder) and listed with its tags, and the picked file is then removed.
+        [Fact]
+        public void ImportCopiesTheStudyAndListsItWithItsTags()
+        {
+            string file = MakeDicom(Path.Combine(folder, "in", "a1"), StudyA, "Doe^John", "PID001", 1, 1);
+            long length = new FileInfo(file).Length;
+            Open();
+            string copy = Path.Combine(Environment.CurrentDirectory, S(8813) + S(8847) + S(8847));
+            File.Delete(copy);
+            try
+            {
+                form.Dispatch(70, file);
+                DataGridViewRow row = Assert.Single(Field<KryptonDataGridView>("previewGrid").Rows.Cast<DataGridViewRow>());
+                Assert.Equal(StudyA, row.Tag);
+                Assert.Equal(new[] { "Doe^John", "PID001", "Chest", "CT", "ACC7", "Who^Doctor", "1" }, new[] { 11116, 11145, 11193, 11218, 11241, 11268, 11314 }.Select(c => Cell(row, c)));
+                Assert.IsType<long>(row.Cells[S(11299) + S(11105).Substring(4, 1)].Tag);
+                Assert.Equal(length, new FileInfo(copy).Length);
+                Assert.False(File.Exists(file));
+            }
+            finally
+            {
+                File.Delete(copy);
+            }
+        }
+
+        /// <summary>
+        /// Two studies, listed by the start-up scan (which finds files named by hidden string 3957),
+        /// each with a working copy of two series where the move looks for it (data folder +
+        /// hidden string 8844 + study).
+        /// </summary>
+        private string[] TwoStudies()
+        {
+            foreach (var (study, patient, id) in new[] { (StudyA, "Doe^John", "PID001"), (StudyB, "Roe^Anna", "PID002") })
+            {
+                MakeDicom(Path.Combine(DataFolder, study, S(3957), S(3957)), study, patient, id, 1, 1);
+                foreach (int series in new[] { 1, 2 })
+                    MakeDicom(Path.Combine(DataFolder + S(8844) + study, series.ToString(), S(3957)), study, patient, id, series, 1);
+            }
+            Open();
+            return new[] { StudyA, StudyB };
+        }
+
+        // A study dragged from the preview grid onto the burn list, and then the rest by the >>
+        // button: the rows move, each series' files move to the burn copy with numbered names,
+        // and the burn list's header shows the total of the selected rows.
+        [Fact]
+        public void StudiesMoveToTheBurnListByDragAndDropAndByTheButton()
+        {
+            TwoStudies();
+            var preview = Field<KryptonDataGridView>("previewGrid");
+            var burn = Field<KryptonDataGridView>("destinationGrid");
+            Assert.Equal(2, preview.Rows.Count);
+            preview.ClearSelection();
+            preview.Rows[0].Selected = true;
+            typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(burn, new object[] { new DragEventArgs(new DataObject(preview.SelectedRows), 0, 10, 10, DragDropEffects.Copy, DragDropEffects.Copy) });
+            Assert.Equal(StudyB, Assert.Single(preview.Rows.Cast<DataGridViewRow>()).Tag);
+            Assert.Equal(StudyA, Assert.Single(burn.Rows.Cast<DataGridViewRow>()).Tag);
+
+            var button = Field<ButtonSpecAny>("actionButtonSpec");
+            ((Button)typeof(ButtonSpecAny).GetField("Button", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(button)).PerformClick();
+            Assert.Empty(preview.Rows);
+            Assert.Equal(new object[] { StudyA, StudyB }, burn.Rows.Cast<DataGridViewRow>().Select(r => r.Tag));
+            Assert.Equal("Roe^Anna", Cell(burn.Rows[1], 11116));
+            foreach (string study in new[] { StudyA, StudyB })
+            {
+                Assert.False(Directory.Exists(DataFolder + S(8844) + study));
+                foreach (string series in new[] { "1", "2" })
+                    Assert.Single(Directory.GetFiles(Path.Combine(DataFolder + S(9009) + study, series)));
+            }
+            long bytes = burn.Rows.Cast<DataGridViewRow>().Where(r => r.Selected).Sum(r => (long)r.Cells[burn.ColumnCount - 2].Tag);
+            Assert.True(bytes > 0);
+            Assert.Equal(string.Format(S(7928), bytes / 1024f / 1024f, "MB"), Field<KryptonHeader>("destinationHeader").Values.Description);
+        }
+
+        // The grids' menu deletes the selected study, after a yes, from either grid with its
+        // folder.
+        [Fact]
+        public void StudyIsDeletedFromEitherGridByItsMenu()
+        {
+            TwoStudies();
+            var preview = Field<KryptonDataGridView>("previewGrid");
+            var burn = Field<KryptonDataGridView>("destinationGrid");
+            var menu = Field<ContextMenuStrip>("gridMenu");
+            preview.ClearSelection();
+            preview.Rows[1].Selected = true;
+            typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(burn, new object[] { new DragEventArgs(new DataObject(preview.SelectedRows), 0, 10, 10, DragDropEffects.Copy, DragDropEffects.Copy) });
+            foreach (var (grid, gone) in new[] { (preview, DataFolder + S(8844) + StudyA), (burn, DataFolder + S(9009) + StudyB) })
+            {
+                grid.Rows[0].Selected = true;
+                Assert.True(Directory.Exists(gone));
+                // A right click on the grid opens its menu (WM_CONTEXTMENU at a point on the grid).
+                var point = grid.PointToScreen(new System.Drawing.Point(20, 40));
+                var click = Message.Create(grid.Handle, 0x7B, grid.Handle, (IntPtr)((point.Y << 16) | point.X));
+                typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { click });
+                Assert.Same(grid, menu.SourceControl);
+                Answer(PressYes);
+                typeof(ToolStrip).GetMethod("OnItemClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, new object[] { new ToolStripItemClickedEventArgs(menu.Items[0]) });
+                Assert.Empty(grid.Rows);
+                Assert.False(Directory.Exists(gone));
+            }
+        }
+    }
+}
