@@ -16,9 +16,9 @@ namespace DicomExport.Tests
     /// Export from the main window, opened behind the licence check from Create(). The paths that the
     /// export reads are made of hidden strings (GetString gives the id's digits, so the separator
     /// 8844 is no separator), so the studies are laid out where the code looks for them under those
-    /// names: folders and files named 3957, a study's series under data + 9009 + UID + 8844 + 3957.
-    /// The start-up scan lists them in the preview grid, and the move's own last step
-    /// (HandleDestinationRow) puts them on the burn list.
+    /// names (folders and files named 3957): in the data folder for the start-up scan, which lists
+    /// them in the preview grid; under data + 8844 + UID, which the move to the burn list copies;
+    /// and under data + 9009 + UID + 8844 + 3957, which the export copies.
     /// </summary>
     public sealed class ExportWindow : IDisposable
     {
@@ -42,7 +42,6 @@ namespace DicomExport.Tests
             IniFile.WriteIniValue(ini, S(6938), S(11333), Watch);
             IniFile.WriteIniValue(ini, S(6938), S(7037), device.ToString());
             IniFile.WriteIniValue(ini, S(6938), S(7016), perRow.ToString());
-            IniFile.WriteIniValue(ini, S(6938), S(6974), perPatient.ToString());
             // The robot's media settings (SearchForm writes them): no fixed or automatic media.
             IniFile.WriteIniValue(ini, S(447), S(482), false.ToString());
             IniFile.WriteIniValue(ini, S(447), S(635), false.ToString());
@@ -58,11 +57,20 @@ namespace DicomExport.Tests
             Form.Show();
             Application.DoEvents();
             Control<CheckBox>("overwriteCheckBox").Checked = zip;
-            KryptonDataGridView preview = Control<KryptonDataGridView>("previewGrid");
-            MethodInfo move = typeof(DicomExportForm).GetMethod("HandleDestinationRow", BindingFlags.Instance | BindingFlags.NonPublic);
-            foreach (DataGridViewRow row in preview.Rows.Cast<DataGridViewRow>().ToList())
-                move.Invoke(Form, new object[] { Grid, row, true });
-            Assert.Equal(3, Grid.Rows.Count);
+            // The >> button moves every listed study to the burn list.
+            ((Button)typeof(ButtonSpecAny).GetField("Button", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Control<ButtonSpecAny>("actionButtonSpec"))).PerformClick();
+            try
+            {
+                Assert.True(Grid.Rows.Count == 3, Log);
+            }
+            catch
+            {
+                Form.Close();
+                throw;
+            }
+            // One folder per patient is the automatic mode's grouping; its box is ticked after the
+            // move, since it hides the >> button.
+            Control<CheckBox>("toggleCheckBox").Checked = perPatient;
         }
 
         public T Control<T>(string name) => (T)typeof(DicomExportForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Form);
@@ -93,10 +101,9 @@ namespace DicomExport.Tests
         private void Study(string name, string patientId, string uid, int series)
         {
             string scanned = Path.Combine(Data, patientId + uid.Substring(uid.Length - 2), S(3957));
-            Directory.CreateDirectory(Path.Combine(Data + S(9009) + uid, S(3957)));
             for (int n = 1; n <= series; n++)
             {
-                foreach (string folder in new[] { Path.Combine(scanned, "s" + n), Path.Combine(Data + S(9009) + uid + S(8844) + S(3957), "s" + n) })
+                foreach (string folder in new[] { Path.Combine(scanned, "s" + n), Path.Combine(Data + S(8844) + uid, S(3957), "s" + n), Path.Combine(Data + S(9009) + uid + S(8844) + S(3957), "s" + n) })
                 {
                     Directory.CreateDirectory(folder);
                     File.WriteAllText(Path.Combine(folder, "dump.txt"), string.Join("\n",
@@ -137,8 +144,8 @@ namespace DicomExport.Tests
                 Assert.True(groups.Length == 3, window.Log);
                 foreach (string group in groups)
                 {
-                    Assert.True(Directory.Exists(ExportWindow_Media(window, group)), window.Log);
-                    Assert.True(File.Exists(ExportWindow_Media(window, group) + S(9035)), window.Log);
+                    Assert.True(Directory.Exists(Media(window, group)), window.Log);
+                    Assert.True(File.Exists(Media(window, group) + S(9035)), window.Log);
                     string job = File.ReadAllText(window.Watch + S(8844) + group + S(9465));
                     Assert.Contains(S(9651) + "1", job);
                 }
@@ -176,7 +183,7 @@ namespace DicomExport.Tests
                 window.Start();
                 foreach (string group in window.Groups)
                 {
-                    string zip = ExportWindow_Media(window, group) + S(9891);
+                    string zip = Media(window, group) + S(9891);
                     Assert.True(ZipFile.IsZipFile(zip), window.Log);
                     Assert.Contains(S(10285) + zip, File.ReadAllText(window.Watch + S(8844) + group + S(10267)));
                 }
@@ -201,7 +208,7 @@ namespace DicomExport.Tests
                 window.Start();
                 DiscBurnerPanel panel = window.Control<DiscBurnerPanel>("pendingQueue");
                 window.WaitFor(() => !panel.IsBusy() && window.Log.Contains(S(36236)));
-                Assert.Single(window.Groups, group => File.Exists(ExportWindow_Media(window, group) + S(9035)));
+                Assert.Single(window.Groups, group => File.Exists(Media(window, group) + S(9035)));
                 Assert.Empty(window.Control<System.ComponentModel.BindingList<FieldSpec>>("files"));
             }
         }
@@ -246,7 +253,7 @@ namespace DicomExport.Tests
                 Assert.True(Directory.Exists(studies));
                 robot(62, group, S(4112));
                 Assert.Equal(2, window.Grid.Rows.Count);
-                Assert.False(Directory.Exists(ExportWindow_Media(window, group)));
+                Assert.False(Directory.Exists(Media(window, group)));
                 Assert.False(Directory.Exists(studies));
                 // An error answer clears the row's folder key and deletes the media folder.
                 string failed = window.Groups[0];
@@ -254,10 +261,10 @@ namespace DicomExport.Tests
                 robot(61, failed, S(4068) + window.Watch);
                 Assert.Null(row.Cells[0].Value);
                 Assert.Equal(S(4068) + window.Watch, row.Cells[5].Value);
-                Assert.False(Directory.Exists(ExportWindow_Media(window, failed)));
+                Assert.False(Directory.Exists(Media(window, failed)));
             }
         }
 
-        private static string ExportWindow_Media(ExportWindow window, string group) => window.Data + S(8996) + group;
+        private static string Media(ExportWindow window, string group) => window.Data + S(8996) + group;
     }
 }
