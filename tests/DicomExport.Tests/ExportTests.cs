@@ -150,6 +150,10 @@ namespace DicomExport.Tests
                     Assert.Contains(S(9651) + "1", job);
                 }
                 Assert.All(window.Grid.Rows.Cast<DataGridViewRow>(), row => Assert.Equal(S(10129), row.Cells[S(11500)].Value));
+                // The copied folders are numbered on across the rows, not from 1 in each (the folder
+                // pattern 3957 finds one folder per study here).
+                Assert.Equal(3, groups.SelectMany(group => Directory.GetDirectories(window.Watch, Path.GetFileName(Media(window, group)) + S(8844) + "*"))
+                    .Select(folder => folder.Substring(folder.LastIndexOf(S(8844)))).Distinct().Count());
             }
         }
 
