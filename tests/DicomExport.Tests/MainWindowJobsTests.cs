@@ -189,6 +189,35 @@ namespace DicomExport.Tests
         }
 
         /// <summary>
+        /// Moves and clicks the mouse (xdotool) over the window, from the point on the given
+        /// control, and lets the window work until it is done.
+        /// </summary>
+        private void Mouse(Control control, int x, int y, string actions, Func<bool> done)
+        {
+            form.Location = new System.Drawing.Point(0, 0);
+            form.Activate();
+            Application.DoEvents();
+            var point = control.PointToScreen(new System.Drawing.Point(x, y));
+            Process.Start("xdotool", $"mousemove {point.X} {point.Y} sleep 0.3 " + actions);
+            for (DateTime end = DateTime.Now.AddSeconds(15); !done() && DateTime.Now < end; System.Threading.Thread.Sleep(20))
+                Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Picks the preview grid's first row and drags it onto the burn list. The drag carries the
+        /// rows selected when it starts, since the grid selects the pressed row after the press's
+        /// own handler (which starts the drag) returns.
+        /// </summary>
+        private void DragFirstRow()
+        {
+            var preview = Field<KryptonDataGridView>("previewGrid");
+            var burn = Field<KryptonDataGridView>("destinationGrid");
+            int rows = burn.Rows.Count;
+            var to = burn.PointToScreen(new System.Drawing.Point(20, 60));
+            Mouse(preview, preview.RowHeadersWidth + 20, preview.ColumnHeadersHeight + 10, $"click 1 sleep 0.5 mousedown 1 sleep 0.3 mousemove_relative 20 5 sleep 0.3 mousemove {to.X} {to.Y} sleep 0.3 mousemove_relative 5 5 sleep 0.3 mouseup 1", () => burn.Rows.Count > rows);
+        }
+
+        /// <summary>
         /// Two studies, listed by the start-up scan (which finds files named by hidden string 3957),
         /// each with a working copy of two series where the move looks for it (data folder +
         /// hidden string 8844 + study).
@@ -214,18 +243,17 @@ namespace DicomExport.Tests
             TwoStudies();
             var preview = Field<KryptonDataGridView>("previewGrid");
             var burn = Field<KryptonDataGridView>("destinationGrid");
-            Assert.Equal(2, preview.Rows.Count);
-            preview.ClearSelection();
-            preview.Rows[0].Selected = true;
-            typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(burn, new object[] { new DragEventArgs(new DataObject(preview.SelectedRows), 0, 10, 10, DragDropEffects.Copy, DragDropEffects.Copy) });
-            Assert.Equal(StudyB, Assert.Single(preview.Rows.Cast<DataGridViewRow>()).Tag);
-            Assert.Equal(StudyA, Assert.Single(burn.Rows.Cast<DataGridViewRow>()).Tag);
+            object[] studies = preview.Rows.Cast<DataGridViewRow>().Select(r => r.Tag).ToArray();
+            Assert.Equal(new[] { StudyA, StudyB }, studies.OrderBy(t => t));
+            DragFirstRow();
+            Assert.Equal(studies[1], Assert.Single(preview.Rows.Cast<DataGridViewRow>()).Tag);
+            Assert.Equal(studies[0], Assert.Single(burn.Rows.Cast<DataGridViewRow>()).Tag);
 
             var button = Field<ButtonSpecAny>("actionButtonSpec");
             ((Button)typeof(ButtonSpecAny).GetField("Button", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(button)).PerformClick();
             Assert.Empty(preview.Rows);
-            Assert.Equal(new object[] { StudyA, StudyB }, burn.Rows.Cast<DataGridViewRow>().Select(r => r.Tag));
-            Assert.Equal("Roe^Anna", Cell(burn.Rows[1], 11116));
+            Assert.Equal(studies, burn.Rows.Cast<DataGridViewRow>().Select(r => r.Tag));
+            Assert.Equal(new[] { "Doe^John", "Roe^Anna" }, burn.Rows.Cast<DataGridViewRow>().Select(r => Cell(r, 11116)).OrderBy(n => n));
             foreach (string study in new[] { StudyA, StudyB })
             {
                 Assert.False(Directory.Exists(DataFolder + S(8844) + study));
@@ -237,29 +265,23 @@ namespace DicomExport.Tests
             Assert.Equal(string.Format(S(7928), bytes / 1024f / 1024f, "MB"), Field<KryptonHeader>("destinationHeader").Values.Description);
         }
 
-        // The grids' menu deletes the selected study, after a yes, from either grid with its
-        // folder.
+        // The grids' menu (right click, Delete) deletes the selected study, after a yes, from
+        // either grid with its folder.
         [Fact]
         public void StudyIsDeletedFromEitherGridByItsMenu()
         {
             TwoStudies();
             var preview = Field<KryptonDataGridView>("previewGrid");
             var burn = Field<KryptonDataGridView>("destinationGrid");
-            var menu = Field<ContextMenuStrip>("gridMenu");
-            preview.ClearSelection();
-            preview.Rows[1].Selected = true;
-            typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(burn, new object[] { new DragEventArgs(new DataObject(preview.SelectedRows), 0, 10, 10, DragDropEffects.Copy, DragDropEffects.Copy) });
-            foreach (var (grid, gone) in new[] { (preview, DataFolder + S(8844) + StudyA), (burn, DataFolder + S(9009) + StudyB) })
+            object first = preview.Rows[0].Tag, second = preview.Rows[1].Tag;
+            DragFirstRow();
+            Assert.Equal(second, Assert.Single(preview.Rows.Cast<DataGridViewRow>()).Tag);
+            foreach (var (grid, gone) in new[] { (preview, DataFolder + S(8844) + second), (burn, DataFolder + S(9009) + first) })
             {
                 grid.Rows[0].Selected = true;
                 Assert.True(Directory.Exists(gone));
-                // A right click on the grid opens its menu (WM_CONTEXTMENU at a point on the grid).
-                var point = grid.PointToScreen(new System.Drawing.Point(20, 40));
-                var click = Message.Create(grid.Handle, 0x7B, grid.Handle, (IntPtr)((point.Y << 16) | point.X));
-                typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { click });
-                Assert.Same(grid, menu.SourceControl);
                 Answer(PressYes);
-                typeof(ToolStrip).GetMethod("OnItemClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, new object[] { new ToolStripItemClickedEventArgs(menu.Items[0]) });
+                Mouse(grid, grid.RowHeadersWidth + 20, grid.ColumnHeadersHeight + 10, "click 3 sleep 0.5 mousemove_relative 15 10 sleep 0.3 click 1", () => grid.Rows.Count == 0);
                 Assert.Empty(grid.Rows);
                 Assert.False(Directory.Exists(gone));
             }
