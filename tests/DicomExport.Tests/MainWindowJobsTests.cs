@@ -253,14 +253,14 @@ namespace DicomExport.Tests
             ((Button)typeof(ButtonSpecAny).GetField("Button", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(button)).PerformClick();
             Assert.Empty(preview.Rows);
             Assert.Equal(studies, burn.Rows.Cast<DataGridViewRow>().Select(r => r.Tag));
-            Assert.Equal(new[] { "Doe^John", "Roe^Anna" }, burn.Rows.Cast<DataGridViewRow>().Select(r => Cell(r, 11116)).OrderBy(n => n));
+            Assert.Equal(new[] { "Doe^John", "Roe^Anna" }, burn.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[2].Value).OrderBy(n => n));
             foreach (string study in new[] { StudyA, StudyB })
             {
                 Assert.False(Directory.Exists(DataFolder + S(8844) + study));
                 foreach (string series in new[] { "1", "2" })
                     Assert.Single(Directory.GetFiles(Path.Combine(DataFolder + S(9009) + study, series)));
             }
-            long bytes = burn.Rows.Cast<DataGridViewRow>().Where(r => r.Selected).Sum(r => (long)r.Cells[burn.ColumnCount - 2].Tag);
+            long bytes = burn.Rows.Cast<DataGridViewRow>().Where(r => r.Selected).Sum(r => (long)r.Cells[S(11299) + burn.Name.Substring(4, 1)].Tag);
             Assert.True(bytes > 0);
             Assert.Equal(string.Format(S(7928), bytes / 1024f / 1024f, "MB"), Field<KryptonHeader>("destinationHeader").Values.Description);
         }
