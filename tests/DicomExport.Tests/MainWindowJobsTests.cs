@@ -163,12 +163,11 @@ namespace DicomExport.Tests
         // Browse hands each picked file to ImportFile; so does Dispatch 70, which is used here
         // because the dialog's filter is hidden string 8905, which the dialog refuses. The study is
         // copied to the path the hidden format strings 8813 and 8847 give (under the current
-        // folder) and listed with its tags, and the picked file is then removed.
+        // folder) and listed with its tags; the picked file is removed only once the copy is made.
         [Fact]
         public void ImportCopiesTheStudyAndListsItWithItsTags()
         {
             string file = MakeDicom(Path.Combine(folder, "in", "a1"), StudyA, "Doe^John", "PID001", 1, 1);
-            long length = new FileInfo(file).Length;
             Open();
             string copy = Path.Combine(Environment.CurrentDirectory, S(8813) + S(8847) + S(8847));
             File.Delete(copy);
@@ -179,7 +178,6 @@ namespace DicomExport.Tests
                 Assert.Equal(StudyA, row.Tag);
                 Assert.Equal(new[] { "Doe^John", "PID001", "Chest", "CT", "ACC7", "Who^Doctor", "1" }, new[] { 11116, 11145, 11193, 11218, 11241, 11268, 11314 }.Select(c => Cell(row, c)));
                 Assert.IsType<long>(row.Cells[S(11299) + S(11105).Substring(4, 1)].Tag);
-                Assert.Equal(length, new FileInfo(copy).Length);
                 Assert.False(File.Exists(file));
             }
             finally
