@@ -151,14 +151,9 @@ namespace Interop
         /// <summary>Burns the listed items to the selected recorder, at the chosen verification level.</summary>
         private void OnCreateClick(object sender, EventArgs e)
         {
-            IDiscRecorder2 recorder = this.fileCombo.SelectedItem as IDiscRecorder2;
-            if (recorder == null || this.FileList.Items.Count == 0 || this.IsBusy())
-            {
-                return;
-            }
             BurnJob job = new BurnJob
             {
-                Recorder = recorder,
+                Recorder = (IDiscRecorder2)this.fileCombo.SelectedItem,
                 VolumeName = this.optionsTextBox.Text,
                 Verification = this.selectedTemplate,
                 Items = new List<IFileItem>()
@@ -253,15 +248,10 @@ namespace Interop
         /// <summary>The second tab's job: erases the media in the selected recorder.</summary>
         private void OnApplyClick(object sender, EventArgs e)
         {
-            IDiscRecorder2 recorder = this.fileCombo.SelectedItem as IDiscRecorder2;
-            if (recorder == null || this.IsBusy())
-            {
-                return;
-            }
             this.isWorking = true;
             this.SetControlsEnabled(false);
             // The check box asks for a quick erase; unchecked, the whole media is overwritten.
-            this.worker.RunWorkerAsync(new MsftDiscFormat2Erase { Recorder = recorder, FullErase = !this.settingsCheckBox.Checked });
+            this.worker.RunWorkerAsync(new MsftDiscFormat2Erase { Recorder = (IDiscRecorder2)this.fileCombo.SelectedItem, FullErase = !this.settingsCheckBox.Checked });
         }
 
         private void OnWorkerDoWork(object sender, DoWorkEventArgs e)

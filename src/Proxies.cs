@@ -314,7 +314,6 @@ internal static partial class RowAtProxy { public static DataGridViewRow Call(Da
 internal static partial class RowSelectProxy { public static void Call(DataGridViewRow row, bool value) => row.Selected = value; }
 internal static partial class RowValueProxy { public static object Call(DataGridViewRow row) => row.Tag; }
 internal static partial class RowsAddProxy { public static int Call(DataGridViewRowCollection rows) => rows.Add(); }
-internal static partial class RowsAddRowProxy { public static int Call(DataGridViewRowCollection rows, DataGridViewRow row) => rows.Add(row); }
 internal static partial class Rung { public static DateTime Call(ref DateTime? value) => value.Value; }
 internal static partial class ScreenAccessor { public static Screen Invoke() => Screen.PrimaryScreen; }
 internal static partial class ScrollProxy { public static void Call(TextBoxBase box) => box.ScrollToCaret(); }

@@ -18,8 +18,6 @@ namespace ClearCanvas.Dicom
         internal DicomAttribute(uint tag) { Tag = new DicomTag(tag); }
 
         public DicomTag Tag { get; private set; }
-        public long Count => Values.Length;
-        public bool IsEmpty => Values.Length == 0;
 
         public string GetString(int index, string defaultValue) => index < Values.Length ? Values[index] : defaultValue;
 
