@@ -68,8 +68,6 @@ namespace Interop
         // The main window hands over its media folders (FieldSpec.Label); they are burnt to one disc.
         public void AddFiles(FieldSpec[] files)
         {
-            if (files.Length == 0)
-                return;
             foreach (FieldSpec file in files)
                 itemList.Add(file.Label);
             OnBurnClick(this, EventArgs.Empty);
