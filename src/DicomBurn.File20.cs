@@ -87,8 +87,9 @@ namespace Interop
                 // The row is marked even when no file is copied for it.
                 row.Cells[StringResources.GetString(14819)].Value = true;
                 // Found only ever goes from false to true, so one matching row among many is
-                // enough.
-                if (Form.CopyRowFiles(row, Keyword, false))
+                // enough. The moved row is selected, as a manual move does, since the per-study
+                // burn that follows in auto mode takes the selected rows.
+                if (Form.CopyRowFiles(row, Keyword, true))
                     Found = true;
             }
         }

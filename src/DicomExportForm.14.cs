@@ -213,6 +213,13 @@ namespace Interop
             {
                 components.Dispose();
             }
+            // The auto mode's timers call into the window, so they end with it.
+            if (disposing)
+            {
+                cleanupTimer.Dispose();
+                if (backgroundTimer != null)
+                    backgroundTimer.Dispose();
+            }
             base.Dispose(disposing);
         }
     }

@@ -73,6 +73,8 @@ namespace Interop
         private DicomExportForm()
         {
             InitializeComponent();
+            // Auto mode: every 3 s, OnImportClick checks the idle time and starts the countdown.
+            this.cleanupTimer = new System.Threading.Timer(this.OnImportClick, null, 3000, 3000);
         }
 
         /// <summary>
