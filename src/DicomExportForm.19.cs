@@ -350,17 +350,7 @@ namespace UtilityHelper
         /// </summary>
         public static bool FileIsLocked(this string path)
         {
-            try
-            {
-                using (File.Open(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
-                {
-                }
-                return false;
-            }
-            catch (IOException)
-            {
-                return true;
-            }
+            return Interop.FileLockPoller.IsFileLocked(new FileInfo(path));
         }
     }
 }

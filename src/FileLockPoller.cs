@@ -51,7 +51,7 @@ namespace Interop
             }
         }
 
-        static bool IsFileLocked(System.IO.FileInfo file)
+        internal static bool IsFileLocked(System.IO.FileInfo file)
         {
             System.IO.FileStream stream = null;
             try
