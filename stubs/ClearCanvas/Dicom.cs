@@ -146,11 +146,9 @@ namespace ClearCanvas.Dicom
 
     public sealed class TransferSyntax
     {
-        public static readonly TransferSyntax ImplicitVrLittleEndian = new TransferSyntax("1.2.840.10008.1.2");
-        public static readonly TransferSyntax ExplicitVrLittleEndian = new TransferSyntax("1.2.840.10008.1.2.1");
+        public static readonly TransferSyntax ImplicitVrLittleEndian = new TransferSyntax();
+        public static readonly TransferSyntax ExplicitVrLittleEndian = new TransferSyntax();
 
-        private TransferSyntax(string uid) { UidString = uid; }
-
-        public string UidString { get; private set; }
+        private TransferSyntax() { }
     }
 }

@@ -87,13 +87,11 @@ namespace ClearCanvas.Dicom
 
         public DicomAttributeCollection DataSet { get; private set; }
         public DicomAttributeCollection MetaInfo { get; private set; }
-        public string Filename { get; private set; }
 
         public void Load(string file) => Load(DicomReadOptions.Default, file);
 
         public void Load(DicomReadOptions options, string file)
         {
-            Filename = file;
             DataSet = new DicomAttributeCollection();
             MetaInfo = new DicomAttributeCollection();
             using (var reader = new BinaryReader(File.OpenRead(file)))

@@ -19,7 +19,7 @@ namespace ClearCanvas.Dicom.Network
 
     public enum DicomRejectReason { NoReasonGiven = 1, ApplicationContextNotSupported = 2, CallingAETitleNotRecognized = 3, CalledAETitleNotRecognized = 7 }
 
-    public enum DicomAbortSource { Unknown = 0, ServiceUser = 1, ServiceProvider = 2 }
+    public enum DicomAbortSource { Unknown = 0 }
 
     public enum DicomAbortReason { NotSpecified = 0 }
 
