@@ -82,8 +82,6 @@ namespace ComponentFactory.Krypton.Toolkit
             return state == PaletteState.Pressed ? SystemColors.Window
                 : state == PaletteState.Tracking ? SystemColors.ControlLight : SystemColors.Control;
         }
-
-        internal Color GetBorderColor1(PaletteBorderStyle style, PaletteState state) { return SystemColors.ControlDark; }
     }
 
     public class PaletteRedirect
@@ -114,21 +112,15 @@ namespace ComponentFactory.Krypton.Toolkit
 
     public class PaletteBorderInheritRedirect : IPaletteBorder
     {
-        private readonly PaletteRedirect _redirect;
-
         public PaletteBorderInheritRedirect(PaletteRedirect redirect)
         {
-            _redirect = redirect;
         }
 
         public PaletteBorderStyle Style { get; set; }
 
         public InheritBool GetBorderDraw(PaletteState state) { return InheritBool.True; }
 
-        public Color GetBorderColor1(PaletteState state)
-        {
-            return (_redirect.Palette as PaletteSystem)?.GetBorderColor1(Style, state) ?? SystemColors.ControlDark;
-        }
+        public Color GetBorderColor1(PaletteState state) { return SystemColors.ControlDark; }
     }
 
     /// <summary>Draws backs and borders as plain filled and outlined rectangles.</summary>
