@@ -50,11 +50,6 @@ namespace IMAPI2.Interop
 
     public delegate void DiscFormat2Erase_EventHandler(object sender, int elapsedSeconds, int estimatedTotalSeconds);
 
-    public interface IDiscMaster2 : IEnumerable
-    {
-        bool IsSupportedEnvironment { get; }
-    }
-
     public interface IDiscRecorder2
     {
         string ActiveDiscRecorder { get; }
@@ -84,7 +79,6 @@ namespace IMAPI2.Interop
 
     public interface IFsiItem
     {
-        string FullPath { get; }
     }
 
     public interface IFsiDirectoryItem : IFsiItem
@@ -127,7 +121,7 @@ namespace IMAPI2.Interop
         }
     }
 
-    public class MsftDiscMaster2 : IDiscMaster2
+    public class MsftDiscMaster2 : IEnumerable
     {
         public bool IsSupportedEnvironment => true;
 
@@ -155,28 +149,25 @@ namespace IMAPI2.Interop
     {
         private readonly MsftFileSystemImage image;
 
-        internal FsiDirectoryItem(MsftFileSystemImage image, string fullPath)
+        internal FsiDirectoryItem(MsftFileSystemImage image)
         {
             this.image = image;
-            this.FullPath = fullPath;
         }
-
-        public string FullPath { get; }
 
         public void AddDirectory(string path)
         {
-            this.image.Builder.AddDirectory(this.ImagePath(path));
+            this.image.Builder.AddDirectory(ImagePath(path));
         }
 
         public void AddFile(string path, Stream fileData)
         {
             this.image.Sources.Add(fileData);
-            this.image.Builder.AddFile(this.ImagePath(path), fileData);
+            this.image.Builder.AddFile(ImagePath(path), fileData);
         }
 
-        private string ImagePath(string path)
+        private static string ImagePath(string path)
         {
-            return Path.Combine(this.FullPath, path).Replace('/', '\\').TrimStart('\\');
+            return path.Replace('/', '\\').TrimStart('\\');
         }
     }
 
@@ -187,7 +178,7 @@ namespace IMAPI2.Interop
 
         public MsftFileSystemImage()
         {
-            this.Root = new FsiDirectoryItem(this, "");
+            this.Root = new FsiDirectoryItem(this);
         }
 
         public IFsiDirectoryItem Root { get; }
