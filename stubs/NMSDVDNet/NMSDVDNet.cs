@@ -208,11 +208,13 @@ namespace NuMediaSoft.NMSDVDNet
                 if (files.Length == 0)
                     error = new WriteError { Code = (IWriteError.eWriteErrorCode)4, Description = "The image holds no files." };
                 long total = 0, written = 0;
-                foreach (KeyValuePair<string, string> file in files)
-                    total += (new FileInfo(file.Key).Length + SectorSize - 1) / SectorSize;
-                foreach (KeyValuePair<string, string> file in files)
+                long[] sectors = new long[files.Length];
+                for (int i = 0; i < files.Length; i++)
+                    total += sectors[i] = (new FileInfo(files[i].Key).Length + SectorSize - 1) / SectorSize;
+                for (int i = 0; i < files.Length; i++)
                 {
                     if (error != null) break;
+                    KeyValuePair<string, string> file = files[i];
                     string destination = System.IO.Path.Combine(target, file.Value.TrimStart('/', '\\').Replace('\\', '/'));
                     try
                     {
@@ -224,7 +226,7 @@ namespace NuMediaSoft.NMSDVDNet
                         error = new WriteError { Code = (IWriteError.eWriteErrorCode)2, Description = ex.Message, Path = file.Key };
                         break;
                     }
-                    written += (new FileInfo(destination).Length + SectorSize - 1) / SectorSize;
+                    written += sectors[i];
                     Progress?.Invoke(written, total);
                 }
             }
