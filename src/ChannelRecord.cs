@@ -1,5 +1,3 @@
-using System;
-
 namespace Interop {
     /// <summary>
     /// One entry of a job profile, read from the INI section named by its Location. A key that is
@@ -23,21 +21,12 @@ namespace Interop {
         }
 
         public void Load() {
-            Count = ReadNumber("Count", Count);
-            Reading1 = ReadNumber("Reading1", Reading1);
-            Reading2 = ReadNumber("Reading2", Reading2);
-            Tag = ReadText("Tag", Tag);
-            Author = ReadText("Author", Author);
-            Description = ReadText("Description", Description);
-        }
-
-        private string ReadText(string key, string current) {
-            string value = IniFile2.ReadValue(Location, key, iniPath);
-            return string.IsNullOrEmpty(value) ? current : value;
-        }
-
-        private uint ReadNumber(string key, uint current) {
-            return Convert.ToUInt32(ReadText(key, current.ToString()));
+            Count = IniFile.ReadIniValueOrKeep(iniPath, Location, "Count", Count);
+            Reading1 = IniFile.ReadIniValueOrKeep(iniPath, Location, "Reading1", Reading1);
+            Reading2 = IniFile.ReadIniValueOrKeep(iniPath, Location, "Reading2", Reading2);
+            Tag = IniFile.ReadIniValueOrKeep(iniPath, Location, "Tag", Tag);
+            Author = IniFile.ReadIniValueOrKeep(iniPath, Location, "Author", Author);
+            Description = IniFile.ReadIniValueOrKeep(iniPath, Location, "Description", Description);
         }
     }
 }

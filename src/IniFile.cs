@@ -1,3 +1,4 @@
+using System;
 using System.Text;
 
 namespace Interop {
@@ -22,6 +23,18 @@ namespace Interop {
         /// </summary>
         public static void WriteIniValue(string path, string section, string key, string value = null) {
             IniFile2.WriteValue(section, key, value, path);
+        }
+
+        /// <summary>
+        /// For the profile records: a key that is absent or empty keeps the current value.
+        /// </summary>
+        public static string ReadIniValueOrKeep(string path, string section, string key, string current) {
+            string value = IniFile2.ReadValue(section, key, path);
+            return string.IsNullOrEmpty(value) ? current : value;
+        }
+
+        public static uint ReadIniValueOrKeep(string path, string section, string key, uint current) {
+            return Convert.ToUInt32(ReadIniValueOrKeep(path, section, key, current.ToString()));
         }
 
         private static string Read(string path, string section, string key, string defaultValue, int size) {

@@ -1,5 +1,3 @@
-using System;
-
 namespace Interop {
     /// <summary>
     /// One stage of a job profile, read from the INI section named by the profile's numbered page
@@ -30,30 +28,21 @@ namespace Interop {
         }
 
         public void Load() {
-            Mode = (StatusCode3)ReadNumber("Mode", (uint)Mode);
-            Caption = ReadText("Caption", Caption);
-            Options = ReadText("Options", Options);
-            Flags = ReadNumber("Flags", Flags);
-            Title = ReadText("Title", Title);
-            GroupName = ReadText("GroupName", GroupName);
-            Reading1 = ReadNumber("Reading1", Reading1);
-            Reading2 = ReadNumber("Reading2", Reading2);
-            Reading3 = ReadNumber("Reading3", Reading3);
-            Reading4 = ReadNumber("Reading4", Reading4);
-            Reading5 = ReadNumber("Reading5", Reading5);
-            Reading6 = ReadNumber("Reading6", Reading6);
-            Reading7 = ReadNumber("Reading7", Reading7);
-            Reading8 = ReadNumber("Reading8", Reading8);
-            Reading9 = ReadNumber("Reading9", Reading9);
-        }
-
-        private string ReadText(string key, string current) {
-            string value = IniFile2.ReadValue(section, key, iniPath);
-            return string.IsNullOrEmpty(value) ? current : value;
-        }
-
-        private uint ReadNumber(string key, uint current) {
-            return Convert.ToUInt32(ReadText(key, current.ToString()));
+            Mode = (StatusCode3)IniFile.ReadIniValueOrKeep(iniPath, section, "Mode", (uint)Mode);
+            Caption = IniFile.ReadIniValueOrKeep(iniPath, section, "Caption", Caption);
+            Options = IniFile.ReadIniValueOrKeep(iniPath, section, "Options", Options);
+            Flags = IniFile.ReadIniValueOrKeep(iniPath, section, "Flags", Flags);
+            Title = IniFile.ReadIniValueOrKeep(iniPath, section, "Title", Title);
+            GroupName = IniFile.ReadIniValueOrKeep(iniPath, section, "GroupName", GroupName);
+            Reading1 = IniFile.ReadIniValueOrKeep(iniPath, section, "Reading1", Reading1);
+            Reading2 = IniFile.ReadIniValueOrKeep(iniPath, section, "Reading2", Reading2);
+            Reading3 = IniFile.ReadIniValueOrKeep(iniPath, section, "Reading3", Reading3);
+            Reading4 = IniFile.ReadIniValueOrKeep(iniPath, section, "Reading4", Reading4);
+            Reading5 = IniFile.ReadIniValueOrKeep(iniPath, section, "Reading5", Reading5);
+            Reading6 = IniFile.ReadIniValueOrKeep(iniPath, section, "Reading6", Reading6);
+            Reading7 = IniFile.ReadIniValueOrKeep(iniPath, section, "Reading7", Reading7);
+            Reading8 = IniFile.ReadIniValueOrKeep(iniPath, section, "Reading8", Reading8);
+            Reading9 = IniFile.ReadIniValueOrKeep(iniPath, section, "Reading9", Reading9);
         }
     }
 }
