@@ -45,12 +45,7 @@ namespace DicomExport.Tests
         private void Open()
         {
             string ini = Path.Combine(watch, "settings.ini");
-            foreach (int slot in new[] { 1, 2, 3 })
-                foreach (int key in new[] { 7282, 7482, 7564, 7601 })
-                    IniFile.WriteIniValue(ini, S(7172), slot + S(key), false.ToString());
-            IniFile.WriteIniValue(ini, S(7172), S(7189), "0");
-            IniFile.WriteIniValue(ini, S(7172), S(7208), "0");
-            IniFile.WriteIniValue(ini, S(6938), S(11333), watch);
+            MainWindowSetup.SeedSettings(ini, watch);
             IniFile.WriteIniValue(ini, S(6938), S(7037), "1");
             IniFile.WriteIniValue(ini, S(6938), S(6974), true.ToString());
             IniFile.WriteIniValue(ini, S(6938), S(6991), "1");
@@ -58,10 +53,7 @@ namespace DicomExport.Tests
             IniFile.WriteIniValue(ini, S(447), S(635), false.ToString());
             File.WriteAllText(Path.Combine(Data, S(10478)), "label");
             Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), S(9134)));
-            form = DicomExportForm.Create();
-            form.folderPath = ini;
-            form.Show();
-            Application.DoEvents();
+            form = MainWindowSetup.Open(ini);
         }
 
         private void WaitFor(Func<bool> done, int seconds)

@@ -34,12 +34,7 @@ namespace DicomExport.Tests
             Directory.CreateDirectory(Path.Combine(Data, S(7864)));
             Directory.CreateDirectory(Path.Combine(Data, S(7884)));
             string ini = Path.Combine(Watch, "settings.ini");
-            foreach (int slot in new[] { 1, 2, 3 })
-                foreach (int key in new[] { 7282, 7482, 7564, 7601 })
-                    IniFile.WriteIniValue(ini, S(7172), slot + S(key), false.ToString());
-            IniFile.WriteIniValue(ini, S(7172), S(7189), "0");
-            IniFile.WriteIniValue(ini, S(7172), S(7208), "0");
-            IniFile.WriteIniValue(ini, S(6938), S(11333), Watch);
+            MainWindowSetup.SeedSettings(ini, Watch);
             IniFile.WriteIniValue(ini, S(6938), S(7037), device.ToString());
             IniFile.WriteIniValue(ini, S(6938), S(7016), perRow.ToString());
             // The robot's media settings (SearchForm writes them): no fixed or automatic media.
@@ -52,10 +47,7 @@ namespace DicomExport.Tests
             Study("DoeJane", "PID0001", "1.2.826.0.1.3680043.99.10", 2);
             Study("DoeJane", "PID0001", "1.2.826.0.1.3680043.99.11", 1);
             Study("RoeRick", "PID0002", "1.2.826.0.1.3680043.99.12", 3);
-            Form = DicomExportForm.Create();
-            Form.folderPath = ini;
-            Form.Show();
-            Application.DoEvents();
+            Form = MainWindowSetup.Open(ini);
             Control<CheckBox>("overwriteCheckBox").Checked = zip;
             // The >> button moves every listed study to the burn list.
             ((Button)typeof(ButtonSpecAny).GetField("Button", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Control<ButtonSpecAny>("actionButtonSpec"))).PerformClick();

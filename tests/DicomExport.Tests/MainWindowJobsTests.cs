@@ -31,12 +31,7 @@ namespace DicomExport.Tests
         {
             Directory.CreateDirectory(folder);
             ini = Path.Combine(folder, "settings.ini");
-            foreach (int slot in new[] { 1, 2, 3 })
-                foreach (int key in new[] { 7282, 7482, 7564, 7601 })
-                    IniFile.WriteIniValue(ini, S(7172), slot + S(key), false.ToString());
-            IniFile.WriteIniValue(ini, S(7172), S(7189), "0");
-            IniFile.WriteIniValue(ini, S(7172), S(7208), "0");
-            IniFile.WriteIniValue(ini, S(6938), S(11333), folder);
+            MainWindowSetup.SeedSettings(ini, folder);
             IniFile.WriteIniValue(ini, S(6938), S(6991), "30");
             IniFile.WriteIniValue(ini, S(6778), S(6789), "STORE1");
             IniFile.WriteIniValue(ini, S(6778), S(6804), "11112");
@@ -62,10 +57,7 @@ namespace DicomExport.Tests
 
         private void Open()
         {
-            form = DicomExportForm.Create();
-            form.folderPath = ini;
-            form.Show();
-            Application.DoEvents();
+            form = MainWindowSetup.Open(ini);
         }
 
         /// <summary>

@@ -58,12 +58,7 @@ namespace DicomExport.Tests
             string watch = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(watch);
             string ini = Path.Combine(watch, "settings.ini");
-            foreach (int slot in new[] { 1, 2, 3 })
-                foreach (int key in new[] { 7282, 7482, 7564, 7601 })
-                    IniFile.WriteIniValue(ini, S(7172), slot + S(key), false.ToString());
-            IniFile.WriteIniValue(ini, S(7172), S(7189), "0");
-            IniFile.WriteIniValue(ini, S(7172), S(7208), "0");
-            IniFile.WriteIniValue(ini, S(6938), S(11333), watch);
+            MainWindowSetup.SeedSettings(ini, watch);
             string templates = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), S(9134));
             bool madeTemplates = !Directory.Exists(templates);
             string current = Environment.CurrentDirectory;

@@ -47,10 +47,7 @@ namespace DicomExport.Tests
             IniFile.WriteIniValue(ini, S(7172), S(7208), "0");
             IniFile.WriteIniValue(ini, S(6938), S(11333), folder);
             Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), S(9134)));
-            form = DicomExportForm.Create();
-            form.folderPath = ini;
-            form.Show();
-            Application.DoEvents();
+            form = MainWindowSetup.Open(ini);
         }
 
         public void Dispose()

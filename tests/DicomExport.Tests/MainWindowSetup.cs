@@ -1,0 +1,35 @@
+using System.Windows.Forms;
+using Interop;
+
+namespace DicomExport.Tests
+{
+    /// <summary>The main window tests' shared set-up: the settings a saved start needs, and the window opened on them.</summary>
+    internal static class MainWindowSetup
+    {
+        private static string S(int id) => StringResources.GetString(id);
+
+        /// <summary>
+        /// Writes what a saved start needs, since the hidden defaults do not parse: no page of the three
+        /// slots ticked, the page counts at 0, and the watch folder.
+        /// </summary>
+        public static void SeedSettings(string ini, string watch)
+        {
+            foreach (int slot in new[] { 1, 2, 3 })
+                foreach (int key in new[] { 7282, 7482, 7564, 7601 })
+                    IniFile.WriteIniValue(ini, S(7172), slot + S(key), false.ToString());
+            IniFile.WriteIniValue(ini, S(7172), S(7189), "0");
+            IniFile.WriteIniValue(ini, S(7172), S(7208), "0");
+            IniFile.WriteIniValue(ini, S(6938), S(11333), watch);
+        }
+
+        /// <summary>Opens the one main window on the settings file.</summary>
+        public static DicomExportForm Open(string ini)
+        {
+            DicomExportForm form = DicomExportForm.Create();
+            form.folderPath = ini;
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+    }
+}
