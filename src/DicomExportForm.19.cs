@@ -241,7 +241,7 @@ namespace Interop
         /// <summary>
         /// The PACS browser takes the saved AE title.
         /// </summary>
-        private void ReloadSettings() => Logger.Initialize(LogFileName);
+        private void ReloadSettings() => Logger.LocalAE = LogFileName;
 
         /// <summary>
         /// Watches the data folder's receiving subfolder (the one the start-up scan cleans) for

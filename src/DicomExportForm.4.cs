@@ -271,6 +271,7 @@ namespace Interop
 
                 // Settings are loaded before the scan and before the watch folder is used.
                 LoadConfiguration();
+                ReloadSettings();
 
                 ScanDirectories();
 

@@ -167,6 +167,44 @@ namespace DicomExport.Tests
             }
         }
 
+        // The main window hands its saved AE title to the PACS browser at the start, so the first
+        // query calls with it; leaving the AE box hands it on again and keeps the archive list as it is.
+        [Fact]
+        public void MainWindowQueriesWithTheSavedAeTitle()
+        {
+            string folder = pacs.Path2("window");
+            foreach (int sub in new[] { 7864, 7884 })
+                Directory.CreateDirectory(Path.Combine(folder, Environment.MachineName, StringResources.GetString(sub)));
+            string ini = Path.Combine(folder, "settings.ini");
+            MainWindowSetup.SeedSettings(ini, folder);
+            IniFile.WriteIniValue(ini, StringResources.GetString(6778), StringResources.GetString(6789), "DICOMEXPORT");
+            var stored = NewControl();
+            Pages(stored).Items.Add(new DicomTagGridControl.LevelItem("PACS", "127.0.0.1", pacs.Port));
+            Pages(stored).Items.Add(new DicomTagGridControl.LevelItem("OTHER", "127.0.0.1", 104));
+            stored.SavePages();
+            var browser = (DicomTagGridControl)Field(DicomExportForm.Create(), "Logger");
+            browser.GetType().GetField("StoragePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browser, pacs.Path2("settings.ini"));
+            DicomExportForm form = MainWindowSetup.Open(ini);
+            try
+            {
+                ((TabControl)Field(form, "mainTabs")).SelectedTab = (TabPage)browser.Parent;
+                int seen = File.ReadAllText(pacs.Path2("dcmqrscp.log")).Length;
+                Func<string> log = () => File.ReadAllText(pacs.Path2("dcmqrscp.log")).Substring(seen);
+                ((Button)Field(browser, "queryButton")).PerformClick();
+                var watch = Stopwatch.StartNew();
+                while (!log().Contains("C-FIND RQ") && watch.ElapsedMilliseconds < 30000) Application.DoEvents();
+                Assert.Contains("C-FIND RQ", log());
+                Assert.Contains("(localhost:DICOMEXPORT -> PACS)", log());
+
+                typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Field(form, "hostTextBox"), new object[] { EventArgs.Empty });
+                Assert.Equal(2, Pages(browser).Items.Count);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
         private static bool Logged(List<string> log, string text)
         {
             lock (log) return log.Contains(text);
