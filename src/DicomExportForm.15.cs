@@ -29,17 +29,17 @@ namespace Interop
 			return stateMachine.Builder.Task;
 		}
 
-		[AsyncStateMachine(typeof(DicomExportForm.ImportStateMachine))]
+		[AsyncStateMachine(typeof(DicomExportForm.ExportSelectedStateMachine))]
 		[DebuggerStepThrough]
 		private Task ExportSelectedAsync()
 		{
-			DicomExportForm.ImportStateMachine stateMachine = new DicomExportForm.ImportStateMachine();
+			DicomExportForm.ExportSelectedStateMachine stateMachine = new DicomExportForm.ExportSelectedStateMachine();
 			stateMachine.Form = this;
-			stateMachine.Builder = AsyncTaskMethodBuilder.Create();
-			stateMachine.State = -1;
-			AsyncTaskMethodBuilder builder = stateMachine.Builder;
-			builder.Start<DicomExportForm.ImportStateMachine>(ref stateMachine);
-			return stateMachine.Builder.Task;
+			stateMachine.builder = AsyncTaskMethodBuilder.Create();
+			stateMachine.state = -1;
+			AsyncTaskMethodBuilder builder = stateMachine.builder;
+			builder.Start<DicomExportForm.ExportSelectedStateMachine>(ref stateMachine);
+			return stateMachine.builder.Task;
 		}
 
 		private void Refresh()

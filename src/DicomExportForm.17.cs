@@ -202,5 +202,59 @@ namespace Interop
 			{
 			}
 		}
+
+		private sealed class ExportSelectedStateMachine : IAsyncStateMachine
+		{
+			public int state;
+			public AsyncTaskMethodBuilder builder;
+			public DicomExportForm Form;
+			private TaskAwaiter awaiter;
+
+			/// <summary>
+			/// Builds the pages as ExportFilesAsync does, then runs the device step on the window's
+			/// thread; state 0 resumes once the pages are built.
+			/// </summary>
+			void IAsyncStateMachine.MoveNext()
+			{
+				int num = this.state;
+				try
+				{
+					TaskAwaiter taskAwaiter;
+					if (num != 0)
+					{
+						taskAwaiter = Form.ExportFilesAsync().GetAwaiter();
+						if (!taskAwaiter.IsCompleted)
+						{
+							num = (this.state = 0);
+							this.awaiter = taskAwaiter;
+							ExportSelectedStateMachine stateMachine = this;
+							builder.AwaitUnsafeOnCompleted(ref taskAwaiter, ref stateMachine);
+							return;
+						}
+					}
+					else
+					{
+						taskAwaiter = this.awaiter;
+						this.awaiter = default(TaskAwaiter);
+						num = (this.state = -1);
+					}
+					taskAwaiter.GetResult();
+					Form.Invoke(new MethodInvoker(Form.RunSelectedMode));
+				}
+				catch (Exception ex)
+				{
+					state = -2;
+					builder.SetException(ex);
+					return;
+				}
+				state = -2;
+				builder.SetResult();
+			}
+
+			[DebuggerHidden]
+			void IAsyncStateMachine.SetStateMachine(IAsyncStateMachine stateMachine)
+			{
+			}
+		}
 	}
 }

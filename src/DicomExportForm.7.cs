@@ -66,8 +66,9 @@ namespace Interop
                     }
 
                     string modalityTitle = Regex.Replace(modalityRow.Cells[StringResources.GetString(8962)].Value.ToString().Trim(), StringResources.GetString(7902) + ExportFolder + StringResources.GetString(7925), "");
-                    // Appending ticks gives each group its own folder name.
-                    studyDescription = modalityTitle + StringResources.GetString(8993) + DateTime.Now.Ticks;
+                    // The first group names the one media folder of the selection; the ticks keep
+                    // it apart from earlier exports.
+                    if (hashtable_studydesc.Count == 1) studyDescription = modalityTitle + StringResources.GetString(8993) + DateTime.Now.Ticks;
 
                     foreach (DataGridViewRow patientRow in tempPatients)
                     {

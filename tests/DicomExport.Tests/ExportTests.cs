@@ -187,26 +187,63 @@ namespace DicomExport.Tests
             }
         }
 
-        // Device 2, one DICOMDIR for the selection: the media folder goes to the burner panel, which
-        // burns it to the stand-in disc. Under the hidden separator the studies are copied beside the
-        // media folder, not into it, so the burn ends with the panel's empty-image error (36236).
+        // Device 2, one DICOMDIR for the selection: both patients' studies go into one media folder
+        // whose DICOMDIR lists both, and that folder goes to the burner panel, which burns it to the
+        // stand-in disc. Under the hidden separator the studies are copied beside the media folder,
+        // not into it, so the burn ends with the panel's empty-image error (36236).
         [Fact]
         public void BurnerPanelBurnsTheQueuedFolder()
         {
             using (var window = new ExportWindow(2, perRow: false, perPatient: false))
             {
-                // The user looks at the burner tab first, which loads the panel's drive.
-                TabControl tabs = window.Control<TabControl>("mainTabs");
-                tabs.SelectedTab = window.Control<TabPage>("ReportTab");
-                Application.DoEvents();
-                tabs.SelectedIndex = 0;
-                window.Grid.SelectAll();
-                window.Start();
-                DiscBurnerPanel panel = window.Control<DiscBurnerPanel>("pendingQueue");
+                DiscBurnerPanel panel = StartBurn(window, 0);
                 window.WaitFor(() => !panel.IsBusy() && window.Log.Contains(S(36236)));
-                Assert.Single(window.Groups, group => File.Exists(Media(window, group) + S(9035)));
+                string group = Assert.Single(window.Groups);
+                Assert.Single(Directory.GetFiles(window.Watch, "*" + S(9035)));
+                var dump = Process.Start(new ProcessStartInfo("dcmdump", "\"" + Media(window, group) + S(9035) + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+                string records = dump.StandardOutput.ReadToEnd();
+                Assert.Contains("[PID0001]", records);
+                Assert.Contains("[PID0002]", records);
+                Assert.Single(window.Log.Split(new[] { S(36236) }, StringSplitOptions.None).Skip(1));
                 Assert.Empty(window.Control<System.ComponentModel.BindingList<FieldSpec>>("files"));
             }
+        }
+
+        // Pages with export (mode 2) build the pages as pages after export (mode 1) do, then run the
+        // device step: with device 2 the media folder goes to the burner panel, as with no pages;
+        // mode 1 leaves it queued. No page slot is ticked here.
+        [Theory]
+        [InlineData(1, false)]
+        [InlineData(2, true)]
+        public void PagesWithExportRunTheDeviceStep(int mode, bool burns)
+        {
+            using (var window = new ExportWindow(2, perRow: false, perPatient: false))
+            {
+                DiscBurnerPanel panel = StartBurn(window, mode);
+                window.WaitFor(() => window.Grid.Rows.Cast<DataGridViewRow>().Any(row => S(38029).Equals(row.Cells[S(11500)].Value)));
+                Thread.Sleep(1000);
+                Application.DoEvents();
+                if (burns)
+                    window.WaitFor(() => !panel.IsBusy() && window.Log.Contains(S(36236)));
+                Assert.Equal(burns, window.Log.Contains(S(36236)));
+                Assert.Equal(burns ? 0 : 1, window.Control<System.ComponentModel.BindingList<FieldSpec>>("files").Count);
+            }
+        }
+
+        /// <summary>
+        /// Opens the burner tab as the user does first, which loads the panel's drive, picks the page
+        /// mode and starts the export of the whole burn list.
+        /// </summary>
+        private static DiscBurnerPanel StartBurn(ExportWindow window, int mode)
+        {
+            TabControl tabs = window.Control<TabControl>("mainTabs");
+            tabs.SelectedTab = window.Control<TabPage>("ReportTab");
+            Application.DoEvents();
+            tabs.SelectedIndex = 0;
+            window.Control<ComboBox>("selectorCombo").SelectedIndex = mode;
+            window.Grid.SelectAll();
+            window.Start();
+            return window.Control<DiscBurnerPanel>("pendingQueue");
         }
 
         // Device 3: Start queues the folder for the drive and the poll timer looks for the chosen
