@@ -71,8 +71,8 @@ namespace Interop
         private static string ExportFolder;
         private static readonly string[] SizeUnits = { "B", "KB", "MB", "GB", "TB" };
 
-        // The settings file sits beside the program and takes its name.
-        internal string folderPath = Path.ChangeExtension(Application.ExecutablePath, ".ini");
+        // The settings file that the media settings dialog and the PACS browser write.
+        internal string folderPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), StringResources.GetString(3898));
         private int parsedValue;
         private bool isLoaded;
         private int idleThreshold;

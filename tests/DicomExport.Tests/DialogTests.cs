@@ -69,6 +69,8 @@ namespace DicomExport.Tests
             Assert.True(form.IsDisposed);
             Assert.Equal(S(624), IniFile.ReadIniValue(path, S(447), S(482), ""));
             Assert.Equal(42.5m.ToString(), IniFile.ReadIniValue(path, S(447), S(721), ""));
+            // The burn job reads the dialog's choices through the main window's settings path.
+            Assert.Equal(42.5m.ToString(), IniFile.ReadIniValue(DicomExportForm.Create().folderPath, S(447), S(721), ""));
 
             form = OpenMediaSettings(path, 0);
             Assert.Equal(42.5m, Field<NumericUpDown>(form, "numericValue1").Value);
