@@ -149,11 +149,11 @@ namespace Interop
             this.statusTimer = new System.Windows.Forms.Timer(this.components);
             this.backgroundWorker = new BackgroundWorker();
             MenuStrip menu = new MenuStrip();
-            TabPage studiesTab = new TabPage("Studies");
-            TabPage pacsTab = new TabPage("PACS");
-            TabPage settingsTab = new TabPage("Settings");
-            TabPage drivesTab = new TabPage("USB");
-            TabPage publisherTab = new TabPage("Publisher");
+            TabPage studiesTab = new TabPage();
+            TabPage pacsTab = new TabPage();
+            TabPage settingsTab = new TabPage();
+            TabPage drivesTab = new TabPage();
+            TabPage publisherTab = new TabPage();
             FlowLayoutPanel controlsPanel = new FlowLayoutPanel();
             FlowLayoutPanel settingsPanel = new FlowLayoutPanel();
             FlowLayoutPanel drivesPanel = new FlowLayoutPanel();
@@ -168,9 +168,9 @@ namespace Interop
             //
             // menu
             //
-            menu.Items.Add("Browse...", null, new System.EventHandler(this.OnBrowseClick));
-            menu.Items.Add("Licence...", null, new System.EventHandler(this.OnAboutClicked));
-            menu.Items.Add("Restart", null, new System.EventHandler(this.OnHelpClicked));
+            menu.Items.Add("", null, new System.EventHandler(this.OnBrowseClick));
+            menu.Items.Add("", null, new System.EventHandler(this.OnAboutClicked));
+            menu.Items.Add("", null, new System.EventHandler(this.OnHelpClicked));
             //
             // the two grids: the preview list and the burn list. Their Name and Tag are the keys
             // that the code tells them apart by; the column names end in the Name's fifth
@@ -204,19 +204,16 @@ namespace Interop
             this.destinationGrid.SelectionChanged += new System.EventHandler(this.OnDestinationGridChanged);
             this.destinationGrid.DragEnter += new DragEventHandler(this.OnGridDragEnter);
             this.destinationGrid.DragDrop += new DragEventHandler(this.OnGridDragDrop);
-            this.gridMenu.Items.Add("Delete");
+            this.gridMenu.Items.Add("");
             this.gridMenu.ItemClicked += new ToolStripItemClickedEventHandler(this.OnContextMenuItemClick);
             //
             // headers
             //
             this.sourceHeader.Dock = DockStyle.Top;
-            this.sourceHeader.Values.Heading = "Studies";
-            this.actionButtonSpec.Text = ">>";
             this.actionButtonSpec.Visible = false;
             this.actionButtonSpec.Click += new System.EventHandler(this.SelectAllVisibleRows);
             this.sourceHeader.ButtonSpecs.Add(this.actionButtonSpec);
             this.destinationHeader.Dock = DockStyle.Top;
-            this.destinationHeader.Values.Heading = "Burn list";
             //
             // splitters: grids above, controls and log below
             //
@@ -245,26 +242,18 @@ namespace Interop
             controlsPanel.AutoScroll = true;
             foreach (Button button in new Button[] { this.actionButton, this.testButton, this.moveUpButton, openPageButton, this.applyButton, this.refreshButton2, this.okButton })
                 button.AutoSize = true;
-            this.actionButton.Text = "Start";
             this.actionButton.Click += new System.EventHandler(this.OnSelectionChanged);
-            this.testButton.Text = "Reset";
             this.testButton.Enabled = false;
             this.testButton.Click += new System.EventHandler(this.ResetState);
-            this.moveUpButton.Text = "Stop";
             this.moveUpButton.Enabled = false;
             this.moveUpButton.Click += new System.EventHandler(this.OnStopClicked);
             this.moveLabel.Enabled = false;
             this.moveLabel.Visible = false;
             this.queueLabel.AutoSize = true;
-            openPageButton.Text = "Open page";
             openPageButton.Click += new System.EventHandler(this.OnOpenLinkClicked);
-            this.applyButton.Text = "Apply page";
             this.applyButton.Click += new System.EventHandler(this.OnEditDeviceClicked);
-            this.refreshButton2.Text = "Print preview";
             this.refreshButton2.Click += new System.EventHandler(this.OnResetClicked);
-            this.okButton.Text = "Print";
             this.okButton.Click += new System.EventHandler(this.OnClearClicked);
-            this.refreshLinkLabel.Text = "Page options";
             this.refreshLinkLabel.LinkClicked += new LinkLabelLinkClickedEventHandler(this.OnHelpClicked2);
             controlsPanel.Controls.AddRange(new Control[] { this.actionButton, this.testButton, this.moveUpButton, this.moveLabel, this.queueLabel, openPageButton, this.applyButton, this.refreshButton2, this.okButton, this.refreshLinkLabel });
             this.browserPanel.Dock = DockStyle.Fill;
@@ -284,23 +273,17 @@ namespace Interop
             this.hostTextBox.Leave += new System.EventHandler(this.OnAutoRefreshCheck);
             this.nameTextBox.Leave += new System.EventHandler(this.OnAutoRefreshCheck);
             this.deviceComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.deviceComboBox.Items.AddRange(new object[] { "Disc publisher (job file)", "Disc publisher (merge file)", "Disc burner", "USB drive" });
+            this.deviceComboBox.Items.AddRange(new object[] { "0", "1", "2", "3" });
             this.deviceComboBox.SelectedIndexChanged += new System.EventHandler(this.UpdateDetailVisibility);
             this.deviceComboBox.SelectionChangeCommitted += new System.EventHandler(this.OnRowsChanged);
-            this.detailLabel.Text = "Publisher";
             this.defaultComboBox.Items.AddRange(new object[] { "0", "1", "2", "3" });
             this.defaultComboBox.SelectionChangeCommitted += new System.EventHandler(this.OnRowsChanged);
-            this.helpLink.Text = "Media settings";
             this.helpLink.LinkClicked += new LinkLabelLinkClickedEventHandler(this.OnTypeDialogClicked);
             this.selectorCombo.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.selectorCombo.Items.AddRange(new object[] { "No pages", "Pages after export", "Pages with export" });
+            this.selectorCombo.Items.AddRange(new object[] { "0", "1", "2" });
             this.selectorCombo.SelectedIndexChanged += new System.EventHandler(this.OnActionIndexChanged);
-            this.paperLabel.Text = "Output";
-            this.toggleCheckBox.Text = "Automatic";
             this.toggleCheckBox.Click += new System.EventHandler(this.RefreshControlStates);
-            this.helpLabel.Text = "Idle seconds";
             this.modeComboBox.Leave += new System.EventHandler(this.OnModeChanged);
-            this.autoStartCheckBox.Text = "One disc per study";
             this.autoStartCheckBox.Click += new System.EventHandler(this.OnEnabledChanged);
             this.numericUpDown.Leave += new System.EventHandler(this.OnRowsChanged);
             this.folderCombo.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -310,15 +293,13 @@ namespace Interop
             this.optionComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             this.optionComboBox.Items.AddRange(new object[] { "1", "2", "3", "4", "5" });
             this.optionComboBox.SelectedIndex = 0;
-            this.overwriteCheckBox.Text = "Zip with password";
             this.overwriteCheckBox.CheckedChanged += new System.EventHandler(this.OnFilterChanged);
             this.namingComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.namingComboBox.Items.AddRange(new object[] { "Birth date", "Patient ID", "Password below", "ID and birth date" });
+            this.namingComboBox.Items.AddRange(new object[] { "0", "1", "2", "3" });
             this.namingComboBox.SelectedIndexChanged += new System.EventHandler(this.UpdateFilterTextBoxState);
-            this.startupCheckBox.Text = "Hide to tray";
-            AddField(settingsPanel, "AE title", this.hostTextBox);
-            AddField(settingsPanel, "Port", this.nameTextBox);
-            AddField(settingsPanel, "Device", this.deviceComboBox);
+            settingsPanel.Controls.Add(this.hostTextBox);
+            settingsPanel.Controls.Add(this.nameTextBox);
+            settingsPanel.Controls.Add(this.deviceComboBox);
             settingsPanel.Controls.Add(this.detailLabel);
             settingsPanel.Controls.Add(this.defaultComboBox);
             settingsPanel.Controls.Add(this.helpLink);
@@ -328,14 +309,14 @@ namespace Interop
             settingsPanel.Controls.Add(this.helpLabel);
             settingsPanel.Controls.Add(this.modeComboBox);
             settingsPanel.Controls.Add(this.autoStartCheckBox);
-            AddField(settingsPanel, "Option", this.numericUpDown);
-            AddField(settingsPanel, "Template", this.folderCombo);
-            AddField(settingsPanel, "Encoding", this.colorModeCombo);
-            AddField(settingsPanel, "Copies", this.copiesNumericUpDown);
-            AddField(settingsPanel, "Job option", this.optionComboBox);
+            settingsPanel.Controls.Add(this.numericUpDown);
+            settingsPanel.Controls.Add(this.folderCombo);
+            settingsPanel.Controls.Add(this.colorModeCombo);
+            settingsPanel.Controls.Add(this.copiesNumericUpDown);
+            settingsPanel.Controls.Add(this.optionComboBox);
             settingsPanel.Controls.Add(this.overwriteCheckBox);
-            AddField(settingsPanel, "Password from", this.namingComboBox);
-            AddField(settingsPanel, "Password", this.archiveNameTextBox);
+            settingsPanel.Controls.Add(this.namingComboBox);
+            settingsPanel.Controls.Add(this.archiveNameTextBox);
             settingsPanel.Controls.Add(this.startupCheckBox);
             settingsTab.Controls.Add(settingsPanel);
             //
@@ -345,14 +326,10 @@ namespace Interop
             this.deviceTree.AfterSelect += new TreeViewEventHandler(this.OnDeviceSelected);
             drivesPanel.Dock = DockStyle.Bottom;
             drivesPanel.AutoSize = true;
-            saveDeviceButton.Text = "Keep this drive";
             saveDeviceButton.Click += new System.EventHandler(this.OnSaveClicked);
-            this.minimizeCheckBox.Text = "Eject after copy";
             this.minimizeCheckBox.Click += new System.EventHandler(this.OnRowsChanged);
-            this.firstRadioButton.Text = "Folder by time";
             this.firstRadioButton.AutoSize = true;
             this.firstRadioButton.Click += new System.EventHandler(this.OnRowsChanged);
-            this.networkRadio.Text = "Folder by name";
             this.networkRadio.AutoSize = true;
             this.networkRadio.Click += new System.EventHandler(this.OnRowsChanged);
             drivesPanel.Controls.AddRange(new Control[] { saveDeviceButton, this.minimizeCheckBox, this.firstRadioButton, this.networkRadio });
@@ -364,13 +341,11 @@ namespace Interop
             //
             publisherPanel.Dock = DockStyle.Top;
             publisherPanel.AutoSize = true;
-            refreshStatusButton.Text = "Refresh";
             refreshStatusButton.Click += new System.EventHandler(this.OnRefreshClick);
             this.formatBox.DropDownStyle = ComboBoxStyle.DropDownList;
             this.formatBox.SelectedIndexChanged += new System.EventHandler(this.OnCancelClick);
             this.exportModeBox.DropDownStyle = ComboBoxStyle.DropDownList;
             this.exportModeBox.Items.AddRange(new object[] { "0", "1", "2", "3", "4", "5" });
-            this.applyButton2.Text = "Send";
             this.applyButton2.Enabled = false;
             this.applyButton2.Click += new System.EventHandler(this.OnExportClick);
             this.statusLabel.AutoSize = true;
@@ -387,7 +362,6 @@ namespace Interop
             //
             // tabs
             //
-            this.ReportTab.Text = "Burner";
             this.Logger.Dock = DockStyle.Fill;
             pacsTab.Controls.Add(this.Logger);
             this.mainTabs.Dock = DockStyle.Fill;
@@ -409,7 +383,6 @@ namespace Interop
             this.Controls.Add(this.mainTabs);
             this.Controls.Add(menu);
             this.MainMenuStrip = menu;
-            this.Text = "DicomExport";
             this.Load += new System.EventHandler(this.OnFormLoad);
             this.Resize += new System.EventHandler(this.OnMinimizeToTray);
             ((System.ComponentModel.ISupportInitialize)(this.previewGrid)).EndInit();
@@ -435,12 +408,6 @@ namespace Interop
             grid.Columns.Add(StringResources.GetString(11314) + suffix, StringResources.GetString(11314));
             foreach (int id in new int[] { 11193, 11218, 11241, 11268, 11299 })
                 grid.Columns.Add(StringResources.GetString(id) + suffix, StringResources.GetString(id));
-        }
-
-        private static void AddField(FlowLayoutPanel panel, string caption, Control control)
-        {
-            panel.Controls.Add(new Label { Text = caption, AutoSize = true });
-            panel.Controls.Add(control);
         }
     }
 }

@@ -105,14 +105,12 @@ namespace ClearCanvas.Dicom
 
     public sealed class DicomStatus
     {
-        public DicomStatus(DicomState status, string description)
+        public DicomStatus(DicomState status)
         {
             Status = status;
-            Description = description;
         }
 
         public DicomState Status { get; private set; }
-        public string Description { get; private set; }
     }
 
     public sealed class DicomMessage
@@ -120,7 +118,7 @@ namespace ClearCanvas.Dicom
         public DicomMessage()
         {
             DataSet = new DicomAttributeCollection();
-            Status = new DicomStatus(DicomState.Success, "");
+            Status = new DicomStatus(DicomState.Success);
         }
 
         public DicomAttributeCollection DataSet { get; internal set; }
@@ -129,16 +127,13 @@ namespace ClearCanvas.Dicom
 
     public sealed class SopClass
     {
-        public static readonly SopClass PatientRootQueryRetrieveInformationModelFind = new SopClass("1.2.840.10008.5.1.4.1.2.1.1", "-P");
-        public static readonly SopClass StudyRootQueryRetrieveInformationModelFind = new SopClass("1.2.840.10008.5.1.4.1.2.2.1", "-S");
+        public static readonly SopClass PatientRootQueryRetrieveInformationModelFind = new SopClass("-P");
+        public static readonly SopClass StudyRootQueryRetrieveInformationModelFind = new SopClass("-S");
 
-        private SopClass(string uid, string model)
+        private SopClass(string model)
         {
-            Uid = uid;
             Model = model;
         }
-
-        public string Uid { get; private set; }
 
         /// <summary>The dcmtk option that chooses this query model.</summary>
         internal string Model { get; private set; }

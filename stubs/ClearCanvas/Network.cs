@@ -155,11 +155,11 @@ namespace ClearCanvas.Dicom.Network
                 {
                     var response = new DicomFile();
                     response.Load(file);
-                    handler.OnReceiveResponseMessage(this, parameters, context.Item1, new DicomMessage { DataSet = response.DataSet, Status = new DicomStatus(DicomState.Pending, "Pending") });
+                    handler.OnReceiveResponseMessage(this, parameters, context.Item1, new DicomMessage { DataSet = response.DataSet, Status = new DicomStatus(DicomState.Pending) });
                 }
                 var text = final.Groups[1].Value;
                 var state = text.StartsWith("Success") ? DicomState.Success : text.StartsWith("Cancel") ? DicomState.Cancel : text.StartsWith("Warning") ? DicomState.Warning : DicomState.Failure;
-                handler.OnReceiveResponseMessage(this, parameters, context.Item1, new DicomMessage { Status = new DicomStatus(state, text) });
+                handler.OnReceiveResponseMessage(this, parameters, context.Item1, new DicomMessage { Status = new DicomStatus(state) });
             }
             finally
             {

@@ -1,7 +1,5 @@
 // Stand-in for the iText namespaces that src/ names in using directives but takes nothing from.
-namespace iText.Kernel.Geom { internal static class NamespaceMarker { } }
 namespace iText.Kernel.Font { internal static class NamespaceMarker { } }
-namespace iText.Kernel.Utils { internal static class NamespaceMarker { } }
 namespace iText.Layout { internal static class NamespaceMarker { } }
 namespace iText.Layout.Element { internal static class NamespaceMarker { } }
 namespace iText.Layout.Properties { internal static class NamespaceMarker { } }

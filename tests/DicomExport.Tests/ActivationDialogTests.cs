@@ -6,6 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Interop;
 using Xunit;
+using static DicomExport.Tests.MainWindowSetup;
 
 namespace DicomExport.Tests
 {
@@ -25,8 +26,6 @@ namespace DicomExport.Tests
             public string MachineCode;
         }
 
-        private static T Get<T>(Form form, string field) => (T)form.GetType().GetField(field, Private).GetValue(form);
-
         /// <summary>
         /// Runs the dialog with Application.Run on its own thread, does the user's steps once it
         /// shows, answers each message box with the given answer and records its text. The session
@@ -43,7 +42,7 @@ namespace DicomExport.Tests
                 {
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                     {
-                        session.Messages.Add((string)box.GetType().GetField("msgbox_text", Private).GetValue(box));
+                        session.Messages.Add(Field<string>(box, "msgbox_text"));
                         box.DialogResult = answer;
                     }
                 };
@@ -52,7 +51,7 @@ namespace DicomExport.Tests
                     answerer.Start();
                     try
                     {
-                        session.MachineCode = Get<TextBox>(form, "txtMachineCode").Text;
+                        session.MachineCode = Field<TextBox>(form, "txtMachineCode").Text;
                         steps(form);
                     }
                     catch (Exception ex)
@@ -72,9 +71,9 @@ namespace DicomExport.Tests
             return session;
         }
 
-        private static void Click(Form form, string button) => Get<Button>(form, button).PerformClick();
+        private static void Click(Form form, string button) => Field<Button>(form, button).PerformClick();
 
-        private static void Type(Form form, string box, string text) => Get<TextBox>(form, box).Text = text;
+        private static void Type(Form form, string box, string text) => Field<TextBox>(form, box).Text = text;
 
         [Fact]
         public void ShowsThisMachinesCode()
@@ -143,7 +142,7 @@ namespace DicomExport.Tests
             {
                 foreach (string link in new[] { "linkLabel1", "linkLabel2", "linkLabel3" })
                 {
-                    var label = Get<LinkLabel>(form, link);
+                    var label = Field<LinkLabel>(form, link);
                     try
                     {
                         typeof(LinkLabel).GetMethod("OnLinkClicked", Private).Invoke(label, new object[] { new LinkLabelLinkClickedEventArgs(label.Links[0]) });

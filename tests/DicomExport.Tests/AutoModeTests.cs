@@ -2,12 +2,12 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using Interop;
 using Xunit;
+using static DicomExport.Tests.MainWindowSetup;
 
 namespace DicomExport.Tests
 {
@@ -29,11 +29,9 @@ namespace DicomExport.Tests
 
         private string Data => Path.Combine(watch, Environment.MachineName);
 
-        private T Field<T>(string name) => (T)typeof(DicomExportForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        private string Log => Field<KryptonTextBox>(form, "logTextBox").Text;
 
-        private string Log => Field<KryptonTextBox>("logTextBox").Text;
-
-        private DataGridView Grid(string name) => Field<KryptonDataGridView>(name);
+        private DataGridView Grid(string name) => Field<KryptonDataGridView>(form, name);
 
         public AutoModeTests()
         {
@@ -105,7 +103,7 @@ namespace DicomExport.Tests
         {
             Open();
             DropStudy();
-            Button stop = Field<Button>("moveUpButton");
+            Button stop = Field<Button>(form, "moveUpButton");
             WaitFor(() => stop.Enabled, 10);
             Assert.Empty(Grid("previewGrid").Rows);
             Assert.Single(Grid("destinationGrid").Rows);
@@ -123,16 +121,16 @@ namespace DicomExport.Tests
         {
             Open();
             DropStudy();
-            Button stop = Field<Button>("moveUpButton");
+            Button stop = Field<Button>(form, "moveUpButton");
             WaitFor(() => stop.Enabled, 10);
             stop.PerformClick();
-            Assert.False(Field<CheckBox>("toggleCheckBox").Checked);
+            Assert.False(Field<CheckBox>(form, "toggleCheckBox").Checked);
             Assert.Contains(S(12022), Log);
             Thread.Sleep(6000);
             Application.DoEvents();
             Assert.Null(Assert.Single(Grid("destinationGrid").Rows.Cast<DataGridViewRow>()).Cells[0].Value);
-            Assert.Empty(Field<System.ComponentModel.BindingList<FieldSpec>>("files"));
-            Assert.False(Field<Button>("testButton").Enabled);
+            Assert.Empty(Field<System.ComponentModel.BindingList<FieldSpec>>(form, "files"));
+            Assert.False(Field<Button>(form, "testButton").Enabled);
         }
 
         // Tray: with "hide to tray" ticked, resizing the window hides it; the tray menu's item shows
@@ -141,8 +139,8 @@ namespace DicomExport.Tests
         public void TrayHidesAndShowsTheWindow()
         {
             Open();
-            ToolStripMenuItem item = Field<ToolStripMenuItem>("showMenuItem");
-            Field<CheckBox>("startupCheckBox").Checked = true;
+            ToolStripMenuItem item = Field<ToolStripMenuItem>(form, "showMenuItem");
+            Field<CheckBox>(form, "startupCheckBox").Checked = true;
             form.Width -= 20;
             Application.DoEvents();
             Assert.False(form.Visible);
@@ -151,7 +149,7 @@ namespace DicomExport.Tests
             Application.DoEvents();
             Assert.True(form.Visible);
             Assert.Equal(S(12281), item.Text);
-            Assert.False(Field<CheckBox>("startupCheckBox").Checked);
+            Assert.False(Field<CheckBox>(form, "startupCheckBox").Checked);
             item.PerformClick();
             Assert.False(form.Visible);
         }
@@ -179,9 +177,9 @@ namespace DicomExport.Tests
         public void DriveListStopsAtTheHiddenClassGuid()
         {
             Open();
-            TabControl tabs = Field<TabControl>("mainTabs");
+            TabControl tabs = Field<TabControl>(form, "mainTabs");
             Assert.Throws<FormatException>(() => tabs.SelectedIndex = 4);
-            Assert.Empty(Field<TreeView>("deviceTree").Nodes);
+            Assert.Empty(Field<TreeView>(form, "deviceTree").Nodes);
         }
 
         public void Dispose()

@@ -1,10 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Interop;
 using Xunit;
+using static DicomExport.Tests.MainWindowSetup;
 
 namespace DicomExport.Tests
 {
@@ -27,11 +27,6 @@ namespace DicomExport.Tests
         private static string S(int id)
         {
             return StringResources.GetString(id);
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         private string MediaSettingsFile()

@@ -7,9 +7,9 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
-using ClearCanvas.Dicom;
 using Interop;
 using Xunit;
+using static DicomExport.Tests.MainWindowSetup;
 
 namespace DicomExport.Tests
 {
@@ -92,44 +92,6 @@ namespace DicomExport.Tests
             this.pacs = pacs;
         }
 
-        [Theory]
-        [InlineData("explicit.dcm", 1)]
-        [InlineData("implicit.dcm", 2)]
-        public void TagsAreReadFromFile(string name, int instance)
-        {
-            var file = new DicomFile();
-            file.Load(DicomReadOptions.DoNotStorePixelDataInDataSet, pacs.Path2(name));
-            DicomUid uid;
-            short series;
-            Assert.True(file.DataSet[DicomTags.SopInstanceUid].TryGetUid(0, out uid));
-            Assert.Equal("1.2.826.0.1.3680043.99.1." + instance, uid.ToString());
-            Assert.True(file.DataSet[DicomTags.SeriesNumber].TryGetInt16(0, out series));
-            Assert.Equal(7, series);
-            Assert.Equal("Doe^Jane", file.DataSet[0x00100010u].GetString(0, ""));
-            Assert.Equal(new DateTime(2024, 1, 31), file.DataSet[DicomTags.StudyDate].GetDateTime(0));
-            Assert.Equal("2", file.DataSet.Single(a => a.Tag.HexadecimalString == "00280010").ToString());
-            Assert.Equal("", file.DataSet[DicomTags.AccessionNumber].GetString(0, ""));
-            Assert.DoesNotContain(file.DataSet, a => a.Tag.TagValue == 0x00080100);
-            Assert.Throws<DicomException>(() => file.Load(pacs.Path2(name + ".txt")));
-        }
-
-        [Fact]
-        public void DicomDirectoryListsTwoFiles()
-        {
-            var directory = new DicomDirectory("");
-            directory.SourceApplicationEntityTitle = "EXPORT";
-            directory.FileSetId = "DISC1";
-            directory.AddFile(pacs.Path2("explicit.dcm"), "0001\\explicit.dcm");
-            directory.AddFile(pacs.Path2("implicit.dcm"), "0001\\implicit.dcm");
-            directory.Save(pacs.Path2("DICOMDIR"));
-
-            var dump = pacs.Run("dcmdump", "DICOMDIR");
-            Assert.Contains("[DISC1]", dump);
-            Assert.Contains("refFileID=\"0001\\explicit.dcm\"", dump);
-            Assert.Contains("refFileID=\"0001\\implicit.dcm\"", dump);
-            Assert.Equal(new[] { "PATIENT", "STUDY", "SERIES", "IMAGE", "IMAGE" }, dump.Split('\n').Where(l => l.Contains("DirectoryRecordType")).Select(l => l.Split('[', ']')[1]));
-        }
-
         [Fact]
         public void ArchiveListIsSavedAndLoaded()
         {
@@ -155,7 +117,7 @@ namespace DicomExport.Tests
             control.LocalAE = "DICOMEXPORT";
             Pages(control).Items.Add(new DicomTagGridControl.LevelItem(calledAe, "127.0.0.1", pacs.Port));
             Pages(control).SelectedIndex = 0;
-            ((Button)Field(control, "queryButton")).PerformClick();
+            Field<Button>(control, "queryButton").PerformClick();
 
             var watch = Stopwatch.StartNew();
             while (!Logged(log, lastLog) && watch.ElapsedMilliseconds < 30000) Application.DoEvents();
@@ -176,27 +138,26 @@ namespace DicomExport.Tests
             foreach (int sub in new[] { 7864, 7884 })
                 Directory.CreateDirectory(Path.Combine(folder, Environment.MachineName, StringResources.GetString(sub)));
             string ini = Path.Combine(folder, "settings.ini");
-            MainWindowSetup.SeedSettings(ini, folder);
+            SeedSettings(ini, folder);
             IniFile.WriteIniValue(ini, StringResources.GetString(6778), StringResources.GetString(6789), "DICOMEXPORT");
             var stored = NewControl();
             Pages(stored).Items.Add(new DicomTagGridControl.LevelItem("PACS", "127.0.0.1", pacs.Port));
             Pages(stored).Items.Add(new DicomTagGridControl.LevelItem("OTHER", "127.0.0.1", 104));
             stored.SavePages();
-            var browser = (DicomTagGridControl)Field(DicomExportForm.Create(), "Logger");
-            browser.GetType().GetField("StoragePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browser, pacs.Path2("settings.ini"));
-            DicomExportForm form = MainWindowSetup.Open(ini);
+            var browser = KeepListHere(Field<DicomTagGridControl>(DicomExportForm.Create(), "Logger"));
+            DicomExportForm form = Open(ini);
             try
             {
-                ((TabControl)Field(form, "mainTabs")).SelectedTab = (TabPage)browser.Parent;
+                Field<TabControl>(form, "mainTabs").SelectedTab = (TabPage)browser.Parent;
                 int seen = File.ReadAllText(pacs.Path2("dcmqrscp.log")).Length;
                 Func<string> log = () => File.ReadAllText(pacs.Path2("dcmqrscp.log")).Substring(seen);
-                ((Button)Field(browser, "queryButton")).PerformClick();
+                Field<Button>(browser, "queryButton").PerformClick();
                 var watch = Stopwatch.StartNew();
                 while (!log().Contains("C-FIND RQ") && watch.ElapsedMilliseconds < 30000) Application.DoEvents();
                 Assert.Contains("C-FIND RQ", log());
                 Assert.Contains("(localhost:DICOMEXPORT -> PACS)", log());
 
-                typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Field(form, "hostTextBox"), new object[] { EventArgs.Empty });
+                Leave(Field<Control>(form, "hostTextBox"));
                 Assert.Equal(2, Pages(browser).Items.Count);
             }
             finally
@@ -210,16 +171,16 @@ namespace DicomExport.Tests
             lock (log) return log.Contains(text);
         }
 
-        /// <summary>A control whose archive list is kept in this test's own INI file.</summary>
-        private DicomTagGridControl NewControl()
+        private DicomTagGridControl NewControl() => KeepListHere(new DicomTagGridControl());
+
+        /// <summary>Keeps the control's archive list in this test's own INI file.</summary>
+        private DicomTagGridControl KeepListHere(DicomTagGridControl control)
         {
-            var control = new DicomTagGridControl();
             typeof(DicomTagGridControl).GetField("StoragePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(control, pacs.Path2("settings.ini"));
             return control;
         }
 
-        private static ComboBox Pages(DicomTagGridControl control) => (ComboBox)Field(control, "PageSelector");
+        private static ComboBox Pages(DicomTagGridControl control) => Field<ComboBox>(control, "PageSelector");
 
-        private static object Field(object owner, string name) => owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
     }
 }

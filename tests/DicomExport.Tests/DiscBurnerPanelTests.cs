@@ -6,6 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Interop;
 using Xunit;
+using static DicomExport.Tests.MainWindowSetup;
 
 namespace DicomExport.Tests
 {
@@ -40,11 +41,6 @@ namespace DicomExport.Tests
             form.Dispose();
             Directory.Delete(sourceFolder, true);
             if (Directory.Exists(discFolder)) Directory.Delete(discFolder, true);
-        }
-
-        private T Field<T>(string name)
-        {
-            return (T)typeof(DiscBurnerPanel).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(panel);
         }
 
         // Runs what a handler runs once its dialog has answered (the dialogs themselves are modal).
@@ -88,9 +84,9 @@ namespace DicomExport.Tests
             Call("AddFolder", Path.Combine(sourceFolder, "study"));
             Call("UpdateCapacity");
             Assert.Equal(4, panel.FileListView.Items.Count);
-            Assert.Equal(string.Format("{0:0.0} / {1:0.0} MB", 0.0, 4482.6), Field<Control>("statusWrapLabel").Text);
+            Assert.Equal(string.Format("{0:0.0} / {1:0.0} MB", 0.0, 4482.6), Field<Control>(panel, "statusWrapLabel").Text);
 
-            Field<Button>("validateButton").PerformClick();
+            Field<Button>(panel, "validateButton").PerformClick();
             Assert.Empty(messages);
 
             Call("OnBurnClick", this, EventArgs.Empty);
@@ -98,7 +94,7 @@ namespace DicomExport.Tests
             WaitUntilIdle();
             Assert.Empty(messages);
             Assert.Equal(4, DiscFiles().Length);
-            Assert.Equal(100, Field<ProgressBar>("burnProgressBar").Value);
+            Assert.Equal(100, Field<ProgressBar>(panel, "burnProgressBar").Value);
             Assert.Empty(panel.FileListView.Items);
         }
 
@@ -106,9 +102,9 @@ namespace DicomExport.Tests
         public void ClearEmptiesTheList()
         {
             Call("AddFile", Path.Combine(sourceFolder, "a.txt"));
-            Field<Button>("clearButton").PerformClick();
+            Field<Button>(panel, "clearButton").PerformClick();
             Assert.Empty(panel.FileListView.Items);
-            Assert.Equal(0, Field<System.Collections.Hashtable>("fileMap").Count);
+            Assert.Equal(0, Field<System.Collections.Hashtable>(panel, "fileMap").Count);
         }
 
         [Fact]

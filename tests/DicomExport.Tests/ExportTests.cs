@@ -2,13 +2,13 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using Interop;
 using Ionic.Zip;
 using Xunit;
+using static DicomExport.Tests.MainWindowSetup;
 
 namespace DicomExport.Tests
 {
@@ -50,7 +50,7 @@ namespace DicomExport.Tests
             Form = MainWindowSetup.Open(ini);
             Control<CheckBox>("overwriteCheckBox").Checked = zip;
             // The >> button moves every listed study to the burn list.
-            ((Button)typeof(ButtonSpecAny).GetField("Button", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Control<ButtonSpecAny>("actionButtonSpec"))).PerformClick();
+            Field<Button>(Control<ButtonSpecAny>("actionButtonSpec"), "Button").PerformClick();
             try
             {
                 Assert.True(Grid.Rows.Count == 3, Log);
@@ -65,7 +65,7 @@ namespace DicomExport.Tests
             Control<CheckBox>("toggleCheckBox").Checked = perPatient;
         }
 
-        public T Control<T>(string name) => (T)typeof(DicomExportForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Form);
+        public T Control<T>(string name) => Field<T>(Form, name);
 
         public KryptonDataGridView Grid => Control<KryptonDataGridView>("destinationGrid");
 

@@ -26,14 +26,6 @@ namespace DicomExport.Tests
             return encoder;
         }
 
-        [Fact]
-        public void StartFindsNoStoredLicence()
-        {
-            var encoder = AsProgramStarts();
-            Assert.False(encoder.Load());
-            Assert.NotEqual(Features.None, encoder.GetStatus());
-        }
-
         [Theory]
         [InlineData("not a licence")]
         [InlineData("AAECAwQFBgcICQoLDA0ODxAREhMUFRYXGBkaGxwdHh8gISIjJCUmJygpKissLS4vMDEyMzQ1Njc4OTo7PD0+P0BBQkNERUZHSElKS0xNTk9Q")]

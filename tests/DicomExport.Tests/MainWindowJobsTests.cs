@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using Interop;
 using Xunit;
+using static DicomExport.Tests.MainWindowSetup;
 
 namespace DicomExport.Tests
 {
@@ -24,8 +25,6 @@ namespace DicomExport.Tests
         private DicomExportForm form;
 
         private static string S(int id) => StringResources.GetString(id);
-
-        private T Field<T>(string name) => (T)typeof(DicomExportForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
 
         public MainWindowJobsTests()
         {
@@ -97,9 +96,7 @@ namespace DicomExport.Tests
             timer.Start();
         }
 
-        private static string MessageOf(Form box) => (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
-
-        private static void Leave(Control control) => typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+        private static string MessageOf(Form box) => Field<string>(box, "msgbox_text");
 
         private string Cell(DataGridViewRow row, int column) => Convert.ToString(row.Cells[S(column) + row.DataGridView.Name.Substring(4, 1)].Value);
 
@@ -112,10 +109,10 @@ namespace DicomExport.Tests
         public void SettingsLoadAtStartAndAreSavedOnChange()
         {
             Open();
-            var host = Field<KryptonTextBox>("hostTextBox");
-            var devices = Field<KryptonComboBox>("deviceComboBox");
+            var host = Field<KryptonTextBox>(form, "hostTextBox");
+            var devices = Field<KryptonComboBox>(form, "deviceComboBox");
             Assert.Equal("STORE1", host.Text);
-            Assert.Equal("11112", Field<KryptonTextBox>("nameTextBox").Text);
+            Assert.Equal("11112", Field<KryptonTextBox>(form, "nameTextBox").Text);
             Assert.Equal(2, devices.SelectedIndex);
             Assert.Equal(Path.Combine(folder, Environment.MachineName), DicomExportForm.GetDataFolder());
 
@@ -126,7 +123,7 @@ namespace DicomExport.Tests
             Assert.Equal("STORE2", IniFile.ReadIniValue(ini, S(6778), S(6789), ""));
             Assert.Equal("11112", IniFile.ReadIniValue(ini, S(6778), S(6804), ""));
             Assert.Equal("3", IniFile.ReadIniValue(ini, S(6938), S(7037), ""));
-            Assert.Equal("STORE2", Field<DicomTagGridControl>("Logger").LocalAE);
+            Assert.Equal("STORE2", Field<DicomTagGridControl>(form, "Logger").LocalAE);
         }
 
         // An empty AE title and a port that is no number are refused with their messages, and
@@ -135,8 +132,8 @@ namespace DicomExport.Tests
         public void SettingsRefuseEmptyAeTitleAndNonNumericPort()
         {
             Open();
-            var host = Field<KryptonTextBox>("hostTextBox");
-            var port = Field<KryptonTextBox>("nameTextBox");
+            var host = Field<KryptonTextBox>(form, "hostTextBox");
+            var port = Field<KryptonTextBox>(form, "nameTextBox");
             string message = null;
             Answer(box => { message = MessageOf(box); box.Close(); });
             host.Text = "  ";
@@ -166,7 +163,7 @@ namespace DicomExport.Tests
             try
             {
                 form.Dispatch(70, file);
-                DataGridViewRow row = Assert.Single(Field<KryptonDataGridView>("previewGrid").Rows.Cast<DataGridViewRow>());
+                DataGridViewRow row = Assert.Single(Field<KryptonDataGridView>(form, "previewGrid").Rows.Cast<DataGridViewRow>());
                 Assert.Equal(StudyA, row.Tag);
                 Assert.Equal(new[] { "Doe^John", "PID001", "Chest", "CT", "ACC7", "Who^Doctor", "1" }, new[] { 11116, 11145, 11193, 11218, 11241, 11268, 11314 }.Select(c => Cell(row, c)));
                 Assert.IsType<long>(row.Cells[S(11299) + S(11105).Substring(4, 1)].Tag);
@@ -200,8 +197,8 @@ namespace DicomExport.Tests
         /// </summary>
         private void DragFirstRow()
         {
-            var preview = Field<KryptonDataGridView>("previewGrid");
-            var burn = Field<KryptonDataGridView>("destinationGrid");
+            var preview = Field<KryptonDataGridView>(form, "previewGrid");
+            var burn = Field<KryptonDataGridView>(form, "destinationGrid");
             int rows = burn.Rows.Count;
             var to = burn.PointToScreen(new System.Drawing.Point(20, 60));
             Mouse(preview, preview.RowHeadersWidth + 20, preview.ColumnHeadersHeight + 10, $"click 1 sleep 0.5 mousedown 1 sleep 0.3 mousemove_relative 20 5 sleep 0.3 mousemove {to.X} {to.Y} sleep 0.3 mousemove_relative 5 5 sleep 0.3 mouseup 1", () => burn.Rows.Count > rows);
@@ -231,16 +228,16 @@ namespace DicomExport.Tests
         public void StudiesMoveToTheBurnListByDragAndDropAndByTheButton()
         {
             TwoStudies();
-            var preview = Field<KryptonDataGridView>("previewGrid");
-            var burn = Field<KryptonDataGridView>("destinationGrid");
+            var preview = Field<KryptonDataGridView>(form, "previewGrid");
+            var burn = Field<KryptonDataGridView>(form, "destinationGrid");
             object[] studies = preview.Rows.Cast<DataGridViewRow>().Select(r => r.Tag).ToArray();
             Assert.Equal(new[] { StudyA, StudyB }, studies.OrderBy(t => t));
             DragFirstRow();
             Assert.Equal(studies[1], Assert.Single(preview.Rows.Cast<DataGridViewRow>()).Tag);
             Assert.Equal(studies[0], Assert.Single(burn.Rows.Cast<DataGridViewRow>()).Tag);
 
-            var button = Field<ButtonSpecAny>("actionButtonSpec");
-            ((Button)typeof(ButtonSpecAny).GetField("Button", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(button)).PerformClick();
+            var button = Field<ButtonSpecAny>(form, "actionButtonSpec");
+            Field<Button>(button, "Button").PerformClick();
             Assert.Empty(preview.Rows);
             Assert.Equal(studies, burn.Rows.Cast<DataGridViewRow>().Select(r => r.Tag));
             Assert.Equal(new[] { "Doe^John", "Roe^Anna" }, burn.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[2].Value).OrderBy(n => n));
@@ -252,7 +249,7 @@ namespace DicomExport.Tests
             }
             long bytes = burn.Rows.Cast<DataGridViewRow>().Where(r => r.Selected).Sum(r => (long)r.Cells[S(11299) + burn.Name.Substring(4, 1)].Tag);
             Assert.True(bytes > 0);
-            Assert.Equal(string.Format(S(7928), bytes / 1024f / 1024f, "MB"), Field<KryptonHeader>("destinationHeader").Values.Description);
+            Assert.Equal(string.Format(S(7928), bytes / 1024f / 1024f, "MB"), Field<KryptonHeader>(form, "destinationHeader").Values.Description);
         }
 
         // The grids' menu (right click, Delete) deletes the selected study, after a yes, from
@@ -261,8 +258,8 @@ namespace DicomExport.Tests
         public void StudyIsDeletedFromEitherGridByItsMenu()
         {
             TwoStudies();
-            var preview = Field<KryptonDataGridView>("previewGrid");
-            var burn = Field<KryptonDataGridView>("destinationGrid");
+            var preview = Field<KryptonDataGridView>(form, "previewGrid");
+            var burn = Field<KryptonDataGridView>(form, "destinationGrid");
             object first = preview.Rows[0].Tag, second = preview.Rows[1].Tag;
             DragFirstRow();
             Assert.Equal(second, Assert.Single(preview.Rows.Cast<DataGridViewRow>()).Tag);

@@ -1,3 +1,4 @@
+using System.Reflection;
 using System.Windows.Forms;
 using Interop;
 
@@ -7,6 +8,12 @@ namespace DicomExport.Tests
     internal static class MainWindowSetup
     {
         private static string S(int id) => StringResources.GetString(id);
+
+        /// <summary>A private (or public) field of a window, panel, dialog or control, read by reflection.</summary>
+        public static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+
+        /// <summary>Raises Leave, as when the user moves on from the box.</summary>
+        public static void Leave(Control control) => typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { System.EventArgs.Empty });
 
         /// <summary>
         /// Writes what a saved start needs, since the hidden defaults do not parse: no page of the three

@@ -1,20 +1,20 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Reflection;
+using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using Interop;
 using Xunit;
+using static DicomExport.Tests.MainWindowSetup;
 
 namespace DicomExport.Tests
 {
     public class MainWindowTests
     {
         private static string S(int id) => StringResources.GetString(id);
-
-        private static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
 
         // The program's start runs the licence check, and with no licence stored here it opens the
         // activation dialog (title: hidden string 6375), not the main window. The program is run
@@ -26,6 +26,7 @@ namespace DicomExport.Tests
             string name = "DicomExport_" + Guid.NewGuid().ToString("N").Substring(0, 8);
             File.Copy(Path.Combine(bin, "DicomExport.exe"), Path.Combine(bin, name + ".exe"));
             File.Copy(Path.Combine(bin, "DicomExport.exe.config"), Path.Combine(bin, name + ".exe.config"));
+            string[] earlier = Shown(Windows());
             Process program = Process.Start(new ProcessStartInfo("mono", name + ".exe") { WorkingDirectory = bin, UseShellExecute = false });
             try
             {
@@ -33,12 +34,11 @@ namespace DicomExport.Tests
                 for (int i = 0; i < 60 && !windows.Contains("\"" + S(6375) + "\":"); i++)
                 {
                     Thread.Sleep(500);
-                    Process list = Process.Start(new ProcessStartInfo("xwininfo", "-root -tree") { UseShellExecute = false, RedirectStandardOutput = true });
-                    windows = list.StandardOutput.ReadToEnd();
-                    list.WaitForExit();
+                    windows = Windows();
                 }
                 Assert.Contains("\"" + S(6375) + "\":", windows);
-                Assert.DoesNotContain("\"DicomExport\":", windows);
+                // The main window is not shown: the dialog is the one new top-level window of any size.
+                Assert.Single(Shown(windows).Except(earlier));
             }
             finally
             {
@@ -48,6 +48,15 @@ namespace DicomExport.Tests
                 File.Delete(Path.Combine(bin, name + ".exe.config"));
             }
         }
+
+        private static string Windows()
+        {
+            using (Process list = Process.Start(new ProcessStartInfo("xwininfo", "-root -tree") { UseShellExecute = false, RedirectStandardOutput = true }))
+                return list.StandardOutput.ReadToEnd();
+        }
+
+        /// <summary>The ids of the top-level windows of 100 by 100 pixels or more.</summary>
+        private static string[] Shown(string windows) => Regex.Matches(windows, @"^     (0x\S+) .*  \d{3,}x\d{3,}\+", RegexOptions.Multiline).Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
 
         // Behind the check, Create() opens the one main window; its start-up (OnFormLoad) joins the
         // grids, the burner panel in its tab, the PACS browser and the watcher on the watch folder.

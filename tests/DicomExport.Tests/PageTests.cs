@@ -10,6 +10,7 @@ using ClearCanvas.Dicom;
 using ComponentFactory.Krypton.Toolkit;
 using Interop;
 using Xunit;
+using static DicomExport.Tests.MainWindowSetup;
 
 namespace DicomExport.Tests
 {
@@ -57,8 +58,6 @@ namespace DicomExport.Tests
             Directory.Delete(folder, true);
         }
 
-        private T Field<T>(string name) => (T)typeof(DicomExportForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-
         private object Call(string name, params object[] args) => typeof(DicomExportForm).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
 
         private string Run(string tool, string arguments)
@@ -92,14 +91,14 @@ namespace DicomExport.Tests
             string study = DicomExportForm.GetDataFolder() + S(7775) + "study1";
             Directory.CreateDirectory(study);
             File.Copy(dicom, Path.Combine(study, "IM1"));
-            var grid = Field<KryptonDataGridView>("destinationGrid");
+            var grid = Field<KryptonDataGridView>(form, "destinationGrid");
             int row = grid.Rows.Add();
             grid.Rows[row].Tag = "study1";
             grid.ClearSelection();
             grid.Rows[row].Selected = true;
             Application.DoEvents();
 
-            var view = Field<WebBrowser>("activeBrowser");
+            var view = Field<WebBrowser>(form, "activeBrowser");
             Assert.Equal("view1", view.Name);
             Assert.Equal("PID0011.2.826.99.2", ((DicomExportForm.DisplayOptions)view.Tag).NoteText);
             var file = new DicomFile();
@@ -121,7 +120,7 @@ namespace DicomExport.Tests
                 root = Path.GetDirectoryName(root.TrimEnd('/'));
             string printed = Run("bash", "\"" + Path.Combine(root, "stubs", "printer", "start.sh") + "\"").Trim();
             string[] before = Directory.GetFiles(printed);
-            var options = Field<DicomExportForm.DisplayOptions[]>("pageSlots")[0];
+            var options = Field<DicomExportForm.DisplayOptions[]>(form, "pageSlots")[0];
             options.MessageText = File.ReadAllText(template);
             options.PathText = folder;
             options.Enabled = options.Checked = true;
@@ -133,7 +132,7 @@ namespace DicomExport.Tests
             Assert.NotNull(job);
             Thread.Sleep(500);
             Assert.Contains("Pages:           2", Run("pdfinfo", "\"" + job + "\""));
-            Assert.Contains(S(38330) + "PDF", Field<KryptonTextBox>("logTextBox").Text);
+            Assert.Contains(S(38330) + "PDF", Field<KryptonTextBox>(form, "logTextBox").Text);
             File.Delete(job);
         }
 
@@ -144,15 +143,15 @@ namespace DicomExport.Tests
         [Fact]
         public void ExportBuildsThePagesOfEachCheckedStudy()
         {
-            var files = Field<BindingList<FieldSpec>>("files");
+            var files = Field<BindingList<FieldSpec>>(form, "files");
             foreach (string media in new[] { "m1", "m2", "m3" })
             {
                 Directory.CreateDirectory(Path.Combine(DicomExportForm.GetDataFolder(), S(8996), media, "series"));
                 File.Copy(dicom, Path.Combine(DicomExportForm.GetDataFolder(), S(8996), media, "series", S(3957)));
                 files.Add(new FieldSpec("", "", "", media, true, media == "m3"));
             }
-            Field<KryptonCheckBox>("toggleCheckBox").Checked = true;
-            var log = Field<KryptonTextBox>("logTextBox");
+            Field<KryptonCheckBox>(form, "toggleCheckBox").Checked = true;
+            var log = Field<KryptonTextBox>(form, "logTextBox");
             log.Clear();
             Call("RunBackgroundTask");
             string built = S(38064) + template;
@@ -179,9 +178,9 @@ namespace DicomExport.Tests
                 if (dialog == null)
                     return;
                 var grid = dialog.Controls.OfType<DataGridView>().Single();
-                shown = grid.Rows[16].Cells[1].Value;
-                grid.Rows[16].Cells[2].Value = "second.html";
-                grid.Rows[17].Cells[3].Value = "250";
+                shown = grid.Rows[16].Cells[0].Value;
+                grid.Rows[16].Cells[1].Value = "second.html";
+                grid.Rows[17].Cells[2].Value = "250";
                 dialog.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<KryptonButton>().Single().PerformClick();
                 dialog.Close();
             };
@@ -189,11 +188,11 @@ namespace DicomExport.Tests
             Call("OnHelpClicked2", this, EventArgs.Empty);
 
             Assert.Equal(template, shown);
-            var slots = Field<DicomExportForm.DisplayOptions[]>("pageSlots");
+            var slots = Field<DicomExportForm.DisplayOptions[]>(form, "pageSlots");
             Assert.Equal(template, slots[0].StatusText);
             Assert.Equal("second.html", slots[1].StatusText);
             Assert.Equal(250, slots[2].Padding);
-            Assert.Contains(form.folderPath, Field<KryptonTextBox>("logTextBox").Text);
+            Assert.Contains(form.folderPath, Field<KryptonTextBox>(form, "logTextBox").Text);
         }
     }
 }

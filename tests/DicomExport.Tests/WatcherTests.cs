@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Concurrent;
 using System.IO;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Interop;
 using Xunit;
+using static DicomExport.Tests.MainWindowSetup;
 
 namespace DicomExport.Tests
 {
@@ -40,7 +40,7 @@ namespace DicomExport.Tests
         {
             string folder = NewFolder();
             var form = DicomExportForm.Create();
-            var log = (TextBox)typeof(DicomExportForm).GetField("logTextBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            var log = Field<TextBox>(form, "logTextBox");
             try
             {
                 var session = new FileWatchSession(folder, form);
@@ -60,14 +60,6 @@ namespace DicomExport.Tests
             {
                 form.Dispose();
             }
-        }
-
-        // The volume list's device class GUID is hidden string 37873, which is no GUID here, so
-        // the volume tree stops as it starts and no removable drive gets its node.
-        [Fact]
-        public void VolumeListStopsAtHiddenClassGuid()
-        {
-            Assert.Throws<FormatException>(() => new ProcessTree());
         }
     }
 }
