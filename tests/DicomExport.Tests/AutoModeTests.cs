@@ -33,12 +33,6 @@ namespace DicomExport.Tests
 
         private DataGridView Grid(string name) => Field<KryptonDataGridView>(form, name);
 
-        public AutoModeTests()
-        {
-            Directory.CreateDirectory(Path.Combine(Data, S(7864)));
-            Directory.CreateDirectory(Path.Combine(Data, S(7884)));
-        }
-
         /// <summary>Opens the window on a settings file for the robot (device 1), auto mode on, idle time 1 s.</summary>
         private void Open()
         {

@@ -135,8 +135,6 @@ namespace DicomExport.Tests
         public void MainWindowQueriesWithTheSavedAeTitle()
         {
             string folder = pacs.Path2("window");
-            foreach (int sub in new[] { 7864, 7884 })
-                Directory.CreateDirectory(Path.Combine(folder, Environment.MachineName, StringResources.GetString(sub)));
             string ini = Path.Combine(folder, "settings.ini");
             SeedSettings(ini, folder);
             IniFile.WriteIniValue(ini, StringResources.GetString(6778), StringResources.GetString(6789), "DICOMEXPORT");

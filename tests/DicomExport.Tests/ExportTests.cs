@@ -31,8 +31,6 @@ namespace DicomExport.Tests
 
         public ExportWindow(int device, bool perRow, bool perPatient, bool zip = false)
         {
-            Directory.CreateDirectory(Path.Combine(Data, S(7864)));
-            Directory.CreateDirectory(Path.Combine(Data, S(7884)));
             string ini = Path.Combine(Watch, "settings.ini");
             MainWindowSetup.SeedSettings(ini, Watch);
             IniFile.WriteIniValue(ini, S(6938), S(7037), device.ToString());

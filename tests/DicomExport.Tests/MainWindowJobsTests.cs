@@ -38,9 +38,6 @@ namespace DicomExport.Tests
             templates = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), S(9134));
             madeTemplates = !Directory.Exists(templates);
             Directory.CreateDirectory(templates);
-            // The start-up scan needs the data folder's two work subfolders.
-            foreach (int sub in new[] { 7864, 7884 })
-                Directory.CreateDirectory(Path.Combine(DataFolder, S(sub)));
         }
 
         public void Dispose()

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Interop;
@@ -13,14 +15,17 @@ namespace DicomExport.Tests
         public static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
 
         /// <summary>Raises Leave, as when the user moves on from the box.</summary>
-        public static void Leave(Control control) => typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { System.EventArgs.Empty });
+        public static void Leave(Control control) => typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
 
         /// <summary>
         /// Writes what a saved start needs, since the hidden defaults do not parse: no page of the three
-        /// slots ticked, the page counts at 0, and the watch folder.
+        /// slots ticked, the page counts at 0, and the watch folder; and makes the data folder's two work
+        /// subfolders that the start-up scan needs.
         /// </summary>
         public static void SeedSettings(string ini, string watch)
         {
+            foreach (int sub in new[] { 7864, 7884 })
+                Directory.CreateDirectory(Path.Combine(watch, Environment.MachineName, S(sub)));
             foreach (int slot in new[] { 1, 2, 3 })
                 foreach (int key in new[] { 7282, 7482, 7564, 7601 })
                     IniFile.WriteIniValue(ini, S(7172), slot + S(key), false.ToString());
