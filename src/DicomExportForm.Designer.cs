@@ -168,9 +168,9 @@ namespace Interop
             //
             // menu
             //
-            menu.Items.Add("", null, new System.EventHandler(this.OnBrowseClick));
-            menu.Items.Add("", null, new System.EventHandler(this.OnAboutClicked));
-            menu.Items.Add("", null, new System.EventHandler(this.OnHelpClicked));
+            menu.Items.Add("1", null, new System.EventHandler(this.OnBrowseClick));
+            menu.Items.Add("2", null, new System.EventHandler(this.OnAboutClicked));
+            menu.Items.Add("3", null, new System.EventHandler(this.OnHelpClicked));
             //
             // the two grids: the preview list and the burn list. Their Name and Tag are the keys
             // that the code tells them apart by; the column names end in the Name's fifth
@@ -254,6 +254,7 @@ namespace Interop
             this.applyButton.Click += new System.EventHandler(this.OnEditDeviceClicked);
             this.refreshButton2.Click += new System.EventHandler(this.OnResetClicked);
             this.okButton.Click += new System.EventHandler(this.OnClearClicked);
+            this.refreshLinkLabel.Text = "1";
             this.refreshLinkLabel.LinkClicked += new LinkLabelLinkClickedEventHandler(this.OnHelpClicked2);
             controlsPanel.Controls.AddRange(new Control[] { this.actionButton, this.testButton, this.moveUpButton, this.moveLabel, this.queueLabel, openPageButton, this.applyButton, this.refreshButton2, this.okButton, this.refreshLinkLabel });
             this.browserPanel.Dock = DockStyle.Fill;
@@ -278,6 +279,7 @@ namespace Interop
             this.deviceComboBox.SelectionChangeCommitted += new System.EventHandler(this.OnRowsChanged);
             this.defaultComboBox.Items.AddRange(new object[] { "0", "1", "2", "3" });
             this.defaultComboBox.SelectionChangeCommitted += new System.EventHandler(this.OnRowsChanged);
+            this.helpLink.Text = "2";
             this.helpLink.LinkClicked += new LinkLabelLinkClickedEventHandler(this.OnTypeDialogClicked);
             this.selectorCombo.DropDownStyle = ComboBoxStyle.DropDownList;
             this.selectorCombo.Items.AddRange(new object[] { "0", "1", "2" });
@@ -366,6 +368,9 @@ namespace Interop
             pacsTab.Controls.Add(this.Logger);
             this.mainTabs.Dock = DockStyle.Fill;
             this.mainTabs.TabPages.AddRange(new TabPage[] { studiesTab, this.ReportTab, pacsTab, settingsTab, drivesTab, publisherTab });
+            // The captions are hidden: each header shows its place, counted from 1.
+            for (int i = 0; i < this.mainTabs.TabPages.Count; i++)
+                this.mainTabs.TabPages[i].Text = (i + 1).ToString();
             //
             // tray
             //

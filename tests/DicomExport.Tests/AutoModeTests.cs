@@ -44,7 +44,6 @@ namespace DicomExport.Tests
             IniFile.WriteIniValue(ini, S(447), S(482), false.ToString());
             IniFile.WriteIniValue(ini, S(447), S(635), false.ToString());
             File.WriteAllText(Path.Combine(Data, S(10478)), "label");
-            Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), S(9134)));
             form = MainWindowSetup.Open(ini);
         }
 

@@ -41,7 +41,6 @@ namespace DicomExport.Tests
             // The label files that the robot jobs name, as installed beside the data.
             File.WriteAllText(Path.Combine(Data, S(9670)), "label");
             File.WriteAllText(Path.Combine(Data, S(10478)), "label");
-            Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), S(9134)));
             Study("DoeJane", "PID0001", "1.2.826.0.1.3680043.99.10", 2);
             Study("DoeJane", "PID0001", "1.2.826.0.1.3680043.99.11", 1);
             Study("RoeRick", "PID0002", "1.2.826.0.1.3680043.99.12", 3);

@@ -20,8 +20,7 @@ namespace DicomExport.Tests
     {
         private const string StudyA = "1.2.826.0.1.3680043.77.1", StudyB = "1.2.826.0.1.3680043.77.2";
         private readonly string folder = Path.Combine(Path.GetTempPath(), "jobs-" + Guid.NewGuid().ToString("N"));
-        private readonly string ini, templates, current = Environment.CurrentDirectory;
-        private readonly bool madeTemplates;
+        private readonly string ini, current = Environment.CurrentDirectory;
         private DicomExportForm form;
 
         private static string S(int id) => StringResources.GetString(id);
@@ -35,17 +34,12 @@ namespace DicomExport.Tests
             IniFile.WriteIniValue(ini, S(6778), S(6789), "STORE1");
             IniFile.WriteIniValue(ini, S(6778), S(6804), "11112");
             IniFile.WriteIniValue(ini, S(6938), S(7037), "2");
-            templates = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), S(9134));
-            madeTemplates = !Directory.Exists(templates);
-            Directory.CreateDirectory(templates);
         }
 
         public void Dispose()
         {
             form?.Close();
             Environment.CurrentDirectory = current;
-            if (madeTemplates)
-                Directory.Delete(templates);
             Directory.Delete(folder, true);
         }
 
@@ -268,6 +262,42 @@ namespace DicomExport.Tests
                 Mouse(grid, grid.RowHeadersWidth + 20, grid.ColumnHeadersHeight + 10, "click 3 sleep 0.5 mousemove_relative 15 10 sleep 0.3 click 1", () => grid.Rows.Count == 0);
                 Assert.Empty(grid.Rows);
                 Assert.False(Directory.Exists(gone));
+            }
+        }
+
+        // The media settings link (settings tab, robot device) and the page options link (studies
+        // tab, a page mode picked) are clicked through their numbers, after a click on the tab's
+        // header, and open their dialogs. The media dialog reads its own file (ApplicationData +
+        // 3898), here in the test's folder, with its flags stored as booleans.
+        [Fact]
+        public void LinksOpenTheirDialogsByAMouseClick()
+        {
+            string configHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", folder);
+            try
+            {
+                string media = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), S(3898));
+                IniFile.WriteIniValue(media, S(447), S(482), false.ToString());
+                IniFile.WriteIniValue(media, S(447), S(635), false.ToString());
+                IniFile.WriteIniValue(ini, S(6938), S(7037), "1");
+                IniFile.WriteIniValue(ini, S(7172), S(7189), "1");
+                Open();
+                var tabs = Field<TabControl>(form, "mainTabs");
+                foreach (var (tab, link, dialog) in new[] { (3, "helpLink", typeof(SearchForm)), (0, "refreshLinkLabel", typeof(MainForm)) })
+                {
+                    var header = tabs.GetTabRect(tab);
+                    Mouse(tabs, header.X + header.Width / 2, header.Y + header.Height / 2, "click 1", () => tabs.SelectedIndex == tab);
+                    Assert.Equal(tab, tabs.SelectedIndex);
+                    Type shown = null;
+                    Answer(box => { shown = box.GetType(); box.Close(); });
+                    var label = Field<LinkLabel>(form, link);
+                    Mouse(label, 3, label.Height / 2, "click 1", () => shown != null);
+                    Assert.Equal(dialog, shown);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configHome);
             }
         }
     }

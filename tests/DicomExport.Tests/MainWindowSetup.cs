@@ -34,9 +34,10 @@ namespace DicomExport.Tests
             IniFile.WriteIniValue(ini, S(6938), S(11333), watch);
         }
 
-        /// <summary>Opens the one main window on the settings file.</summary>
+        /// <summary>Opens the one main window on the settings file, with the templates folder that the build makes beside the exe.</summary>
         public static DicomExportForm Open(string ini)
         {
+            Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), S(9134)));
             DicomExportForm form = DicomExportForm.Create();
             form.folderPath = ini;
             form.Show();

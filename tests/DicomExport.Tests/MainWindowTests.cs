@@ -68,15 +68,9 @@ namespace DicomExport.Tests
             Directory.CreateDirectory(watch);
             string ini = Path.Combine(watch, "settings.ini");
             MainWindowSetup.SeedSettings(ini, watch);
-            string templates = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), S(9134));
-            bool madeTemplates = !Directory.Exists(templates);
             string current = Environment.CurrentDirectory;
-            Directory.CreateDirectory(templates);
-            DicomExportForm form = DicomExportForm.Create();
+            DicomExportForm form = MainWindowSetup.Open(ini);
             Assert.Same(form, DicomExportForm.GetInstance());
-            form.folderPath = ini;
-            form.Show();
-            Application.DoEvents();
             try
             {
                 Assert.Same(form, Field<KryptonDataGridView>(form, "previewGrid").FindForm());
@@ -92,8 +86,6 @@ namespace DicomExport.Tests
             {
                 form.Close();
                 Environment.CurrentDirectory = current;
-                if (madeTemplates)
-                    Directory.Delete(templates);
             }
         }
     }

@@ -47,7 +47,6 @@ namespace DicomExport.Tests
             IniFile.WriteIniValue(ini, S(7172), S(7189), "1");
             IniFile.WriteIniValue(ini, S(7172), S(7208), "0");
             IniFile.WriteIniValue(ini, S(6938), S(11333), folder);
-            Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), S(9134)));
             form = MainWindowSetup.Open(ini);
         }
 
