@@ -29,14 +29,6 @@ namespace DicomExport.Tests
             return StringResources.GetString(id);
         }
 
-        private string MediaSettingsFile()
-        {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", folder);
-            string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), S(3898));
-            Assert.StartsWith(folder, path);
-            return path;
-        }
-
         // The dialog parses the fixed-media flag (482) and the mode (635) as booleans; the mode is
         // saved as one, the flag as a hidden string, so each opening here starts from a stored boolean.
         private static SearchForm OpenMediaSettings(string path, int tab)
@@ -51,7 +43,7 @@ namespace DicomExport.Tests
         [Fact]
         public void MediaSettingsAreSavedAndShownAgain()
         {
-            string path = MediaSettingsFile();
+            string path = MediaSettingsFile(folder);
             SearchForm form = OpenMediaSettings(path, 1);
             Assert.Equal(1, Field<TabControl>(form, "tabControl").SelectedIndex);
             Field<NumericUpDown>(form, "numericValue1").Value = 42.5m;
@@ -82,7 +74,7 @@ namespace DicomExport.Tests
         [Fact]
         public void FixedMediaLocksTheTabsAndSavesOnlyItsChoice()
         {
-            string path = MediaSettingsFile();
+            string path = MediaSettingsFile(folder);
             SearchForm form = OpenMediaSettings(path, 0);
             Assert.True(Field<TabControl>(form, "tabControl").Enabled);
             Field<CheckBox>(form, "checkBoxAdvanced").Checked = true;

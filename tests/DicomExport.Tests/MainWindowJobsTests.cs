@@ -21,6 +21,7 @@ namespace DicomExport.Tests
         private const string StudyA = "1.2.826.0.1.3680043.77.1", StudyB = "1.2.826.0.1.3680043.77.2";
         private readonly string folder = Path.Combine(Path.GetTempPath(), "jobs-" + Guid.NewGuid().ToString("N"));
         private readonly string ini, current = Environment.CurrentDirectory;
+        private readonly string configHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
         private DicomExportForm form;
 
         private static string S(int id) => StringResources.GetString(id);
@@ -40,6 +41,7 @@ namespace DicomExport.Tests
         {
             form?.Close();
             Environment.CurrentDirectory = current;
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configHome);
             Directory.Delete(folder, true);
         }
 
@@ -272,32 +274,23 @@ namespace DicomExport.Tests
         [Fact]
         public void LinksOpenTheirDialogsByAMouseClick()
         {
-            string configHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", folder);
-            try
+            string media = MediaSettingsFile(folder);
+            IniFile.WriteIniValue(media, S(447), S(482), false.ToString());
+            IniFile.WriteIniValue(media, S(447), S(635), false.ToString());
+            IniFile.WriteIniValue(ini, S(6938), S(7037), "1");
+            IniFile.WriteIniValue(ini, S(7172), S(7189), "1");
+            Open();
+            var tabs = Field<TabControl>(form, "mainTabs");
+            foreach (var (tab, link, dialog) in new[] { (3, "helpLink", typeof(SearchForm)), (0, "refreshLinkLabel", typeof(MainForm)) })
             {
-                string media = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), S(3898));
-                IniFile.WriteIniValue(media, S(447), S(482), false.ToString());
-                IniFile.WriteIniValue(media, S(447), S(635), false.ToString());
-                IniFile.WriteIniValue(ini, S(6938), S(7037), "1");
-                IniFile.WriteIniValue(ini, S(7172), S(7189), "1");
-                Open();
-                var tabs = Field<TabControl>(form, "mainTabs");
-                foreach (var (tab, link, dialog) in new[] { (3, "helpLink", typeof(SearchForm)), (0, "refreshLinkLabel", typeof(MainForm)) })
-                {
-                    var header = tabs.GetTabRect(tab);
-                    Mouse(tabs, header.X + header.Width / 2, header.Y + header.Height / 2, "click 1", () => tabs.SelectedIndex == tab);
-                    Assert.Equal(tab, tabs.SelectedIndex);
-                    Type shown = null;
-                    Answer(box => { shown = box.GetType(); box.Close(); });
-                    var label = Field<LinkLabel>(form, link);
-                    Mouse(label, 3, label.Height / 2, "click 1", () => shown != null);
-                    Assert.Equal(dialog, shown);
-                }
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configHome);
+                var header = tabs.GetTabRect(tab);
+                Mouse(tabs, header.X + header.Width / 2, header.Y + header.Height / 2, "click 1", () => tabs.SelectedIndex == tab);
+                Assert.Equal(tab, tabs.SelectedIndex);
+                Type shown = null;
+                Answer(box => { shown = box.GetType(); box.Close(); });
+                var label = Field<LinkLabel>(form, link);
+                Mouse(label, 3, label.Height / 2, "click 1", () => shown != null);
+                Assert.Equal(dialog, shown);
             }
         }
     }

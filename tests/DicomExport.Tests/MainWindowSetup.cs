@@ -3,6 +3,7 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Interop;
+using Xunit;
 
 namespace DicomExport.Tests
 {
@@ -32,6 +33,18 @@ namespace DicomExport.Tests
             IniFile.WriteIniValue(ini, S(7172), S(7189), "0");
             IniFile.WriteIniValue(ini, S(7172), S(7208), "0");
             IniFile.WriteIniValue(ini, S(6938), S(11333), watch);
+        }
+
+        /// <summary>
+        /// Points ApplicationData at the folder (the caller puts XDG_CONFIG_HOME back) and gives the
+        /// file that the media settings dialog reads and writes there, ApplicationData + 3898.
+        /// </summary>
+        public static string MediaSettingsFile(string folder)
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", folder);
+            string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), S(3898));
+            Assert.StartsWith(folder, path);
+            return path;
         }
 
         /// <summary>Opens the one main window on the settings file, with the templates folder that the build makes beside the exe.</summary>
