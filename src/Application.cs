@@ -240,7 +240,7 @@ namespace Interop
             { throw new ArgumentNullException(); }
             // Nodes without a drive sort after nodes that have one.
             if (null == this.ModuleName)
-            { return 1; }
+            { return null == di.ModuleName ? 0 : 1; }
             else if (null == di.ModuleName)
             { return -1; }
             else

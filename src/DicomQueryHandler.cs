@@ -241,14 +241,14 @@ namespace Interop
 
         public void OnReceiveReleaseResponse(DicomClient client, ClientAssociationParameters association)
         {
-            // The client is disposed and the release is logged only when a ReleaseCompleted
-            // handler is attached.
+            // The release is logged only when a ReleaseCompleted handler is attached; the client
+            // is disposed either way.
             if (ReleaseCompleted != null)
             {
                 ReleaseCompleted();
-                this.client.Dispose();
                 logSource(10, new[] { StringResources.GetString(27153) });
             }
+            this.client.Dispose();
         }
 
         public void OnReceiveAbort(DicomClient client, ClientAssociationParameters association, DicomAbortSource source, DicomAbortReason reason)

@@ -34,10 +34,9 @@ namespace Interop
 		Subscribe = 16777216,
 		Log = 33554432,
 		/// <summary>
-		/// All equals 67108861, which differs from the full 26-bit union (67108863) by 2, so
-		/// testing it with HasFlag(Write) returns false.
+		/// All is the full 26-bit union, Read through Log.
 		/// </summary>
-		All = 67108861,
+		All = 67108863,
 		/// <summary>
 		/// 26496 = Encrypt | Compress | Restore | Backup | Sync | Audit (16384 + 8192 + 1024 + 512
 		/// + 256 + 128).

@@ -172,10 +172,10 @@ namespace Interop
           string baseName = "";
           try
           {
+            baseName = Regex.Split(args[0], StringResources.GetString(11538), RegexOptions.IgnoreCase)[0];
             // File.Delete does not throw when the file is absent, only for bad paths or access
             // errors.
             File.Delete(this.WatchFolder + StringResources.GetString(8844) + args[0] + StringResources.GetString(4103));
-            baseName = Regex.Split(args[0], StringResources.GetString(11538), RegexOptions.IgnoreCase)[0];
             File.Delete(this.WatchFolder + StringResources.GetString(8844) + baseName + StringResources.GetString(10276));
           }
           catch (Exception ex)

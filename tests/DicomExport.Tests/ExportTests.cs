@@ -295,6 +295,22 @@ namespace DicomExport.Tests
             }
         }
 
+        // A done answer whose answer file cannot be deleted (a folder stands in its place) still
+        // removes that job's rows and media folder.
+        [Fact]
+        public void RobotDoneAnswerRemovesTheJobWhenItsFileStays()
+        {
+            using (var window = new ExportWindow(0, perRow: true, perPatient: false))
+            {
+                window.Start();
+                string group = window.Groups[0];
+                Directory.CreateDirectory(window.Watch + S(8844) + group + S(4103));
+                window.Control<FileWatcher>("Watcher").Client(62, group, S(4112));
+                Assert.DoesNotContain(window.Grid.Rows.Cast<DataGridViewRow>(), r => group.Equals(r.Cells[0].Value));
+                Assert.False(Directory.Exists(Media(window, group)));
+            }
+        }
+
         private static string Media(ExportWindow window, string group) => window.Data + S(8996) + group;
     }
 }
