@@ -74,11 +74,12 @@ namespace Interop
         /// <param name="folderPath">De opgegeven map</param>
         public void Bind(PageSettings state, string folderPath)
         {
-            // A null state hides both stage groups, but the previous _dvState and _profile are
-            // kept. The timer keeps refreshing them, which can make the groups visible again on
-            // the next Bind.
+            // A null state hides both stage groups and drops the previous _dvState and _profile,
+            // so the timer no longer refreshes the previous job.
             if (state == null)
             {
+                _dvState = null;
+                _profile = null;
                 kryptonSeriesWaiting.Visible = false;
                 kryptonSeriesToWait.Visible = false;
                 panel1.Text = StringResources.GetString(22604);
@@ -228,12 +229,14 @@ namespace Interop
 
         /// <summary>
         /// Writes a request file named after the selected entry, or after the first entry if none
-        /// is selected. With an empty list, Items[0] throws. An existing file is never overwritten,
+        /// is selected. With an empty list it does nothing. An existing file is never overwritten,
         /// so a second click for the same entry does nothing.
         /// </summary>
         private void nextStep_Click(object sender, EventArgs e)
         {
             string location;
+            if (listWaiting.Items.Count == 0)
+                return;
             if (listWaiting.SelectedItems.Count > 0)
                 location = Path.GetFileName(listWaiting.SelectedItems[0].Text);
             else
@@ -278,8 +281,8 @@ namespace Interop
                     {
                         writer.WriteLine(StringResources.GetString(firstLineId));
                         writer.WriteLine(StringResources.GetString(secondLineId));
-                        // _dvState is only set by Bind with a non-null state. Before that, this
-                        // line throws if a known option is chosen.
+                        // _dvState is set by Bind with a non-null state, which also fills the list;
+                        // Bind with null clears it and hides this button's group.
                         writer.WriteLine(string.Concat(StringResources.GetString(12751), _dvState.Name));
                     }
 
@@ -396,10 +399,12 @@ namespace Interop
 
         /// <summary>
         /// Despite its name, this button only shows a summary of every stage's readings in a
-        /// message box. It needs _profile, so clicking before Bind throws.
+        /// message box. It needs _profile, so clicking before a job is bound does nothing.
         /// </summary>
         private void cancelButton_Click(object sender, EventArgs e)
         {
+            if (_profile == null)
+                return;
             _profile.LoadSettings();
             var outputString = "";
             foreach (SensorRecord page in _profile.Pages)

@@ -129,7 +129,8 @@ namespace Interop
             // The separator is passed to Regex.Split as a pattern, so regex metacharacters in it
             // are not matched literally. Each restored entry is removed from listBoxMiddle1 so that
             // it appears in only one list. Remove does nothing for an entry that is not there.
-            string[] array = Regex.Split(IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(918), ""), StringResources.GetString(785));
+            // Empty pieces, such as the one split from a list not stored yet, are skipped.
+            string[] array = Array.FindAll(Regex.Split(IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(918), ""), StringResources.GetString(785)), item => item.Length != 0);
             foreach (string arg in array)
             {
                 this.listBoxLeft1.Items.Add(arg);
@@ -138,7 +139,7 @@ namespace Interop
             // This list is read after listBoxLeft1 and takes from the same listBoxMiddle1. An
             // entry stored under both keys is added to both lists but removed from listBoxMiddle1
             // only once.
-            string[] array2 = Regex.Split(IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(941), ""), StringResources.GetString(785));
+            string[] array2 = Array.FindAll(Regex.Split(IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(941), ""), StringResources.GetString(785)), item => item.Length != 0);
             foreach (string arg2 in array2)
             {
                 this.listBoxRight1.Items.Add(arg2);
@@ -191,13 +192,13 @@ namespace Interop
                 this.comboBoxUnit2.SelectedIndex = 1;
             }
             // listBoxLeft2 and listBoxRight2 both draw their entries out of listBoxMiddle2, in this order.
-            string[] array3 = Regex.Split(IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(964), ""), StringResources.GetString(785));
+            string[] array3 = Array.FindAll(Regex.Split(IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(964), ""), StringResources.GetString(785)), item => item.Length != 0);
             foreach (string arg3 in array3)
             {
                 this.listBoxLeft2.Items.Add(arg3);
                 this.listBoxMiddle2.Items.Remove(arg3);
             }
-            string[] array4 = Regex.Split(IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(983), ""), StringResources.GetString(785));
+            string[] array4 = Array.FindAll(Regex.Split(IniFile.ReadIniValue(this.dataFilePath, StringResources.GetString(447), StringResources.GetString(983), ""), StringResources.GetString(785)), item => item.Length != 0);
             foreach (string arg4 in array4)
             {
                 this.listBoxRight2.Items.Add(arg4);

@@ -87,6 +87,16 @@ namespace DicomExport.Tests
             Assert.Equal("none", IniFile.ReadIniValue(path, S(447), S(721), "none"));
         }
 
+        // With no list stored yet, the four lists open empty.
+        [Fact]
+        public void MediaSettingsWithNoStoredListsOpenWithEmptyLists()
+        {
+            SearchForm form = OpenMediaSettings(MediaSettingsFile(folder), 0);
+            foreach (string list in new[] { "listBoxLeft1", "listBoxRight1", "listBoxLeft2", "listBoxRight2" })
+                Assert.Empty(Field<ListBox>(form, list).Items);
+            form.Close();
+        }
+
         private static bool Answer(bool ok)
         {
             using (MessageDialog dialog = new MessageDialog())
@@ -107,6 +117,20 @@ namespace DicomExport.Tests
         {
             Assert.True(Answer(true));
             Assert.False(Answer(false));
+        }
+
+        // Before a job is bound, the list is empty and there is no profile: both buttons do nothing.
+        [Fact]
+        public void JobProgressPanelButtonsDoNothingBeforeAJob()
+        {
+            using (Form form = new Form())
+            {
+                JobProgressPanel panel = new JobProgressPanel();
+                form.Controls.Add(panel);
+                form.Show();
+                Field<Button>(panel, "nextStep").PerformClick();
+                Field<Button>(panel, "cancelButton").PerformClick();
+            }
         }
 
         [Fact]
@@ -140,6 +164,17 @@ namespace DicomExport.Tests
                     Assert.Equal(0, Field<ProgressBar>(panel, "progressBar2").Value);
                     Assert.Equal(S(22878), Field<ProgressBar>(panel, "progressBar1").Text);
                     Assert.Equal("Job1", Field<Control>(panel, "panel1").Text);
+
+                    // Unbound, the timer's next tick shows no job again.
+                    panel.Bind(null, folder + "/");
+                    DateTime end = DateTime.Now.AddSeconds(2);
+                    while (DateTime.Now < end)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(10);
+                    }
+                    Assert.Equal(S(22604), Field<Control>(panel, "panel1").Text);
+                    Assert.Equal("", Field<Control>(panel, "information").Text);
                 }
             }
             finally
