@@ -42,10 +42,11 @@ namespace Interop
 
         protected override void Dispose(bool disposing)
         {
-            // Native objects are released on every Dispose call, including the finalizer path, and
-            // before the child controls are disposed, while the combo's items are still readable.
-            // Recorders that are not COM objects (the stand-in's) hold nothing to release.
-            if (this.fileCombo != null && !this.fileCombo.IsDisposed)
+            // Native objects are released on an explicit Dispose only (the finalizer path must not
+            // touch other managed objects), before the child controls are disposed, while the
+            // combo's items are still readable. Recorders that are not COM objects (the stand-in's)
+            // hold nothing to release.
+            if (disposing && this.fileCombo != null && !this.fileCombo.IsDisposed)
             {
                 foreach (IMAPI2.Interop.IDiscRecorder2 item in this.fileCombo.Items)
                 {

@@ -110,7 +110,7 @@ namespace Interop {
                 ImageIdSetter.Call(
                     dataImage,
                     (uint)SharedInstance87.Call(
-                        RandomFactory.CallStatic(10),
+                        RandomFactory.CallStatic(System.Environment.TickCount),
                         10000
                     )
                 );
@@ -138,7 +138,7 @@ namespace Interop {
             }
         }
         private void OnFormClosing(object sender, System.ComponentModel.CancelEventArgs args) {
-            CancelSetter.Call(args, !isWriteBlocked);
+            CancelSetter.Call(args, isBusy);
         }
         private void OnLoadDevices(object sender, System.EventArgs args) {
             engine = EngineFactory.CallStatic();

@@ -60,6 +60,13 @@ namespace Interop
             UpdatePalette();
         }
 
+        // A disposed control leaves the global palette event, so the event no longer keeps it alive.
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) KryptonManager.GlobalPaletteChanged -= new EventHandler(OnGlobalPaletteChanged);
+            base.Dispose(disposing);
+        }
+
         private void UpdatePalette()
         {
             // The renderer and the redirects come from the palette, so they are all replaced
@@ -76,6 +83,10 @@ namespace Interop
             _pageBorder.Style = (PaletteBorderStyle)8;
             _tabBack.Style = (PaletteBackStyle)8;
             _tabBorder.Style = (PaletteBorderStyle)10;
+            // The previous fonts and brush are released before they are replaced.
+            _boldFont?.Dispose();
+            _regularFont?.Dispose();
+            _textBrush?.Dispose();
             _boldFont = new Font(
                 _palette.GetContentShortTextFont((PaletteContentStyle)8, PaletteState.Normal), FontStyle.Bold);
             _regularFont = new Font(_boldFont, FontStyle.Regular);
@@ -170,7 +181,7 @@ namespace Interop
             Rectangle rectTabArea = this.GetTabRect(index);
             Rectangle rectTab = rectTabArea;
             TabAppearance appearance = this.Appearance;
-            bool isNormalAppearance = ((appearance & TabAppearance.Normal) == ((0)));
+            bool isNormalAppearance = (appearance == TabAppearance.Normal);
             if (isNormalAppearance)
             {
                 // The selected tab grows by 2 pixels vertically and the others by 1, so it stands
@@ -265,7 +276,7 @@ namespace Interop
             {
                 SizeF tabSize =
                     context.Graphics.MeasureString(
-                        this.TabPages[index].Text, _boldFont, rectTab.X, _textFormat);
+                        this.TabPages[index].Text, _boldFont, rectTab.Width, _textFormat);
                 // Bold is used when the measured bold caption fits the tab's width. Otherwise the
                 // regular font is used.
                 if (tabSize.Width <= rectTab.Width)

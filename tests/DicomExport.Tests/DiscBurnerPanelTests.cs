@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using Interop;
@@ -114,6 +115,30 @@ namespace DicomExport.Tests
             WaitUntilIdle();
             Assert.Equal(new[] { "10:" + StringResources.GetString(36236) }, messages);
             Assert.Empty(DiscFiles());
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static WeakReference OpenAndClose()
+        {
+            Form other = new Form();
+            DiscBurnerPanel closing = new DiscBurnerPanel((option, values) => { });
+            other.Controls.Add(closing);
+            other.Show();
+            Application.DoEvents();
+            WeakReference closed = new WeakReference(Field<PaletteTabControl>(closing, "tabControl"));
+            other.Dispose();
+            return closed;
+        }
+
+        // A closed panel's tabs leave the palette event, so they can be collected.
+        [Fact]
+        public void ClosedPanelTabsAreNotKeptAlive()
+        {
+            WeakReference closed = OpenAndClose();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            GC.Collect();
+            Assert.False(closed.IsAlive);
         }
 
         [Fact]
