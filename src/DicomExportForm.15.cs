@@ -133,7 +133,7 @@ namespace Interop
 						}
 					}
 					this.AppendLog(string.Concat(StringResources.GetString(9848), entry.Group, StringResources.GetString(9891)));
-					ZipFile zip = new ZipFile();
+					using ZipFile zip = new ZipFile();
 					string zipPassword = StringResources.GetString(9900);
 					switch (this.namingComboBox.SelectedIndex)
 					{

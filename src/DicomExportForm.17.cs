@@ -84,7 +84,7 @@ namespace Interop
 									Paths = null;
 									if (Counter < 1)
 									{
-										break;
+										continue;
 									}
 									PageState.PageTitle = "";
 									PageNumber = 1;

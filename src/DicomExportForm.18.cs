@@ -157,6 +157,7 @@ namespace Interop
                                         Sentinel13.Invoke(zip, passWord2);
                                         var fileZip = SortSlot.Invoke(zip, SensorHost.Call(DicomExportForm.GetDataFolder(), StringResources.GetString(8996), e.Group));
                                         SharedInstance40.Invoke(zip, SingletonHolder132.Call(DicomExportForm.GetDataFolder(), StringResources.GetString(8996), e.Group, StringResources.GetString(9891)));
+                                        SharedInstance80.Invoke(zip);
                                         Owner.AppendLog(SingletonHolder132.Call(StringResources.GetString(9922), e.Label, StringResources.GetString(9951), passWord2));
                                         // In this path the destination is always built from the
                                         // module name alone, whichever radio button is checked
@@ -252,7 +253,8 @@ namespace Interop
                 }
                 DicomExportForm.lastMessage = "";
                 bool copied = true;
-                // The second call on workerSignal is made only after a successful copy.
+                // The second call on workerSignal releases it after the copy, whether or not it
+                // succeeded.
                 InstanceSlotAcorn.Invoke(DicomExportForm.workerSignal);
                 string folder = ((ProcessNode)TargetSelector.Call(Owner)).ModuleName;
                 string current = folder;
@@ -280,6 +282,7 @@ namespace Interop
                 {
                     // On failure the cancel flag is set on WorkArgs, no item is applied, and
                     // backgroundWorker is passed to the final call.
+                    HolderFortyFive.Invoke(DicomExportForm.workerSignal);
                     CancelFlag.Invoke(WorkArgs, true);
                     Owner.Dispatch(30, new string[]{StringResources.GetString(624)});
                     Owner.AppendLog(StringResources.GetString(11005));

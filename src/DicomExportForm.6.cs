@@ -73,7 +73,7 @@ namespace Interop
 							// The relative path is whatever follows the export folder name in the
 							// file path, minus the one character right after it. For example,
 							// ...\Name_6371\0003\img gives 0003\img.
-							relativePath = Regex.Split(f, folderName, RegexOptions.IgnoreCase)[1].Substring(1);
+							relativePath = Regex.Split(f, Regex.Escape(folderName), RegexOptions.IgnoreCase)[1].Substring(1);
 							dicomDirectory.AddFile(f, relativePath);
 						}
 						// i is not reset per row, so subfolder numbers continue across rows. A
@@ -168,6 +168,7 @@ namespace Interop
 					}
 
 					DicomDirectory newdir = new DicomDirectory("");
+					int studyFrameNum = frameNum;
 					newdir.SourceApplicationEntityTitle = StringResources.GetString(7792);
 					newdir.FileSetId = StringResources.GetString(9100);
 
@@ -194,7 +195,7 @@ namespace Interop
 							string relativePath = "";
 							foreach (string f in Directory.GetFiles(target, StringResources.GetString(3957), SearchOption.AllDirectories))
 							{
-								relativePath = Regex.Split(f, todayDate, RegexOptions.IgnoreCase)[1].Substring(1);
+								relativePath = Regex.Split(f, Regex.Escape(todayDate), RegexOptions.IgnoreCase)[1].Substring(1);
 								newdir.AddFile(f, relativePath);
 							}
 							frameNum++;
@@ -203,9 +204,9 @@ namespace Interop
 						surow.Cells[0].Value = todayDate;
 					}
 
-					// This is saved and queued only once at least one folder has been copied in
-					// this run.
-					if (frameNum > 1)
+					// This is saved and queued only once at least one folder of this study has
+					// been copied.
+					if (frameNum > studyFrameNum)
 					{
 						newdir.Save(GetDataFolder() + StringResources.GetString(8996) + todayDate + StringResources.GetString(9035));
 						bool copyFromFolder;

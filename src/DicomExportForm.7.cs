@@ -99,7 +99,7 @@ namespace Interop
                                 // The part of the path after the study folder name, minus its
                                 // leading separator, becomes the file's ID in the index. For
                                 // example, ...\<studyDescription>\A\B.dcm gives "A\B.dcm".
-                                seriesNumber = Regex.Split(file, studyDescription, RegexOptions.IgnoreCase)[1].Substring(1);
+                                seriesNumber = Regex.Split(file, Regex.Escape(studyDescription), RegexOptions.IgnoreCase)[1].Substring(1);
                                 dicomDirectory.AddFile(file, seriesNumber);
                             }
 

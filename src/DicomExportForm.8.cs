@@ -39,7 +39,7 @@ namespace Interop {
                 {
                     var line = "";
 
-                    var writer = new StreamWriter(jobFolder + StringResources.GetString(8844) + job.Group + StringResources.GetString(9465), false, encoding);
+                    using var writer = new StreamWriter(jobFolder + StringResources.GetString(8844) + job.Group + StringResources.GetString(9465), false, encoding);
                     var fixedMedia = Convert.ToBoolean(IniFile.ReadIniValue(folderPath, StringResources.GetString(447), StringResources.GetString(482), StringResources.GetString(497)));
                     if (fixedMedia)
                     {
@@ -123,9 +123,8 @@ namespace Interop {
                     Application.DoEvents();
 
                     var labelPrefix = StringResources.GetString(9693);
-                    var currentDirectory = Directory.GetCurrentDirectory();
                     var separator = Path.DirectorySeparatorChar;
-                    writer.WriteLine(labelPrefix + currentDirectory + separator + StringResources.GetString(9670));
+                    writer.WriteLine(labelPrefix + dataDirectory + separator + StringResources.GetString(9670));
 
                     line = StringResources.GetString(9748);
                     writer.WriteLine(line);
@@ -185,7 +184,7 @@ namespace Interop {
                                     else
                                     {
                                         this.AppendLog(StringResources.GetString(9848) + job.Group + StringResources.GetString(9891));
-                                        var zip = new ZipFile();
+                                        using var zip = new ZipFile();
                                         string password = StringResources.GetString(9900);
                                         switch (namingComboBox.SelectedIndex)
                                         {

@@ -26,8 +26,8 @@ namespace Interop
                     {
                         FieldSpec item = enumerator.Current;
                         string text = "";
-                        StreamWriter streamWriter = new StreamWriter(string.Concat(outputFolder, StringResources.GetString(8844), item.Group, StringResources.GetString(10267)), false, encoding);
-                        StreamWriter streamWriter2 = new StreamWriter(string.Concat(outputFolder, StringResources.GetString(8844), item.Group, StringResources.GetString(10276)), false, encoding);
+                        using StreamWriter streamWriter = new StreamWriter(string.Concat(outputFolder, StringResources.GetString(8844), item.Group, StringResources.GetString(10267)), false, encoding);
+                        using StreamWriter streamWriter2 = new StreamWriter(string.Concat(outputFolder, StringResources.GetString(8844), item.Group, StringResources.GetString(10276)), false, encoding);
                         text = string.Concat(StringResources.GetString(10285), GetStagingFolder(), StringResources.GetString(8996), item.Group);
                         streamWriter.WriteLine(text);
                         bool flag = Convert.ToBoolean(IniFile.ReadIniValue(folderPath, StringResources.GetString(447), StringResources.GetString(482), StringResources.GetString(497)));
@@ -99,7 +99,7 @@ namespace Interop
                             File.Copy(string.Concat(str, Path.DirectorySeparatorChar.ToString(), StringResources.GetString(10478)), string.Concat(GetStagingFolder(), Path.DirectorySeparatorChar.ToString(), StringResources.GetString(10478)), true);
                         }
                         Application.DoEvents();
-                        text = string.Concat(StringResources.GetString(10501), Application.StartupPath, Path.DirectorySeparatorChar.ToString(), StringResources.GetString(10478));
+                        text = string.Concat(StringResources.GetString(10501), GetStagingFolder(), Path.DirectorySeparatorChar.ToString(), StringResources.GetString(10478));
                         streamWriter.WriteLine(text);
                         text = string.Concat(new string[]
                         {
@@ -147,7 +147,7 @@ namespace Interop
                                     }
                                     else
                                     {
-                                        text = string.Concat(StringResources.GetString(10571), text2.Substring(0, 9));
+                                        text = string.Concat(StringResources.GetString(10571), text2.Substring(0, 10));
                                     }
                                     streamWriter.WriteLine(text);
                                     if (text5.Length >= 8)
@@ -178,7 +178,7 @@ namespace Interop
                                     else
                                     {
                                         AppendLog(string.Concat(StringResources.GetString(9848), item.Group, StringResources.GetString(9891)));
-                                        ZipFile zipFile = new ZipFile();
+                                        using ZipFile zipFile = new ZipFile();
                                         string password = StringResources.GetString(9900);
                                         switch (namingComboBox.SelectedIndex)
                                         {

@@ -29,7 +29,7 @@ namespace DicomExport.Tests
 
         private static string S(int id) => StringResources.GetString(id);
 
-        public ExportWindow(int device, bool perRow, bool perPatient, bool zip = false)
+        public ExportWindow(int device, bool perRow, bool perPatient, bool zip = false, string patient = "DoeJane")
         {
             string ini = Path.Combine(Watch, "settings.ini");
             MainWindowSetup.SeedSettings(ini, Watch);
@@ -41,8 +41,8 @@ namespace DicomExport.Tests
             // The label files that the robot jobs name, as installed beside the data.
             File.WriteAllText(Path.Combine(Data, S(9670)), "label");
             File.WriteAllText(Path.Combine(Data, S(10478)), "label");
-            Study("DoeJane", "PID0001", "1.2.826.0.1.3680043.99.10", 2);
-            Study("DoeJane", "PID0001", "1.2.826.0.1.3680043.99.11", 1);
+            Study(patient, "PID0001", "1.2.826.0.1.3680043.99.10", 2);
+            Study(patient, "PID0001", "1.2.826.0.1.3680043.99.11", 1);
             Study("RoeRick", "PID0002", "1.2.826.0.1.3680043.99.12", 3);
             Form = MainWindowSetup.Open(ini);
             Control<CheckBox>("overwriteCheckBox").Checked = zip;
@@ -137,12 +137,32 @@ namespace DicomExport.Tests
                     Assert.True(File.Exists(Media(window, group) + S(9035)), window.Log);
                     string job = File.ReadAllText(window.Watch + S(8844) + group + S(9465));
                     Assert.Contains(S(9651) + "1", job);
+                    Assert.Contains(S(9693) + window.Data + Path.DirectorySeparatorChar + S(9670), job);
                 }
                 Assert.All(window.Grid.Rows.Cast<DataGridViewRow>(), row => Assert.Equal(S(10129), row.Cells[S(11500)].Value));
                 // The copied folders are numbered on across the rows, not from 1 in each (the folder
                 // pattern 3957 finds one folder per study here).
                 Assert.Equal(3, groups.SelectMany(group => Directory.GetDirectories(window.Watch, Path.GetFileName(Media(window, group)) + S(8844) + "*"))
                     .Select(folder => folder.Substring(folder.LastIndexOf(S(8844)))).Distinct().Count());
+            }
+        }
+
+        // A patient name with a regex character (the ^ between a DICOM name's parts) names the media
+        // folders, and the files in them get their IDs, in each grouping: per row, one DICOMDIR for
+        // the selection, and per patient.
+        [Theory]
+        [InlineData(true, false, 3)]
+        [InlineData(false, false, 1)]
+        [InlineData(false, true, 2)]
+        public void PatientNameWithRegexCharacterNamesTheMediaFolders(bool perRow, bool perPatient, int folders)
+        {
+            using (var window = new ExportWindow(0, perRow, perPatient, patient: "Doe^Jane"))
+            {
+                window.Grid.SelectAll();
+                window.Start();
+                string[] groups = window.Groups;
+                Assert.True(groups.Length == folders, window.Log);
+                Assert.All(groups, group => Assert.True(File.Exists(Media(window, group) + S(9035)), window.Log));
             }
         }
 
@@ -158,7 +178,7 @@ namespace DicomExport.Tests
                 Assert.True(groups.Length == 2, window.Log);
                 foreach (string group in groups)
                 {
-                    Assert.True(File.Exists(window.Watch + S(8844) + group + S(10267)), window.Log);
+                    Assert.Contains(S(10501) + window.Data + Path.DirectorySeparatorChar + S(10478), File.ReadAllText(window.Watch + S(8844) + group + S(10267)));
                     Assert.Contains(S(10733) + "1" + S(10750), File.ReadAllText(window.Watch + S(8844) + group + S(10276)));
                 }
             }
