@@ -107,8 +107,9 @@ namespace Interop
 
                             foreach (var file in directories)
                             {
-                                // A locked file is skipped and the next file in the study folder
-                                // is tried. If every file is locked, the study gets no row.
+                                // A locked file, or one that is not DICOM, is skipped and the next
+                                // file in the study folder is tried. If no file loads, the study
+                                // gets no row.
                                 if (file.FileIsLocked())
                                 {
                                     continue;
@@ -116,7 +117,14 @@ namespace Interop
                                 else
                                 {
                                     var directoryFile = new DicomFile();
-                                    directoryFile.Load(file);
+                                    try
+                                    {
+                                        directoryFile.Load(file);
+                                    }
+                                    catch
+                                    {
+                                        continue;
+                                    }
 
                                     var data = directoryFile.DataSet[524320u].GetString(0, "");
 
@@ -170,7 +178,14 @@ namespace Interop
                                 else
                                 {
                                     var directoryFile = new DicomFile();
-                                    directoryFile.Load(file);
+                                    try
+                                    {
+                                        directoryFile.Load(file);
+                                    }
+                                    catch
+                                    {
+                                        continue;
+                                    }
 
                                     var data = directoryFile.DataSet[524320u].GetString(0, "");
 

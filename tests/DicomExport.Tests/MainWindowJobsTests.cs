@@ -198,7 +198,8 @@ namespace DicomExport.Tests
         }
 
         /// <summary>
-        /// Two studies, listed by the start-up scan (which finds files named by hidden string 3957),
+        /// Two studies, listed by the start-up scan (which finds files named by hidden string 3957;
+        /// the first one found in each study's folder is not DICOM, and the scan goes on to the next),
         /// each with a working copy of two series where the move looks for it (data folder +
         /// hidden string 8844 + study).
         /// </summary>
@@ -206,7 +207,8 @@ namespace DicomExport.Tests
         {
             foreach (var (study, patient, id) in new[] { (StudyA, "Doe^John", "PID001"), (StudyB, "Roe^Anna", "PID002") })
             {
-                MakeDicom(Path.Combine(DataFolder, study, S(3957), S(3957)), study, patient, id, 1, 1);
+                MakeDicom(Path.Combine(DataFolder, study, S(3957), "1", S(3957)), study, patient, id, 1, 1);
+                File.WriteAllText(Path.Combine(DataFolder, study, S(3957), S(3957)), "not DICOM");
                 foreach (int series in new[] { 1, 2 })
                     MakeDicom(Path.Combine(DataFolder + S(8844) + study, series.ToString(), S(3957)), study, patient, id, series, 1);
             }
@@ -214,9 +216,10 @@ namespace DicomExport.Tests
             return new[] { StudyA, StudyB };
         }
 
-        // A study dragged from the preview grid onto the burn list, and then the rest by the >>
-        // button: the rows move, each series' files move to the burn copy with numbered names,
-        // and the burn list's header shows the total of the selected rows.
+        // Both studies are listed, past the file in each that is not DICOM. A study dragged from
+        // the preview grid onto the burn list, and then the rest by the >> button: the rows move,
+        // each series' files move to the burn copy with numbered names, and the burn list's
+        // header shows the total of the selected rows.
         [Fact]
         public void StudiesMoveToTheBurnListByDragAndDropAndByTheButton()
         {
