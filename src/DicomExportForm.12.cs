@@ -77,19 +77,21 @@ namespace Interop
             // This is the 1-based position of the current row among the displayed rows. With
             // current row 7 and first displayed row 5, it is 3.
             int rowCount = previewGrid.CurrentRow.Index - previewGrid.FirstDisplayedScrollingRowIndex + 1;
-            var formLeft = this.Location.X;
+            // The grid's Location is within its parent, so the parent's client area on screen is
+            // the base, not the form's outer corner.
+            var formLeft = previewGrid.Parent.PointToScreen(Point.Empty).X;
             var gridLeft = previewGrid.Location.X;
-            // For example, form X 100, grid X 12 and row header width 41 give 158.
+            // For example, parent X 100, grid X 12 and row header width 41 give 158.
             var screenX = formLeft + gridLeft + previewGrid.RowHeadersWidth + 5;
-            var formTop = this.Location.Y;
+            var formTop = previewGrid.Parent.PointToScreen(Point.Empty).Y;
             var gridTop = previewGrid.Location.Y;
             // For example, a header height of 25 and a row height of 22 with rowCount 3 give 25 +
-            // 66 + 1 = 92 below the form and grid tops.
+            // 66 + 1 = 92 below the parent and grid tops.
             var screenY = formTop + gridTop + previewGrid.ColumnHeadersHeight + previewGrid.CurrentRow.Height * rowCount + 1;
 
-            Bitmap bitmap = new Bitmap(previewGrid.Width - previewGrid.RowHeadersWidth, previewGrid.CurrentRow.Height);
+            using Bitmap bitmap = new Bitmap(previewGrid.Width - previewGrid.RowHeadersWidth, previewGrid.CurrentRow.Height);
 
-            Graphics graphics = Graphics.FromImage(bitmap);
+            using Graphics graphics = Graphics.FromImage(bitmap);
 
             // This copies whatever is on screen at that spot, including any window covering the
             // grid.

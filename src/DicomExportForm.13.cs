@@ -27,7 +27,7 @@ namespace Interop
 
             // Passing false for append truncates the target, which is acceptable only because the
             // loop above picked a path that did not exist when it was checked.
-            TextWriter writer = new StreamWriter(path, false, encoding);
+            using TextWriter writer = new StreamWriter(path, false, encoding);
             if (writer != null)
             {
                 // Only indices 0, 1, 2, 3 and 5 write content; any other selection leaves an empty
@@ -141,8 +141,9 @@ namespace Interop
                     else statusLabel.Text = StringResources.GetString(13204) + progressState.Priority.ToString() + StringResources.GetString(13227);
                 }
 
-                // An outcome that is neither Success nor Failure hides the summary label, and
-                // nothing in this method makes it visible again.
+                // An outcome that is neither Success nor Failure hides the summary label; each
+                // tick shows it first, so a later outcome brings it back.
+                summaryLabel.Visible = true;
                 if (progressState.Visibility == ItemStatus.Success)
                 {
                     summaryLabel.Text = summaryLabel.Text + StringResources.GetString(13240) + progressState.Margin.ToString() + StringResources.GetString(13255);

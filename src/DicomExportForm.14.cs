@@ -87,7 +87,8 @@ namespace Interop
 		}
         private void OnHelpClicked2(object e, EventArgs h)
         {
-			DialogResult result = new MainForm(new OptionsCallback(Dispatch)).ShowDialog(this);
+			using MainForm dialog = new MainForm(new OptionsCallback(Dispatch));
+			DialogResult result = dialog.ShowDialog(this);
 			// The options dialog is modal, so items are reloaded only after it closes.
 			InitializeItems();
             AppendLog(StringResources.GetString(13662));
@@ -141,6 +142,7 @@ namespace Interop
 				AppendLog(StringResources.GetString(14014));
 				// Starting a file path opens it in the application associated with its type.
 				System.Diagnostics.Process process = Process.Start(filePath);
+				process?.Dispose();
             }
 			else
             {

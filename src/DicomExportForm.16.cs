@@ -31,8 +31,14 @@ namespace Interop
 				PdfReader pdfReader = new PdfReader(state.FilePath);
 				// The page count is taken once, before printing starts. Pages added to the file
 				// later are not printed.
-				handler.PageCount = OrchardHolder.cfe8324e9f327de89076511c81f9c0061(new PdfDocument(pdfReader));
-				InstanceHolder59.cfe8324e9f327de89076511c81f9c0061(pdfReader);
+				try
+				{
+					handler.PageCount = OrchardHolder.cfe8324e9f327de89076511c81f9c0061(new PdfDocument(pdfReader));
+				}
+				finally
+				{
+					InstanceHolder59.cfe8324e9f327de89076511c81f9c0061(pdfReader);
+				}
 				handler.Document = new PrintDocument();
 				c8eddd7f57364d847752e709c79d95e55.cfe8324e9f327de89076511c81f9c0061(Mu.cfe8324e9f327de89076511c81f9c0061(handler.Document), options.LabelText);
 				// A width of -1 leaves this document setting unchanged.
@@ -98,8 +104,8 @@ namespace Interop
 				{
 					// The PDF file is reopened for every page, so it must stay in place and
 					// readable until the last page is drawn.
-					FileStream fileStream = Knot.c760a1068367a0cc9889e5ded85973d02(this.State.FilePath, FileMode.Open);
-					global::System.Drawing.Image img = HolderFiftySeven.c760a1068367a0cc9889e5ded85973d02(fileStream, null, this.PageIndex, 300, null, null, false, false);
+					using FileStream fileStream = Knot.c760a1068367a0cc9889e5ded85973d02(this.State.FilePath, FileMode.Open);
+					using global::System.Drawing.Image img = HolderFiftySeven.c760a1068367a0cc9889e5ded85973d02(fileStream, null, this.PageIndex, 300, null, null, false, false);
 					Chi.cfe8324e9f327de89076511c81f9c0061(c90805303969dc791e14ed1aa5f003bb8.cfe8324e9f327de89076511c81f9c0061(e), img, Velvet.cfe8324e9f327de89076511c81f9c0061(e));
 					// The index advances before the remaining-pages check, so the check compares
 					// against the count of pages already drawn.

@@ -143,7 +143,7 @@ namespace Interop
 
         private void OnBrowseClick(object sender, EventArgs e)
         {
-            var openFileDialog = new OpenFileDialog();
+            using var openFileDialog = new OpenFileDialog();
             openFileDialog.Filter = StringResources.GetString(8905);
             openFileDialog.Multiselect = true;
             if (openFileDialog.ShowDialog(this) != DialogResult.Cancel)
@@ -251,8 +251,9 @@ namespace Interop
             list.ForEach(context.CheckRow);
             if (!context.Found) return;
             callback = OnPollTick;
-            backgroundTimer = new System.Threading.Timer(callback, null, 0, 1000);
+            // The stage is reset before the timer starts, since its first tick runs at once.
             pollStage = 0;
+            backgroundTimer = new System.Threading.Timer(callback, null, 0, 1000);
         }
     }
 }
