@@ -79,11 +79,12 @@ namespace Interop
             int rowCount = previewGrid.CurrentRow.Index - previewGrid.FirstDisplayedScrollingRowIndex + 1;
             // The grid's Location is within its parent, so the parent's client area on screen is
             // the base, not the form's outer corner.
-            var formLeft = previewGrid.Parent.PointToScreen(Point.Empty).X;
+            var parentOrigin = previewGrid.Parent.PointToScreen(Point.Empty);
+            var formLeft = parentOrigin.X;
             var gridLeft = previewGrid.Location.X;
             // For example, parent X 100, grid X 12 and row header width 41 give 158.
             var screenX = formLeft + gridLeft + previewGrid.RowHeadersWidth + 5;
-            var formTop = previewGrid.Parent.PointToScreen(Point.Empty).Y;
+            var formTop = parentOrigin.Y;
             var gridTop = previewGrid.Location.Y;
             // For example, a header height of 25 and a row height of 22 with rowCount 3 give 25 +
             // 66 + 1 = 92 below the parent and grid tops.
