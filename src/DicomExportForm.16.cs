@@ -26,54 +26,54 @@ namespace Interop
 				state.Log = log;
 				DicomExportForm.PdfPrintJob.PrintPageHandler handler = new DicomExportForm.PdfPrintJob.PrintPageHandler();
 				handler.State = state;
-				Cookie.cfe8324e9f327de89076511c81f9c0061(handler.State.Log, Beta.c760a1068367a0cc9889e5ded85973d02(StringResources.GetString(37946), options.LabelText));
+				handler.State.Log(string.Concat(StringResources.GetString(37946), options.LabelText));
 				handler.PageIndex = 0;
 				PdfReader pdfReader = new PdfReader(state.FilePath);
 				// The page count is taken once, before printing starts. Pages added to the file
 				// later are not printed.
 				try
 				{
-					handler.PageCount = OrchardHolder.cfe8324e9f327de89076511c81f9c0061(new PdfDocument(pdfReader));
+					handler.PageCount = new PdfDocument(pdfReader).GetNumberOfPages();
 				}
 				finally
 				{
-					InstanceHolder59.cfe8324e9f327de89076511c81f9c0061(pdfReader);
+					pdfReader.Close();
 				}
 				handler.Document = new PrintDocument();
-				c8eddd7f57364d847752e709c79d95e55.cfe8324e9f327de89076511c81f9c0061(Mu.cfe8324e9f327de89076511c81f9c0061(handler.Document), options.LabelText);
+				handler.Document.PrinterSettings.PrinterName = options.LabelText;
 				// A width of -1 leaves this document setting unchanged.
 				if (options.Width != -1)
 				{
-					c8ed7898b176caac9287c7d3b98ec64c1.cfe8324e9f327de89076511c81f9c0061(Yarrow.cfe8324e9f327de89076511c81f9c0061(handler.Document), InstanceHolder042.cfe8324e9f327de89076511c81f9c0061(ContextHost.cfe8324e9f327de89076511c81f9c0061(Mu.cfe8324e9f327de89076511c81f9c0061(handler.Document)), options.Width));
+					handler.Document.DefaultPageSettings.PaperSize = handler.Document.PrinterSettings.PaperSizes[options.Width];
 				}
 				// A custom paper size is built when either dimension differs from ScaleX or
 				// ScaleY.
-				if (Stamp.cfe8324e9f327de89076511c81f9c0061(SingletonHolder23.cfe8324e9f327de89076511c81f9c0061(Yarrow.cfe8324e9f327de89076511c81f9c0061(handler.Document))) != options.ScaleX || !(SharedInstance36.cfe8324e9f327de89076511c81f9c0061(SingletonHolder23.cfe8324e9f327de89076511c81f9c0061(Yarrow.cfe8324e9f327de89076511c81f9c0061(handler.Document))) == options.ScaleY))
+				if (handler.Document.DefaultPageSettings.PaperSize.Width != options.ScaleX || !(handler.Document.DefaultPageSettings.PaperSize.Height == options.ScaleY))
 				{
 					// The casts to int truncate, so a ScaleX of 850.7 becomes 850. System.Drawing
 					// paper sizes are in hundredths of an inch.
 					PaperSize paperSize = new PaperSize(StringResources.GetString(37973), (int)options.ScaleX, (int)options.ScaleY);
-					OasisHolder.cfe8324e9f327de89076511c81f9c0061(paperSize, 0);
-					c8ed7898b176caac9287c7d3b98ec64c1.cfe8324e9f327de89076511c81f9c0061(Yarrow.cfe8324e9f327de89076511c81f9c0061(handler.Document), paperSize);
+					paperSize.RawKind = 0;
+					handler.Document.DefaultPageSettings.PaperSize = paperSize;
 				}
 				// A height of -1 leaves this setting unchanged.
 				if (options.Height != -1)
 				{
-					Point2.cfe8324e9f327de89076511c81f9c0061(Yarrow.cfe8324e9f327de89076511c81f9c0061(handler.Document), SharedStateHolder60.cfe8324e9f327de89076511c81f9c0061(Interop.Icon.cfe8324e9f327de89076511c81f9c0061(Mu.cfe8324e9f327de89076511c81f9c0061(handler.Document)), options.Height));
+					handler.Document.DefaultPageSettings.PaperSource = handler.Document.PrinterSettings.PaperSources[options.Height];
 				}
 				// Any nonzero X passes true, and 0 passes false.
-				Holder09.cfe8324e9f327de89076511c81f9c0061(Yarrow.cfe8324e9f327de89076511c81f9c0061(handler.Document), (options.X == 0 ? 0 : 1) != 0);
+				handler.Document.DefaultPageSettings.Landscape = (options.X == 0 ? 0 : 1) != 0;
 				// A Y of 0 leaves this setting untouched. Only a Y of 1 passes true, so 2 passes
 				// false.
 				if (options.Y != 0)
 				{
-					Sentinel35.cfe8324e9f327de89076511c81f9c0061(Yarrow.cfe8324e9f327de89076511c81f9c0061(handler.Document), (options.Y == 1 ? 1 : 0) != 0);
+					handler.Document.DefaultPageSettings.Color = (options.Y == 1 ? 1 : 0) != 0;
 				}
 				// Both handlers are attached before the last call on the document, so they are in
 				// place for any events that call raises.
-				InstanceHolder64.cfe8324e9f327de89076511c81f9c0061(handler.Document, new PrintPageEventHandler(handler.OnPrintPage));
-				Holder64.cfe8324e9f327de89076511c81f9c0061(handler.Document, new PrintEventHandler(handler.OnPrintFinished));
-				StatusHost.cfe8324e9f327de89076511c81f9c0061(handler.Document);
+				handler.Document.PrintPage += new PrintPageEventHandler(handler.OnPrintPage);
+				handler.Document.EndPrint += new PrintEventHandler(handler.OnPrintFinished);
+				handler.Document.Print();
 			}
 
 			/// <summary>
@@ -104,33 +104,33 @@ namespace Interop
 				{
 					// The PDF file is reopened for every page, so it must stay in place and
 					// readable until the last page is drawn.
-					using FileStream fileStream = Knot.c760a1068367a0cc9889e5ded85973d02(this.State.FilePath, FileMode.Open);
-					using global::System.Drawing.Image img = HolderFiftySeven.c760a1068367a0cc9889e5ded85973d02(fileStream, null, this.PageIndex, 300, null, null, false, false);
-					Chi.cfe8324e9f327de89076511c81f9c0061(c90805303969dc791e14ed1aa5f003bb8.cfe8324e9f327de89076511c81f9c0061(e), img, Velvet.cfe8324e9f327de89076511c81f9c0061(e));
+					using FileStream fileStream = File.Open(this.State.FilePath, FileMode.Open);
+					using global::System.Drawing.Image img = PDFtoImage.Conversion.ToImage(fileStream, null, this.PageIndex, 300, null, null, false, false);
+					e.Graphics.DrawImage(img, e.MarginBounds);
 					// The index advances before the remaining-pages check, so the check compares
 					// against the count of pages already drawn.
 					this.PageIndex = this.PageIndex + 1;
-					Sentinel38.cfe8324e9f327de89076511c81f9c0061(img);
-					SharedInstance01.cfe8324e9f327de89076511c81f9c0061(fileStream);
+					img.Dispose();
+					fileStream.Close();
 					// The flag passed below is true while pages remain. With PageCount 3, pages 0,
 					// 1 and 2 are drawn, and after the third the index is 3, so false ends the
 					// job.
 					if (this.PageCount > this.PageIndex)
 					{
-						Archiver.cfe8324e9f327de89076511c81f9c0061(e, true);
+						e.HasMorePages = true;
 						return;
 					}
-					Archiver.cfe8324e9f327de89076511c81f9c0061(e, false);
+					e.HasMorePages = false;
 				}
 
 				internal void OnPrintFinished(object sender, PrintEventArgs e)
 				{
-					Cookie.cfe8324e9f327de89076511c81f9c0061(this.State.Log, Beta.c760a1068367a0cc9889e5ded85973d02(StringResources.GetString(38330), InstanceHolder403.cfe8324e9f327de89076511c81f9c0061(Mu.cfe8324e9f327de89076511c81f9c0061(this.Document))));
+					this.State.Log(string.Concat(StringResources.GetString(38330), this.Document.PrinterSettings.PrinterName));
 					// Any exception from this call is swallowed, so finishing a job never throws
 					// back out of the print loop.
 					try
 					{
-						HolderSixtyTwo.cfe8324e9f327de89076511c81f9c0061(this.Document);
+						this.Document.Dispose();
 					}
 					catch
 					{
@@ -158,7 +158,7 @@ namespace Interop
 
 			internal bool Matches(ServiceController service)
 			{
-				return StringEquality.c760a1068367a0cc9889e5ded85973d02(c12cd4a2da17e59623f93265dc5c29bc2.cfe8324e9f327de89076511c81f9c0061(service), this.ServiceName);
+				return service.ServiceName == this.ServiceName;
 			}
 
 			public string ServiceName;
@@ -178,9 +178,9 @@ namespace Interop
 			{
 				string foreColor = this.Form.folderPath;
 				string backColor = StringResources.GetString(7172);
-				string text = Beta.c760a1068367a0cc9889e5ded85973d02(SharedInstance66.cfe8324e9f327de89076511c81f9c0061((WebBrowser)sender), StringResources.GetString(7746));
-				int num = SharedInstance25.cfe8324e9f327de89076511c81f9c0061(this.Browser);
-				IniFile.WriteIniValue(foreColor, backColor, text, Grid.c760a1068367a0cc9889e5ded85973d02(ref num));
+				string text = string.Concat(((WebBrowser)sender).Name, StringResources.GetString(7746));
+				int num = this.Browser.Width;
+				IniFile.WriteIniValue(foreColor, backColor, text, num.ToString());
 			}
 
 			public WebBrowser Browser;
@@ -209,12 +209,12 @@ namespace Interop
 
 			internal void HideBrowser(WebBrowser browser)
 			{
-				HolderTwentyThree.cfe8324e9f327de89076511c81f9c0061(browser, false);
+				browser.Visible = false;
 			}
 
 			internal void HideSplitter(Splitter splitter)
 			{
-				HolderTwentyThree.cfe8324e9f327de89076511c81f9c0061(splitter, false);
+				splitter.Visible = false;
 			}
 
 			internal bool IsVisible(DicomExportForm.DisplayOptions options)
@@ -230,9 +230,9 @@ namespace Interop
 				{
 					// The folder is deleted only when the age computed from the current time and
 					// the folder's value exceeds the threshold built from 30.
-					if (SingletonHolder50.c760a1068367a0cc9889e5ded85973d02(TimeSpanCalculator.c760a1068367a0cc9889e5ded85973d02(cf5be0cb7b5ed3123189e3f2f60c3e606.c760a1068367a0cc9889e5ded85973d02(), c93e32c615a676be5da52d75522e7e28b.cfe8324e9f327de89076511c81f9c0061(folder)), SharedInstance12.c760a1068367a0cc9889e5ded85973d02(30d)))
+					if (DateTime.Now - folder.CreationTime > TimeSpan.FromDays(30d))
 					{
-						HolderFifteen.cfe8324e9f327de89076511c81f9c0061(folder, true);
+						folder.Delete(true);
 					}
 				}
 				catch
@@ -247,9 +247,9 @@ namespace Interop
 			{
 				try
 				{
-					if (SingletonHolder50.c760a1068367a0cc9889e5ded85973d02(TimeSpanCalculator.c760a1068367a0cc9889e5ded85973d02(cf5be0cb7b5ed3123189e3f2f60c3e606.c760a1068367a0cc9889e5ded85973d02(), c93e32c615a676be5da52d75522e7e28b.cfe8324e9f327de89076511c81f9c0061(folder)), SharedInstance12.c760a1068367a0cc9889e5ded85973d02(30d)))
+					if (DateTime.Now - folder.CreationTime > TimeSpan.FromDays(30d))
 					{
-						HolderFifteen.cfe8324e9f327de89076511c81f9c0061(folder, true);
+						folder.Delete(true);
 					}
 				}
 				catch
@@ -259,12 +259,12 @@ namespace Interop
 
 			internal long GetFileSize(FileInfo file)
 			{
-				return InstanceHolder17.cfe8324e9f327de89076511c81f9c0061(file);
+				return file.Length;
 			}
 
 			internal void OnLicenseClick(object sender, EventArgs e)
 			{
-				DialogResult dialogResult = Sentinel15.c760a1068367a0cc9889e5ded85973d02(new LicenseActivationForm());
+				DialogResult dialogResult = new LicenseActivationForm().ShowDialog();
 			}
 
 			internal bool IsWritable(FieldSpec field)
@@ -328,27 +328,27 @@ namespace Interop
 			/// </summary>
 			internal bool IsWritableKey(FieldSpec field)
 			{
-				return !field.IsReadOnly && Badge.cfe8324e9f327de89076511c81f9c0061(field.Key, StringResources.GetString(6854));
+				return !field.IsReadOnly && (field.Key == StringResources.GetString(6854));
 			}
 
 			internal bool IsWritableKey2(FieldSpec field)
 			{
-				return !field.IsReadOnly && Badge.cfe8324e9f327de89076511c81f9c0061(field.Key, StringResources.GetString(6854));
+				return !field.IsReadOnly && (field.Key == StringResources.GetString(6854));
 			}
 
 			internal bool IsWritableKey3(FieldSpec field)
 			{
-				return !field.IsReadOnly && Badge.cfe8324e9f327de89076511c81f9c0061(field.Key, StringResources.GetString(6854));
+				return !field.IsReadOnly && (field.Key == StringResources.GetString(6854));
 			}
 
 			internal bool IsWritableKey4(FieldSpec field)
 			{
-				return !field.IsReadOnly && Badge.cfe8324e9f327de89076511c81f9c0061(field.Key, StringResources.GetString(6854));
+				return !field.IsReadOnly && (field.Key == StringResources.GetString(6854));
 			}
 
 			internal object GetCellValue(DataGridViewCell cell)
 			{
-				return Interop.Padding.cfe8324e9f327de89076511c81f9c0061(cell);
+				return cell.Value;
 			}
 
 			/// <summary>
@@ -357,16 +357,16 @@ namespace Interop
 			/// </summary>
 			internal void ClearRow(DataGridViewRow row)
 			{
-				if (InstanceHolder132.cfe8324e9f327de89076511c81f9c0061(SharedInstance74.cfe8324e9f327de89076511c81f9c0061(NameSlot.cfe8324e9f327de89076511c81f9c0061(row), 0)) != null)
+				if (row.Cells[0].Value != null)
 				{
-					CellValueWriter.cfe8324e9f327de89076511c81f9c0061(SharedInstance74.cfe8324e9f327de89076511c81f9c0061(NameSlot.cfe8324e9f327de89076511c81f9c0061(row), 0), null);
-					ConstantHolder27.cfe8324e9f327de89076511c81f9c0061(ResourceHost.cfe8324e9f327de89076511c81f9c0061(NameSlot.cfe8324e9f327de89076511c81f9c0061(row), StringResources.GetString(37986)), StringResources.GetString(38007));
+					row.Cells[0].Value = null;
+					row.Cells[StringResources.GetString(37986)].Value = StringResources.GetString(38007);
 				}
 			}
 
 			internal string GetEncodingName(EncodingInfo encoding)
 			{
-				return HolderSeventyFive.cfe8324e9f327de89076511c81f9c0061(encoding);
+				return encoding.DisplayName;
 			}
 
 			/// <summary>
@@ -375,17 +375,17 @@ namespace Interop
 			/// </summary>
 			internal bool IsRowEmpty(DataGridViewRow row)
 			{
-				return InstanceHolder132.cfe8324e9f327de89076511c81f9c0061(ResourceHost.cfe8324e9f327de89076511c81f9c0061(NameSlot.cfe8324e9f327de89076511c81f9c0061(row), StringResources.GetString(14819))) == null;
+				return row.Cells[StringResources.GetString(14819)].Value == null;
 			}
 
 			internal bool IsRowEmpty2(DataGridViewRow row)
 			{
-				return InstanceHolder132.cfe8324e9f327de89076511c81f9c0061(ResourceHost.cfe8324e9f327de89076511c81f9c0061(NameSlot.cfe8324e9f327de89076511c81f9c0061(row), StringResources.GetString(14819))) == null;
+				return row.Cells[StringResources.GetString(14819)].Value == null;
 			}
 
 			internal bool IsRemovable(DriveInfo drive)
 			{
-				return c9429cd41ec4c9eedc2e712e192c4d002.cfe8324e9f327de89076511c81f9c0061(drive) == DriveType.Removable;
+				return drive.DriveType == DriveType.Removable;
 			}
 
 			internal bool IsVisible2(DicomExportForm.DisplayOptions options)

@@ -30,62 +30,62 @@ namespace Interop
             {
                 Owner.Dispatch(81, new string[]{""});
                 // No target selected means nothing is exported; the log entry is the only result.
-                if (TargetSelector.Call(Owner) == null)
+                if (Owner.GetSelectedDevice == null)
                 {
                     Owner.AppendLog(StringResources.GetString(38099));
                     return;
                 }
                 DicomExportForm.lastMessage = "";
 
-                HolderNineteen.Invoke(Owner.pollTimer, false);
-                HolderTwentyFour.Invoke(Owner.pollTimer);
+                Owner.pollTimer.Enabled = false;
+                Owner.pollTimer.Stop();
                 IsPending = false;
-                Owner.AppendLog(Beta.Call(StringResources.GetString(38251), e.Group));
+                Owner.AppendLog(string.Concat(StringResources.GetString(38251), e.Group));
                 Owner.Dispatch(60, new string[]{e.Group, StringResources.GetString(10129)});
 
                 var message = "";
                 DateTime dateValue;
                 // The radio buttons pick the destination name: a timestamp, a name taken from
                 // e.Label, or the module name alone.
-                if (FileHost.Invoke(Owner.firstRadioButton))
+                if (Owner.firstRadioButton.Checked)
                 {
-                    string folder = ((ProcessNode)TargetSelector.Call(Owner)).ModuleName;
-                    dateValue = Clock.Call();
-                    message = SharedInstance72.Call(folder, InstanceHolder104.Call(ref dateValue, StringResources.GetString(38266)));
+                    string folder = ((ProcessNode)Owner.GetSelectedDevice).ModuleName;
+                    dateValue = DateTime.Now;
+                    message = Path.Combine(folder, dateValue.ToString(StringResources.GetString(38266)));
                 }
-                else if (FileHost.Invoke(Owner.networkRadio)) {
-                    message = SharedInstance72.Call(((ProcessNode)TargetSelector.Call(Owner)).ModuleName, Matrix.Call(e.Label));
+                else if (Owner.networkRadio.Checked) {
+                    message = Path.Combine(((ProcessNode)Owner.GetSelectedDevice).ModuleName, Path.GetFileName(e.Label));
                 }
                 else {
-                    string[] f10 = new String[] { ((ProcessNode)TargetSelector.Call(Owner)).ModuleName };
-                    message = InstanceHolder033.Call(f10);
+                    string[] f10 = new String[] { ((ProcessNode)Owner.GetSelectedDevice).ModuleName };
+                    message = string.Concat(f10);
                 }
 
                 string destPath = "";
-                if (CheckStateReader.Invoke(Owner.overwriteCheckBox)) {
+                if (Owner.overwriteCheckBox.Checked) {
                     int state = 0;
-                    var rows = SectorSlot.Invoke(LinkHost.Invoke(Owner.destinationGrid));
+                    var rows = ((System.Collections.IEnumerable)Owner.destinationGrid.Rows).GetEnumerator();
                     try
                     {
-                        while (SharedInstance75.Invoke(rows))
+                        while (rows.MoveNext())
                         {
-                            var row = (DataGridViewRow)MetadataSlot.Invoke(rows);
+                            var row = (DataGridViewRow)rows.Current;
                             // A row counts only when its first cell has a value that matches the
                             // item's group. If no row matches, nothing is copied and e stays in
                             // Owner.files.
-                            if (InstanceHolder132.Invoke(SharedInstance74.Invoke(NameSlot.Invoke(row), 0)) != null && Badge.Invoke(SharedStateHolder11.Invoke(InstanceHolder132.Invoke(SharedInstance74.Invoke(NameSlot.Invoke(row), 0))), e.Group))
+                            if (row.Cells[0].Value != null && string.Equals(row.Cells[0].Value.ToString(), e.Group))
                             {
-                                var files = FileHost.Call(e.Label, StringResources.GetString(3957), SearchOption.AllDirectories);
-                                var file = InstanceHolder31.Call();
+                                var files = Directory.GetFiles(e.Label, StringResources.GetString(3957), SearchOption.AllDirectories);
+                                var file = new ClearCanvas.Dicom.DicomFile();
                                 foreach (var i in files)
                                 {
                                     try {
-                                        if (!Badge.Invoke(Matrix.Call(i), StringResources.GetString(7792))) {
+                                        if (!string.Equals(Path.GetFileName(i), StringResources.GetString(7792))) {
                                             // Only header tags are read, so pixel data is not kept
                                             // in memory. A file that fails to load is skipped by
                                             // the empty catch and the next one is tried. If none
                                             // loads, file stays as created.
-                                            Gasket.Invoke(file, DicomReadOptions.DoNotStorePixelDataInDataSet, i);
+                                            file.Load(DicomReadOptions.DoNotStorePixelDataInDataSet, i);
                                             break;
                                         }
                                     } catch {
@@ -99,42 +99,42 @@ namespace Interop
                                     case 0:
                                         state = 1;
 
-                                        var patientName = ManifestHolder.Invoke(InstanceHolder032.Call(Garnet.Invoke(AttributeAccessor.Invoke(DicomDataSetAccessor.Invoke(file), DicomTags.PatientsName), 0, ""), SensorHost.Call(StringResources.GetString(7902), DicomExportForm.ExportFolder, StringResources.GetString(7925)), StringResources.GetString(6709)));
-                                        var patientId = ManifestHolder.Invoke(InstanceHolder032.Call(Garnet.Invoke(AttributeAccessor.Invoke(DicomDataSetAccessor.Invoke(file), DicomTags.PatientId), 0, ""), StringResources.GetString(6684), StringResources.GetString(6709)));
-                                        var otherIds = ManifestHolder.Invoke(InstanceHolder032.Call(Garnet.Invoke(AttributeAccessor.Invoke(DicomDataSetAccessor.Invoke(file), DicomTags.OtherPatientIds), 0, ""), StringResources.GetString(6684), StringResources.GetString(6709)));
-                                        var date = ManifestHolder.Invoke(SharedStateHolder11.Invoke(AttributeAccessor.Invoke(DicomDataSetAccessor.Invoke(file), DicomTags.PatientsBirthDate)));
-                                        var sex = ManifestHolder.Invoke(SharedStateHolder11.Invoke(AttributeAccessor.Invoke(DicomDataSetAccessor.Invoke(file), DicomTags.PatientsSex)));
+                                        var patientName = System.Text.RegularExpressions.Regex.Replace(file.DataSet[DicomTags.PatientsName].GetString(0, ""), string.Concat(StringResources.GetString(7902), DicomExportForm.ExportFolder, StringResources.GetString(7925)), StringResources.GetString(6709)).Trim();
+                                        var patientId = System.Text.RegularExpressions.Regex.Replace(file.DataSet[DicomTags.PatientId].GetString(0, ""), StringResources.GetString(6684), StringResources.GetString(6709)).Trim();
+                                        var otherIds = System.Text.RegularExpressions.Regex.Replace(file.DataSet[DicomTags.OtherPatientIds].GetString(0, ""), StringResources.GetString(6684), StringResources.GetString(6709)).Trim();
+                                        var date = file.DataSet[DicomTags.PatientsBirthDate].ToString().Trim();
+                                        var sex = file.DataSet[DicomTags.PatientsSex].ToString().Trim();
                                         // A date of eight or more characters is reparsed into the
                                         // formatted form; if parsing throws, the raw string is
                                         // kept.
-                                        if (!(Holder39.Invoke(date) < 8))
+                                        if (!(date.Length < 8))
                                         {
                                             try
                                             {
-                                                DateTime? birthDate = LedgerHolder.Invoke(AttributeAccessor.Invoke(DicomDataSetAccessor.Invoke(file), DicomTags.PatientsBirthDate), 0);
-                                                dateValue = Rung.Call(ref birthDate);
-                                                date = Sentinel36.Call(ref dateValue);
+                                                DateTime? birthDate = file.DataSet[DicomTags.PatientsBirthDate].GetDateTime(0);
+                                                dateValue = birthDate.Value;
+                                                date = dateValue.ToShortDateString();
                                             }
                                             catch
                                             {
                                             }
                                         }
-                                        Owner.AppendLog(SensorHost.Call(StringResources.GetString(9848), e.Group, StringResources.GetString(9891)));
-                                        var zip = InstanceHolder285.Call();
+                                        Owner.AppendLog(string.Concat(StringResources.GetString(9848), e.Group, StringResources.GetString(9891)));
+                                        var zip = new Ionic.Zip.ZipFile();
                                         var passWord2 = StringResources.GetString(9900);
                                         // Index 0 uses the birth date, 1 the patient ID, 2 the
                                         // typed archive name and 3 the combined form. Any other
                                         // index keeps the default set just above, and every empty
                                         // choice falls back to that same default.
-                                        switch (Sentinel01.Invoke(Owner.namingComboBox)) {
+                                        switch (Owner.namingComboBox.SelectedIndex) {
                                             case 2:
-                                                passWord2 = !Badge.Invoke(ManifestHolder.Invoke(Strut.Invoke(Owner.archiveNameTextBox)), "") ? ManifestHolder.Invoke(Strut.Invoke(Owner.archiveNameTextBox)) : StringResources.GetString(9900);
+                                                passWord2 = !string.Equals(Owner.archiveNameTextBox.Text.Trim(), "") ? Owner.archiveNameTextBox.Text.Trim() : StringResources.GetString(9900);
                                                 break;
                                             case 1:
-                                                passWord2 = !Badge.Invoke(patientId, "") ? patientId : StringResources.GetString(9900);
+                                                passWord2 = !string.Equals(patientId, "") ? patientId : StringResources.GetString(9900);
                                                 break;
                                             case 0:
-                                                passWord2 = !Badge.Invoke(date, "") ? date : StringResources.GetString(9900);
+                                                passWord2 = !string.Equals(date, "") ? date : StringResources.GetString(9900);
                                                 break;
                                             case 3:
                                                 var custom = "";
@@ -145,27 +145,27 @@ namespace Interop
                                                     // shorter than four characters makes the substring
                                                     // call throw; the catch leaves custom empty, so the
                                                     // default password is used.
-                                                    custom = Beta.Call(InstanceHolder50.Invoke(patientId, Holder39.Invoke(patientId) - 4, 4), InstanceHolder032.Call(date, StringResources.GetString(9907), ""));
+                                                    custom = string.Concat(patientId.Substring(patientId.Length - 4, 4), System.Text.RegularExpressions.Regex.Replace(date, StringResources.GetString(9907), ""));
                                                 }
                                                 catch
                                                 {
                                                 }
-                                                passWord2 = !Badge.Invoke(custom, "") ? custom : StringResources.GetString(9900);
+                                                passWord2 = !string.Equals(custom, "") ? custom : StringResources.GetString(9900);
                                                 break;
                                         }
 
-                                        Sentinel13.Invoke(zip, passWord2);
-                                        var fileZip = SortSlot.Invoke(zip, SensorHost.Call(DicomExportForm.GetDataFolder(), StringResources.GetString(8996), e.Group));
-                                        SharedInstance40.Invoke(zip, SingletonHolder132.Call(DicomExportForm.GetDataFolder(), StringResources.GetString(8996), e.Group, StringResources.GetString(9891)));
-                                        SharedInstance80.Invoke(zip);
-                                        Owner.AppendLog(SingletonHolder132.Call(StringResources.GetString(9922), e.Label, StringResources.GetString(9951), passWord2));
+                                        zip.Password = passWord2;
+                                        var fileZip = zip.AddDirectory(string.Concat(DicomExportForm.GetDataFolder(), StringResources.GetString(8996), e.Group));
+                                        zip.Save(string.Concat(DicomExportForm.GetDataFolder(), StringResources.GetString(8996), e.Group, StringResources.GetString(9891)));
+                                        zip.Dispose();
+                                        Owner.AppendLog(string.Concat(StringResources.GetString(9922), e.Label, StringResources.GetString(9951), passWord2));
                                         // In this path the destination is always built from the
                                         // module name alone, whichever radio button is checked
                                         // above.
-                                        message = InstanceHolder033.Call(new string[]{((ProcessNode)TargetSelector.Call(Owner)).ModuleName});
+                                        message = string.Concat(new string[]{((ProcessNode)Owner.GetSelectedDevice).ModuleName});
                                         destPath = StringResources.GetString(9891);
-                                        if (Owner.CopyFolder(Beta.Call(e.Label, destPath), message, CheckStateReader.Invoke(Owner.overwriteCheckBox))) {
-                                            Bushing.Invoke(Owner.files, e);
+                                        if (Owner.CopyFolder(string.Concat(e.Label, destPath), message, Owner.overwriteCheckBox.Checked)) {
+                                            Owner.files.Remove(e);
                                             Owner.Dispatch(62, new string[]{e.Group, ""});
                                             IsPending = true;
                                         } else {
@@ -174,14 +174,14 @@ namespace Interop
                                             // source folder is deleted recursively, and the run
                                             // stops. A delete error is logged instead of thrown,
                                             // so the failure messages below still go out.
-                                            HolderNineteen.Invoke(Owner.pollTimer, false);
-                                            HolderTwentyFour.Invoke(Owner.pollTimer);
-                                            Bushing.Invoke(Owner.files, e);
+                                            Owner.pollTimer.Enabled = false;
+                                            Owner.pollTimer.Stop();
+                                            Owner.files.Remove(e);
 
                                             try {
-                                                FolderCleaner.Call(e.Label, true);
+                                                Directory.Delete(e.Label, true);
                                             } catch (Exception ex) {
-                                                Owner.AppendLog(SharedInstance41.Invoke(ex));
+                                                Owner.AppendLog(ex.Message);
                                             }
                                             Owner.Dispatch(30, new string[]{StringResources.GetString(624)});
                                             Owner.AppendLog(StringResources.GetString(11005));
@@ -201,7 +201,7 @@ namespace Interop
                         // The rows are walked by hand, so the enumerator must be disposed here on
                         // every exit path, including the early return.
                         var disposable = rows as IDisposable;
-                        if (disposable != null) SharedInstance80.Invoke(disposable);
+                        if (disposable != null) disposable.Dispose();
                     }
                 }
                 else
@@ -209,22 +209,22 @@ namespace Interop
                     // Without the overwrite box the folder is copied unzipped, with overwrite off.
                     if (Owner.CopyFolder(e.Label, message, false))
                     {
-                        Bushing.Invoke(Owner.files, e);
+                        Owner.files.Remove(e);
                         Owner.Dispatch(62, new string[]{e.Group, ""});
                         IsPending = true;
                     }
                     else
                     {
                         IsPending = false;
-                        HolderNineteen.Invoke(Owner.pollTimer, false);
-                        HolderTwentyFour.Invoke(Owner.pollTimer);
+                        Owner.pollTimer.Enabled = false;
+                        Owner.pollTimer.Stop();
 
-                        Bushing.Invoke(Owner.files, e);
+                        Owner.files.Remove(e);
 
                         try {
-                            FolderCleaner.Call(e.Label, true);
+                            Directory.Delete(e.Label, true);
                         } catch (Exception ex) {
-                            Owner.AppendLog(SharedInstance41.Invoke(ex));
+                            Owner.AppendLog(ex.Message);
                         }
                         Owner.Dispatch(30, new string[]{StringResources.GetString(624)});
                         Owner.AppendLog(StringResources.GetString(11005));
@@ -246,7 +246,7 @@ namespace Interop
                 scope.Owner = this;
                 scope.Args = e;
                 Owner.Dispatch(81, new string[]{""});
-                if (TargetSelector.Call(Owner) == null)
+                if (Owner.GetSelectedDevice == null)
                 {
                     Owner.AppendLog(StringResources.GetString(38099));
                     return;
@@ -255,38 +255,38 @@ namespace Interop
                 bool copied = true;
                 // The second call on workerSignal releases it after the copy, whether or not it
                 // succeeded.
-                InstanceSlotAcorn.Invoke(DicomExportForm.workerSignal);
-                string folder = ((ProcessNode)TargetSelector.Call(Owner)).ModuleName;
+                DicomExportForm.workerSignal.Reset();
+                string folder = ((ProcessNode)Owner.GetSelectedDevice).ModuleName;
                 string current = folder;
                 char separator = Path.DirectorySeparatorChar;
                 // Appends a directory separator when the folder lacks one, so D:\out becomes
                 // D:\out\ before the timestamp part is added.
-                if (!(SharedStateHolder20.Invoke(current, SharedInstance09.Call(ref separator))))
+                if (!(current.EndsWith(separator.ToString())))
                 {
                     string withoutSeparator = folder;
                     separator = Path.DirectorySeparatorChar;
-                    folder = Beta.Call(withoutSeparator, SharedInstance09.Call(ref separator));
+                    folder = string.Concat(withoutSeparator, separator.ToString());
                 }
 
-                DateTime now = Clock.Call();
-                copied = Owner.CopyFolder(scope.Args.Label, SharedInstance72.Call(folder, InstanceHolder104.Call(ref now, StringResources.GetString(38266))), false);
+                DateTime now = DateTime.Now;
+                copied = Owner.CopyFolder(scope.Args.Label, Path.Combine(folder, now.ToString(StringResources.GetString(38266))), false);
                 if (copied)
                 {
-                    HolderFortyFive.Invoke(DicomExportForm.workerSignal);
+                    DicomExportForm.workerSignal.Set();
                     Owner.Dispatch(62, new string[]{scope.Args.Group, ""});
                     // Apply runs over a copied list, so it can change Owner.files without breaking
                     // the enumeration. Cast throws if any item is not a FieldSpec.
-                    ProfileSlot.Invoke(System.Linq.Enumerable.ToList<FieldSpec>(System.Linq.Enumerable.Cast<FieldSpec>(Owner.files)), new Action<FieldSpec>(scope.Apply));
+                    System.Linq.Enumerable.ToList<FieldSpec>(System.Linq.Enumerable.Cast<FieldSpec>(Owner.files)).ForEach(new Action<FieldSpec>(scope.Apply));
                 }
                 else
                 {
                     // On failure the cancel flag is set on WorkArgs, no item is applied, and
                     // backgroundWorker is passed to the final call.
-                    HolderFortyFive.Invoke(DicomExportForm.workerSignal);
-                    CancelFlag.Invoke(WorkArgs, true);
+                    DicomExportForm.workerSignal.Set();
+                    WorkArgs.Cancel = true;
                     Owner.Dispatch(30, new string[]{StringResources.GetString(624)});
                     Owner.AppendLog(StringResources.GetString(11005));
-                    HolderSixtyTwo.Invoke(Owner.backgroundWorker);
+                    Owner.backgroundWorker.Dispose();
                 }
             }
         }

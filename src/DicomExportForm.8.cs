@@ -95,9 +95,9 @@ namespace Interop {
                         }
                     }
 
-                    if (ListHost.GetValue() != "")
+                    if (Environment.UserName != "")
                     {
-                        line = StringResources.GetString(9554) + ListHost.GetValue();
+                        line = StringResources.GetString(9554) + Environment.UserName;
                         writer.WriteLine(line);
                     }
 
@@ -140,7 +140,7 @@ namespace Interop {
                             {
                                 try
                                 {
-                                    if (!(new FileInfo(dicomPath)).Extension.Equals(StringResources.GetString(7792)))
+                                    if (!new FileInfo(dicomPath).Extension.Equals(StringResources.GetString(7792)))
                                     { dicomFile.Load(DicomReadOptions.DoNotStorePixelDataInDataSet, dicomPath); break; }
                                 }
                                 catch { }

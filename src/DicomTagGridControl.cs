@@ -166,7 +166,7 @@ namespace Interop
         {
             // When the attribute holds no value, an empty string is passed on instead of an
             // exception.
-            string level = ManifestHolder.cfe8324e9f327de89076511c81f9c0061(e[DicomTags.QueryRetrieveLevel].GetString(0, ""));
+            string level = e[DicomTags.QueryRetrieveLevel].GetString(0, "").Trim();
 
             // Each retrieval level updates only its own grid. A response whose level matches none
             // of the three is dropped without error.
@@ -198,7 +198,7 @@ namespace Interop
             }
             else
             {
-                HolderSixtyFour.cfe8324e9f327de89076511c81f9c0061(LinkHost.cfe8324e9f327de89076511c81f9c0061(e));
+                e.Rows.Clear();
             }
         }
     }

@@ -109,7 +109,7 @@ namespace Interop
             }
             isBusy = false;
             SetControlsEnabled(true);
-            StatusReporter.Call(statusReporter, 10, new string[] { args.Error.Message });
+            statusReporter(10, new string[] { args.Error.Message });
         }
 
         private void StartBurn()
@@ -142,7 +142,7 @@ namespace Interop
             }
             if (error != null)
             {
-                StatusReporter.Call(statusReporter, 10, new string[] { GetWriteErrorMessage(error, (uint)burnLastSectors) });
+                statusReporter(10, new string[] { GetWriteErrorMessage(error, (uint)burnLastSectors) });
             }
             else
             {
@@ -197,8 +197,8 @@ namespace Interop
 
         private void RefreshMediaInfo()
         {
-            IDiscInfo discInfo = InstanceHolder202.Call(burnDevice);
-            statusPanel2.Text = InstanceHolder332.Call(discInfo).ToString();
+            IDiscInfo discInfo = burnDevice.DiscInfo;
+            statusPanel2.Text = discInfo.MediaType.ToString();
             mediaCapacity = discInfo.FreeBytes;
             UpdateCapacity();
         }

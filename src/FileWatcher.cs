@@ -26,16 +26,16 @@ namespace Interop
         }
         private void InitWatcher()
         {
-            watcher = ConstantHolder07.Resolve(Path);
-            InstanceHolder62.Invoke(watcher);
-            SharedStateHolder74.Invoke(watcher, StringResources.GetString(3957));
-            ConstantHolder20.Invoke(watcher, true);
-            CypressHolder.Invoke(watcher, false);
-            CatalogHolder.Invoke(watcher, System.IO.NotifyFilters.FileName | System.IO.NotifyFilters.DirectoryName | System.IO.NotifyFilters.Attributes | System.IO.NotifyFilters.Size | System.IO.NotifyFilters.LastWrite | System.IO.NotifyFilters.LastAccess | System.IO.NotifyFilters.CreationTime | System.IO.NotifyFilters.Security);
-            Flint.Invoke(watcher, new RenamedEventHandler(this.OnRenamed));
+            watcher = new FileSystemWatcher(Path);
+            watcher.BeginInit();
+            watcher.Filter = StringResources.GetString(3957);
+            watcher.EnableRaisingEvents = true;
+            watcher.IncludeSubdirectories = false;
+            watcher.NotifyFilter = System.IO.NotifyFilters.FileName | System.IO.NotifyFilters.DirectoryName | System.IO.NotifyFilters.Attributes | System.IO.NotifyFilters.Size | System.IO.NotifyFilters.LastWrite | System.IO.NotifyFilters.LastAccess | System.IO.NotifyFilters.CreationTime | System.IO.NotifyFilters.Security;
+            watcher.Renamed += new RenamedEventHandler(this.OnRenamed);
             watcher.Created += new FileSystemEventHandler(this.OnRenamed);
 
-            VolumeSlot.Invoke(watcher);
+            watcher.EndInit();
 
         }
 
@@ -59,27 +59,27 @@ namespace Interop
         /// </summary>
         protected void OnRenamed(object source, FileSystemEventArgs e)
         {
-            var fullPath = InstanceHolder56.Invoke(e);
-            var extension = InstanceHolder204.Invoke(PathTrimmer.Resolve(fullPath));
+            var fullPath = e.FullPath;
+            var extension = System.IO.Path.GetExtension(fullPath).ToLower();
 
-            if (Badge.Invoke(extension, StringResources.GetString(3964)) || Badge.Invoke(extension, StringResources.GetString(3973)))
+            if (string.Equals(extension, StringResources.GetString(3964)) || string.Equals(extension, StringResources.GetString(3973)))
             {
-                StatusReporter.Invoke(Client, 60, new String[] { SingletonHolder55.Resolve(fullPath), StringResources.GetString(3982) });
+                Client.Invoke(60, new String[] { System.IO.Path.GetFileNameWithoutExtension(fullPath), StringResources.GetString(3982) });
             }
-            else if (Badge.Invoke(extension, StringResources.GetString(4009)))
+            else if (string.Equals(extension, StringResources.GetString(4009)))
             {
-                StatusReporter.Invoke(Client, 60, new String[] { SingletonHolder55.Resolve(fullPath), StringResources.GetString(4018) });
+                Client.Invoke(60, new String[] { System.IO.Path.GetFileNameWithoutExtension(fullPath), StringResources.GetString(4018) });
             }
-            else if (Badge.Invoke(extension, StringResources.GetString(4059)))
+            else if (string.Equals(extension, StringResources.GetString(4059)))
             {
-                StatusReporter.Invoke(Client, 61, new String[] { SingletonHolder55.Resolve(fullPath), Beta.Resolve(StringResources.GetString(4068), Path) });
+                Client.Invoke(61, new String[] { System.IO.Path.GetFileNameWithoutExtension(fullPath), string.Concat(StringResources.GetString(4068), Path) });
             }
-            else if (Badge.Invoke(extension, StringResources.GetString(4103)))
+            else if (string.Equals(extension, StringResources.GetString(4103)))
             {
                 // This branch alone sends two messages; the second, with code 10, carries no file
                 // name.
-                StatusReporter.Invoke(Client, 62, new String[] { SingletonHolder55.Resolve(fullPath), StringResources.GetString(4112) });
-                StatusReporter.Invoke(Client, 10, new String[] { StringResources.GetString(4173) });
+                Client.Invoke(62, new String[] { System.IO.Path.GetFileNameWithoutExtension(fullPath), StringResources.GetString(4112) });
+                Client.Invoke(10, new String[] { StringResources.GetString(4173) });
             }
         }
         public void ScheduleNotice(string e)
@@ -88,7 +88,7 @@ namespace Interop
             var timerState = new TimerContext { Owner = this, Message = e, Timer = null };
 
             // The delay is 5000 ms; the period of -1 means no repeat.
-            timerState.Timer = InstanceSlotLumen.Resolve(new TimerCallback(timerState.SendDelayedNotice), null, 5000, -1);
+            timerState.Timer = new System.Threading.Timer(new TimerCallback(timerState.SendDelayedNotice), null, 5000, -1);
 
 
         }
@@ -101,8 +101,8 @@ namespace Interop
             internal void SendDelayedNotice(Object stateInfo)
             {
                 // Client is read when the timer fires, so a reassigned Client gets the notice.
-                StatusReporter.Invoke(Owner.Client, 62, new string[] { Message, StringResources.GetString(4112) });
-                HolderSeventySeven.Invoke(Timer);
+                Owner.Client.Invoke(62, new string[] { Message, StringResources.GetString(4112) });
+                Timer.Dispose();
             }
         }
     }

@@ -93,11 +93,9 @@ namespace Interop
             // the dialog still opens.
             try
             {
-                this.okButton.Image = Validator.cf060735c704ab16ad003d3a2c0fea416(
-                    StringResources.GetString(50159));
+                this.okButton.Image = Image.FromFile(StringResources.GetString(50159));
 
-                this.cancelButton.Image = Validator.cf060735c704ab16ad003d3a2c0fea416(
-                    StringResources.GetString(50222));
+                this.cancelButton.Image = Image.FromFile(StringResources.GetString(50222));
             }
             catch
             {

@@ -55,9 +55,9 @@ namespace Interop
           // int.Parse throws on non-numeric text. Nothing in this case catches it, so the settings
           // after this line would not load.
           this.parsedValue = int.Parse(this.nameTextBox.Text);
-          Keel.Invoke(IniFile.ReadIniValue(this.folderPath, StringResources.GetString(6778), StringResources.GetString(6823), ""));
+          DefaultStringProvider.Value = IniFile.ReadIniValue(this.folderPath, StringResources.GetString(6778), StringResources.GetString(6823), "");
           this.WatchFolder = IniFile.ReadIniValue(this.folderPath, StringResources.GetString(6938), StringResources.GetString(11333), StringResources.GetString(11346));
-          this.SetDataFolder(this.WatchFolder + Path.DirectorySeparatorChar.ToString() + SharedInstance35.Invoke());
+          this.SetDataFolder(this.WatchFolder + Path.DirectorySeparatorChar.ToString() + Environment.MachineName);
           this.defaultComboBox.Text = IniFile.ReadIniValue(this.folderPath, StringResources.GetString(6938), StringResources.GetString(6953), StringResources.GetString(4685));
           this.toggleCheckBox.Checked = Convert.ToBoolean(IniFile.ReadIniValue(this.folderPath, StringResources.GetString(6938), StringResources.GetString(6974), this.toggleCheckBox.Checked.ToString()));
           this.minimizeCheckBox.Checked = Convert.ToBoolean(IniFile.ReadIniValue(this.folderPath, StringResources.GetString(6854), StringResources.GetString(6861), this.minimizeCheckBox.Checked.ToString()));
