@@ -14,18 +14,12 @@ namespace Interop {
             string message;
             NuMediaSoft.NMSDVDNet.IDeviceError deviceError;
             NuMediaSoft.NMSDVDNet.IFileError fileError;
-            NuMediaSoft.NMSDVDNet.IDeviceError.eDeviceErrorCode deviceCode;
-            NuMediaSoft.NMSDVDNet.IFileError.eFileErrorCode fileCode;
-            uint trackValue;
             switch (writeError.Code) {
             case (NuMediaSoft.NMSDVDNet.IWriteError.eWriteErrorCode)1:
                 deviceError = writeError.DeviceError;
                 string deviceFormat = StringResources.GetString(35958);
                 object[] args = new object[4];
-                object[] slots = args;
-                int index = 0;
-                deviceCode = deviceError.Code;
-                slots[index] = deviceCode.ToString();
+                args[0] = deviceError.Code.ToString();
                 args[1] = deviceError.SenseKey;
                 args[2] = deviceError.Asc;
                 args[3] = deviceError.Ascq;
@@ -34,19 +28,16 @@ namespace Interop {
             case (NuMediaSoft.NMSDVDNet.IWriteError.eWriteErrorCode)2:
                 fileError = writeError.FileError;
                 string fileFormat = StringResources.GetString(36025);
-                fileCode = fileError.Code;
-                message = string.Format(fileFormat, fileCode.ToString(), fileError.Path, fileError.Description);
+                message = string.Format(fileFormat, fileError.Code.ToString(), fileError.Path, fileError.Description);
                 break;
             case (NuMediaSoft.NMSDVDNet.IWriteError.eWriteErrorCode)3:
                 fileError = writeError.FileError;
                 string streamingFormat = StringResources.GetString(36104);
-                fileCode = fileError.Code;
-                message = string.Format(streamingFormat, fileCode.ToString(), fileError.Path, fileError.Description);
+                message = string.Format(streamingFormat, fileError.Code.ToString(), fileError.Path, fileError.Description);
                 break;
             case (NuMediaSoft.NMSDVDNet.IWriteError.eWriteErrorCode)5:
                 string trackFormat = StringResources.GetString(36183);
-                trackValue = writeError.Value;
-                message = string.Format(trackFormat, trackValue.ToString(), writeError.Description);
+                message = string.Format(trackFormat, writeError.Value.ToString(), writeError.Description);
                 break;
             default:
                 message = string.Format(StringResources.GetString(36236), writeError.Code.ToString(), writeError.Description);
@@ -62,8 +53,8 @@ namespace Interop {
             fileLayout.Reset();
         }
         private void OnIdleEvent(object sender, System.EventArgs args) { }
-        private void OnTrayLockClick(object sender, System.EventArgs args) { bool locked = burnDevice.LockTray(true); }
-        private void OnTrayUnlockClick(object sender, System.EventArgs args) { bool unlocked = burnDevice.UnlockTray(true); }
+        private void OnTrayLockClick(object sender, System.EventArgs args) { burnDevice.LockTray(true); }
+        private void OnTrayUnlockClick(object sender, System.EventArgs args) { burnDevice.UnlockTray(true); }
         private void OnBurnStarted(object sender, System.EventArgs args) {
             hasFinished = true;
         }
@@ -74,7 +65,7 @@ namespace Interop {
         }
         private void OnBurnClick(object sender, System.EventArgs args) {
             System.Windows.Forms.MethodInvoker beforeBurn = new System.Windows.Forms.MethodInvoker(PrepareForBurn);
-            object invokeResult = this.Invoke(beforeBurn);
+            this.Invoke(beforeBurn);
             if (
                 !CanBurn()
             ) {
@@ -156,8 +147,7 @@ namespace Interop {
                 string relative = fileUri.ToString().Replace(rootUri.ToString(), "");
                 string separatorText = StringResources.GetString(36501);
                 string relativePath, targetPath;
-                char separator = System.IO.Path.DirectorySeparatorChar;
-                relativePath = relative.Replace(separatorText, separator.ToString());
+                relativePath = relative.Replace(separatorText, System.IO.Path.DirectorySeparatorChar.ToString());
                 targetPath = string.Concat(relativePath, StringResources.GetString(8844), file.Name);
                 AddFileToImage(file.FullName, targetPath);
             }
@@ -181,7 +171,7 @@ namespace Interop {
         }
 
         private void ValidateMedia(object sender, System.EventArgs args) {
-            bool ready = burnDevice.IsReady(false);
+            burnDevice.IsReady(false);
             NuMediaSoft.NMSDVDNet.IDiscInfo discInfo = burnDevice.DiscInfo;
             NuMediaSoft.NMSDVDNet.IDiscInfo.eMediaType mediaType = discInfo.MediaType;
             if (mediaType == (NuMediaSoft.NMSDVDNet.IDiscInfo.eMediaType)0) {
