@@ -19,7 +19,7 @@ namespace Interop
         private ExportMode selectedTemplate;
 
         private KryptonComboBox fileCombo;
-        private BackgroundWorker scanWorker;
+        private BackgroundWorker burnWorker;
         private FolderBrowserDialog folderDialog;
         private OpenFileDialog openFileDialog;
         private BackgroundWorker worker;
@@ -75,13 +75,13 @@ namespace Interop
         /// <summary>True while a burn or the second tab's job runs.</summary>
         public bool IsBusy()
         {
-            return this.scanWorker.IsBusy || this.worker.IsBusy;
+            return this.burnWorker.IsBusy || this.worker.IsBusy;
         }
 
         /// <summary>True while a burn runs.</summary>
         public bool IsRunning()
         {
-            return this.scanWorker.IsBusy;
+            return this.burnWorker.IsBusy;
         }
 
         /// <summary>
@@ -164,10 +164,10 @@ namespace Interop
             }
             this.tabSwitchLocked = true;
             this.SetControlsEnabled(false);
-            this.scanWorker.RunWorkerAsync(job);
+            this.burnWorker.RunWorkerAsync(job);
         }
 
-        private void OnScanDoWork(object sender, DoWorkEventArgs e)
+        private void OnBurnDoWork(object sender, DoWorkEventArgs e)
         {
             BurnJob job = (BurnJob)e.Argument;
             MsftFileSystemImage image = new MsftFileSystemImage();
@@ -191,7 +191,7 @@ namespace Interop
         private void OnWriteUpdate(object sender, object progress)
         {
             IDiscFormat2DataEventArgs args = (IDiscFormat2DataEventArgs)progress;
-            this.scanWorker.ReportProgress(0, new FileEntryInfo
+            this.burnWorker.ReportProgress(0, new FileEntryInfo
             {
                 Name = ((MsftDiscFormat2Data)sender).Recorder.ActiveDiscRecorder,
                 Size = args.ElapsedTime,
@@ -212,7 +212,7 @@ namespace Interop
         /// The file bar shows the sectors written, the overall bar the time elapsed of the total,
         /// and the label the time remaining.
         /// </summary>
-        private void OnScanProgressChanged(object sender, ProgressChangedEventArgs e)
+        private void OnBurnProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             FileEntryInfo entry = (FileEntryInfo)e.UserState;
             if (entry.Ordinal > 0)
@@ -226,7 +226,7 @@ namespace Interop
             this.infoLabel.Values.Text = TimeSpan.FromSeconds(entry.CreationTime).ToString();
         }
 
-        private void OnScanCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void OnBurnCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             if (e.Error == null)
             {

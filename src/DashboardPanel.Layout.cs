@@ -11,7 +11,7 @@ namespace Interop {
         /// </summary>
         private void BuildLayout() {
             this.fileCombo = new ComponentFactory.Krypton.Toolkit.KryptonComboBox();
-            this.scanWorker = new System.ComponentModel.BackgroundWorker();
+            this.burnWorker = new System.ComponentModel.BackgroundWorker();
             this.folderDialog = new System.Windows.Forms.FolderBrowserDialog();
             this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
             this.worker = new System.ComponentModel.BackgroundWorker();
@@ -79,18 +79,18 @@ namespace Interop {
             this.fileCombo.SelectedIndexChanged += new System.EventHandler(this.OnFileComboChanged);
             this.fileCombo.Format += new System.Windows.Forms.ListControlConvertEventHandler(this.OnFileComboFormat);
             // 
-            // scanWorker
+            // burnWorker
             // 
-            this.scanWorker.WorkerReportsProgress = true;
-            // Without this, CancelAsync throws InvalidOperationException, so a running scan could
+            this.burnWorker.WorkerReportsProgress = true;
+            // Without this, CancelAsync throws InvalidOperationException, so a running burn could
             // not be stopped.
-            this.scanWorker.WorkerSupportsCancellation = true;
-            // OnScanDoWork runs on a thread-pool thread and must not touch controls.
+            this.burnWorker.WorkerSupportsCancellation = true;
+            // OnBurnDoWork runs on a thread-pool thread and must not touch controls.
             // ProgressChanged and RunWorkerCompleted are raised on the UI thread when the worker
             // is started from it.
-            this.scanWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.OnScanDoWork);
-            this.scanWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.OnScanProgressChanged);
-            this.scanWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.OnScanCompleted);
+            this.burnWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.OnBurnDoWork);
+            this.burnWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.OnBurnProgressChanged);
+            this.burnWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.OnBurnCompleted);
             // 
             // openFileDialog
             // 
