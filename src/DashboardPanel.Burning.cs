@@ -22,7 +22,7 @@ namespace Interop
         private BackgroundWorker burnWorker;
         private FolderBrowserDialog folderDialog;
         private OpenFileDialog openFileDialog;
-        private BackgroundWorker worker;
+        private BackgroundWorker eraseWorker;
         private KryptonLabel spacerLabel;
         private KryptonButton selectButton;
         private KryptonLabel fileLabel;
@@ -75,7 +75,7 @@ namespace Interop
         /// <summary>True while a burn or the second tab's job runs.</summary>
         public bool IsBusy()
         {
-            return this.burnWorker.IsBusy || this.worker.IsBusy;
+            return this.burnWorker.IsBusy || this.eraseWorker.IsBusy;
         }
 
         /// <summary>True while a burn runs.</summary>
@@ -251,10 +251,10 @@ namespace Interop
             this.isWorking = true;
             this.SetControlsEnabled(false);
             // The check box asks for a quick erase; unchecked, the whole media is overwritten.
-            this.worker.RunWorkerAsync(new MsftDiscFormat2Erase { Recorder = (IDiscRecorder2)this.fileCombo.SelectedItem, FullErase = !this.settingsCheckBox.Checked });
+            this.eraseWorker.RunWorkerAsync(new MsftDiscFormat2Erase { Recorder = (IDiscRecorder2)this.fileCombo.SelectedItem, FullErase = !this.settingsCheckBox.Checked });
         }
 
-        private void OnWorkerDoWork(object sender, DoWorkEventArgs e)
+        private void OnEraseDoWork(object sender, DoWorkEventArgs e)
         {
             MsftDiscFormat2Erase erase = (MsftDiscFormat2Erase)e.Argument;
             erase.Update += new DiscFormat2Erase_EventHandler(this.OnEraseUpdate);
@@ -263,10 +263,10 @@ namespace Interop
 
         private void OnEraseUpdate(object sender, int elapsedSeconds, int estimatedTotalSeconds)
         {
-            this.worker.ReportProgress(estimatedTotalSeconds > 0 ? Math.Min(100, 100 * elapsedSeconds / estimatedTotalSeconds) : 100);
+            this.eraseWorker.ReportProgress(estimatedTotalSeconds > 0 ? Math.Min(100, 100 * elapsedSeconds / estimatedTotalSeconds) : 100);
         }
 
-        private void OnWorkerProgressChanged(object sender, ProgressChangedEventArgs e)
+        private void OnEraseProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             this.progressBar.Value = e.ProgressPercentage;
         }

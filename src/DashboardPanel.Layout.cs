@@ -14,7 +14,7 @@ namespace Interop {
             this.burnWorker = new System.ComponentModel.BackgroundWorker();
             this.folderDialog = new System.Windows.Forms.FolderBrowserDialog();
             this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
-            this.worker = new System.ComponentModel.BackgroundWorker();
+            this.eraseWorker = new System.ComponentModel.BackgroundWorker();
             this.spacerLabel = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
             this.selectButton = new ComponentFactory.Krypton.Toolkit.KryptonButton();
             this.fileLabel = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
@@ -96,15 +96,15 @@ namespace Interop {
             // 
             this.openFileDialog.FileName = StringResources.GetString(32933);
             // 
-            // worker
+            // eraseWorker
             // 
-            this.worker.WorkerReportsProgress = true;
-            this.worker.WorkerSupportsCancellation = true;
-            // OnWorkerDoWork runs off the UI thread. Control updates belong in
-            // OnWorkerProgressChanged or OnWorkerCompleted.
-            this.worker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.OnWorkerDoWork);
-            this.worker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.OnWorkerProgressChanged);
-            this.worker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.OnWorkerCompleted);
+            this.eraseWorker.WorkerReportsProgress = true;
+            this.eraseWorker.WorkerSupportsCancellation = true;
+            // OnEraseDoWork runs off the UI thread. Control updates belong in
+            // OnEraseProgressChanged or OnEraseCompleted.
+            this.eraseWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.OnEraseDoWork);
+            this.eraseWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.OnEraseProgressChanged);
+            this.eraseWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.OnEraseCompleted);
             // 
             // spacerLabel
             // 

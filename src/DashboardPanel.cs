@@ -7,7 +7,7 @@ namespace Interop
 
     public sealed partial class DashboardPanel : System.Windows.Forms.UserControl
     {
-        private void OnWorkerCompleted(object e, System.ComponentModel.RunWorkerCompletedEventArgs h)
+        private void OnEraseCompleted(object e, System.ComponentModel.RunWorkerCompletedEventArgs h)
         {
             if (h.Error == null)
             {
