@@ -55,9 +55,9 @@ namespace Interop
         private KryptonPanel settingsPanel;
         private KryptonLabel statusLabel;
 
-        public DashboardPanel(OptionsCallback e)
+        public DashboardPanel(OptionsCallback reporter)
         {
-            this.statusReporter = e;
+            this.statusReporter = reporter;
             this.BuildLayout();
             // The list draws its items itself (OnFileListDrawItem), with each item's icon.
             this.FileList.DrawMode = DrawMode.OwnerDrawFixed;

@@ -7,9 +7,9 @@ namespace Interop
 
     public sealed partial class DashboardPanel : System.Windows.Forms.UserControl
     {
-        private void OnEraseCompleted(object e, System.ComponentModel.RunWorkerCompletedEventArgs h)
+        private void OnEraseCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            if (h.Error == null)
+            if (e.Error == null)
             {
                 this.statusLabel.Text = StringResources.GetString(32806);
             }
@@ -25,16 +25,16 @@ namespace Interop
             this.SetControlsEnabled(true);
         }
 
-        private void OnTabSelecting(object e, System.Windows.Forms.TabControlCancelEventArgs h)
+        private void OnTabSelecting(object sender, System.Windows.Forms.TabControlCancelEventArgs e)
         {
             // A switch is refused while either a job runs or a burn window holds the lock.
             if (this.tabSwitchLocked || this.isWorking)
             {
-                h.Cancel = true;
+                e.Cancel = true;
             }
         }
 
-        private void OnTemplateChanged(object e, System.EventArgs h)
+        private void OnTemplateChanged(object sender, System.EventArgs e)
         {
             // The three entries are the verification levels in ExportMode order.
             this.selectedTemplate = (ExportMode)this.templateCombo.SelectedIndex;

@@ -89,13 +89,13 @@ namespace Interop
         private int itemCount = 0;
         private bool hasChanges = false;
 
-        public DiscBurnerPanel(OptionsCallback e)
+        public DiscBurnerPanel(OptionsCallback reporter)
         {
             try
             {
                 // The reporter is stored before InitializeComponent so that the catch block below
                 // can still report a failure raised while the controls are being built.
-                statusReporter = e;
+                statusReporter = reporter;
                 InitializeComponent();
             }
             catch (Exception ex)
