@@ -18,7 +18,7 @@ namespace Interop
         private bool isWorking;
         private ExportMode selectedTemplate;
 
-        private KryptonComboBox fileCombo;
+        private KryptonComboBox recorderCombo;
         private BackgroundWorker burnWorker;
         private FolderBrowserDialog folderDialog;
         private OpenFileDialog openFileDialog;
@@ -99,7 +99,7 @@ namespace Interop
 
         private void SetControlsEnabled(bool enabled)
         {
-            this.fileCombo.Enabled = enabled;
+            this.recorderCombo.Enabled = enabled;
             this.selectButton.Enabled = enabled;
             this.createButton.Enabled = enabled;
             this.optionsLayout.Enabled = enabled;
@@ -119,21 +119,21 @@ namespace Interop
             {
                 MsftDiscRecorder2 recorder = new MsftDiscRecorder2();
                 recorder.InitializeDiscRecorder(recorderId);
-                this.fileCombo.Items.Add(recorder);
+                this.recorderCombo.Items.Add(recorder);
             }
-            if (this.fileCombo.Items.Count > 0)
+            if (this.recorderCombo.Items.Count > 0)
             {
-                this.fileCombo.SelectedIndex = 0;
+                this.recorderCombo.SelectedIndex = 0;
             }
         }
 
         /// <summary>A recorder shows as its volume paths.</summary>
-        private void OnFileComboFormat(object sender, ListControlConvertEventArgs e)
+        private void OnRecorderComboFormat(object sender, ListControlConvertEventArgs e)
         {
             e.Value = string.Join(" ", ((IDiscRecorder2)e.ListItem).VolumePathNames);
         }
 
-        private void OnFileComboChanged(object sender, EventArgs e)
+        private void OnRecorderComboChanged(object sender, EventArgs e)
         {
             this.OnSelectClick(sender, e);
         }
@@ -141,7 +141,7 @@ namespace Interop
         /// <summary>Shows the type of the media in the selected recorder.</summary>
         private void OnSelectClick(object sender, EventArgs e)
         {
-            IDiscRecorder2 recorder = this.fileCombo.SelectedItem as IDiscRecorder2;
+            IDiscRecorder2 recorder = this.recorderCombo.SelectedItem as IDiscRecorder2;
             if (recorder != null)
             {
                 this.spacerLabel.Values.Text = new MsftDiscFormat2Data { Recorder = recorder }.CurrentPhysicalMediaType.ToString();
@@ -153,7 +153,7 @@ namespace Interop
         {
             BurnJob job = new BurnJob
             {
-                Recorder = (IDiscRecorder2)this.fileCombo.SelectedItem,
+                Recorder = (IDiscRecorder2)this.recorderCombo.SelectedItem,
                 VolumeName = this.optionsTextBox.Text,
                 Verification = this.selectedTemplate,
                 Items = new List<IFileItem>()
@@ -251,7 +251,7 @@ namespace Interop
             this.isWorking = true;
             this.SetControlsEnabled(false);
             // The check box asks for a quick erase; unchecked, the whole media is overwritten.
-            this.eraseWorker.RunWorkerAsync(new MsftDiscFormat2Erase { Recorder = (IDiscRecorder2)this.fileCombo.SelectedItem, FullErase = !this.settingsCheckBox.Checked });
+            this.eraseWorker.RunWorkerAsync(new MsftDiscFormat2Erase { Recorder = (IDiscRecorder2)this.recorderCombo.SelectedItem, FullErase = !this.settingsCheckBox.Checked });
         }
 
         private void OnEraseDoWork(object sender, DoWorkEventArgs e)

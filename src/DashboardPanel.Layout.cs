@@ -10,7 +10,7 @@ namespace Interop {
         /// control is measured in a single pass.
         /// </summary>
         private void BuildLayout() {
-            this.fileCombo = new ComponentFactory.Krypton.Toolkit.KryptonComboBox();
+            this.recorderCombo = new ComponentFactory.Krypton.Toolkit.KryptonComboBox();
             this.burnWorker = new System.ComponentModel.BackgroundWorker();
             this.folderDialog = new System.Windows.Forms.FolderBrowserDialog();
             this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
@@ -47,7 +47,7 @@ namespace Interop {
             this.applyButton = new ComponentFactory.Krypton.Toolkit.KryptonButton();
             this.settingsPanel = new ComponentFactory.Krypton.Toolkit.KryptonPanel();
             this.statusLabel = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
-            ((System.ComponentModel.ISupportInitialize)(this.fileCombo)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.recorderCombo)).BeginInit();
             this.headerLayout.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.mainPanel)).BeginInit();
             this.mainPanel.SuspendLayout();
@@ -61,23 +61,23 @@ namespace Interop {
             ((System.ComponentModel.ISupportInitialize)(this.settingsPanel)).BeginInit();
             this.SuspendLayout();
             // 
-            // fileCombo
+            // recorderCombo
             // 
-            this.fileCombo.Dock = System.Windows.Forms.DockStyle.Top;
-            this.fileCombo.DropDownWidth = 261;
+            this.recorderCombo.Dock = System.Windows.Forms.DockStyle.Top;
+            this.recorderCombo.DropDownWidth = 261;
             // The Format event is raised only while FormattingEnabled is true. Turning this off
-            // silently stops OnFileComboFormat from shaping the displayed text.
-            this.fileCombo.FormattingEnabled = true;
-            this.fileCombo.Location = new System.Drawing.Point(96, 3);
+            // silently stops OnRecorderComboFormat from shaping the displayed text.
+            this.recorderCombo.FormattingEnabled = true;
+            this.recorderCombo.Location = new System.Drawing.Point(96, 3);
             // Control names are read from string resources, not literals. Any lookup by Name must
             // use the same resource value.
-            this.fileCombo.Name = StringResources.GetString(32902);
-            this.fileCombo.Size = new System.Drawing.Size(167, 21);
-            this.fileCombo.TabIndex = 1;
+            this.recorderCombo.Name = StringResources.GetString(32902);
+            this.recorderCombo.Size = new System.Drawing.Size(167, 21);
+            this.recorderCombo.TabIndex = 1;
             // This fires on both user picks and programmatic changes to the selected index.
-            // Setting the index from code therefore also runs OnFileComboChanged.
-            this.fileCombo.SelectedIndexChanged += new System.EventHandler(this.OnFileComboChanged);
-            this.fileCombo.Format += new System.Windows.Forms.ListControlConvertEventHandler(this.OnFileComboFormat);
+            // Setting the index from code therefore also runs OnRecorderComboChanged.
+            this.recorderCombo.SelectedIndexChanged += new System.EventHandler(this.OnRecorderComboChanged);
+            this.recorderCombo.Format += new System.Windows.Forms.ListControlConvertEventHandler(this.OnRecorderComboFormat);
             // 
             // burnWorker
             // 
@@ -167,7 +167,7 @@ namespace Interop {
             this.headerLayout.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
             this.headerLayout.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
             this.headerLayout.Controls.Add(this.fileLabel, 0, 0);
-            this.headerLayout.Controls.Add(this.fileCombo, 1, 0);
+            this.headerLayout.Controls.Add(this.recorderCombo, 1, 0);
             this.headerLayout.Controls.Add(this.selectButton, 0, 1);
             this.headerLayout.Controls.Add(this.spacerLabel, 1, 1);
             this.headerLayout.Controls.Add(this.progressLabel, 0, 2);
@@ -522,7 +522,7 @@ namespace Interop {
             // OnPanelLoad runs once when the panel is first shown, after this method has built
             // every control.
             this.Load += new System.EventHandler(this.OnPanelLoad);
-            ((System.ComponentModel.ISupportInitialize)(this.fileCombo)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.recorderCombo)).EndInit();
             // ResumeLayout(false) defers the layout pass. The following PerformLayout then runs it
             // once, with all children already in place.
             this.headerLayout.ResumeLayout(false);

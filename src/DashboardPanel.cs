@@ -46,9 +46,9 @@ namespace Interop
             // touch other managed objects), before the child controls are disposed, while the
             // combo's items are still readable. Recorders that are not COM objects (the stand-in's)
             // hold nothing to release.
-            if (disposing && this.fileCombo != null && !this.fileCombo.IsDisposed)
+            if (disposing && this.recorderCombo != null && !this.recorderCombo.IsDisposed)
             {
-                foreach (IMAPI2.Interop.IDiscRecorder2 item in this.fileCombo.Items)
+                foreach (IMAPI2.Interop.IDiscRecorder2 item in this.recorderCombo.Items)
                 {
                     if (item != null && Marshal.IsComObject(item))
                     {
