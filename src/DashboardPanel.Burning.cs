@@ -16,7 +16,7 @@ namespace Interop
         private IContainer components;
         private bool tabSwitchLocked;
         private bool isWorking;
-        private ExportMode selectedTemplate;
+        private ExportMode selectedVerification;
 
         private KryptonComboBox recorderCombo;
         private BackgroundWorker burnWorker;
@@ -155,7 +155,7 @@ namespace Interop
             {
                 Recorder = (IDiscRecorder2)this.recorderCombo.SelectedItem,
                 VolumeName = this.optionsTextBox.Text,
-                Verification = this.selectedTemplate,
+                Verification = this.selectedVerification,
                 Items = new List<IFileItem>()
             };
             foreach (IFileItem item in this.FileList.Items)

@@ -37,14 +37,14 @@ namespace Interop
         private void OnTemplateChanged(object sender, System.EventArgs e)
         {
             // The three entries are the verification levels in ExportMode order.
-            this.selectedTemplate = (ExportMode)this.templateCombo.SelectedIndex;
+            this.selectedVerification = (ExportMode)this.templateCombo.SelectedIndex;
         }
 
         protected override void Dispose(bool disposing)
         {
             // Native objects are released on an explicit Dispose only (the finalizer path must not
             // touch other managed objects), before the child controls are disposed, while the
-            // combo's items are still readable. Recorders that are not COM objects (the stand-in's)
+            // combo's items are still readable. Recorders that are not COM objects
             // hold nothing to release.
             if (disposing && this.recorderCombo != null && !this.recorderCombo.IsDisposed)
             {
