@@ -144,7 +144,7 @@ namespace Interop
                     int selectedIndex = this.SelectedIndex;
                     // Unselected tabs are drawn first and the selected one last, so the selected
                     // tab, which is drawn taller, overlaps its neighbours.
-                    for (int i = 0; i <= (TabCount) - 1; i++)
+                    for (int i = 0; i <= TabCount - 1; i++)
                     {
                         if (i != selectedIndex) this.DrawTab(i, context);
                     }
@@ -178,37 +178,30 @@ namespace Interop
         {
             int selectedIndex = this.SelectedIndex;
             bool isSelected = (selectedIndex == index);
-            Rectangle rectTabArea = this.GetTabRect(index);
-            Rectangle rectTab = rectTabArea;
-            TabAppearance appearance = this.Appearance;
-            bool isNormalAppearance = (appearance == TabAppearance.Normal);
-            if (isNormalAppearance)
+            Rectangle rectTab = this.GetTabRect(index);
+            if (this.Appearance == TabAppearance.Normal)
             {
                 // The selected tab grows by 2 pixels vertically and the others by 1, so it stands
                 // out. For example, a 20-pixel-high tab becomes 24 when selected and 22 otherwise.
-                rectTab.Inflate(0, (!isSelected) ? (1) : (2));
-                int tabX = rectTab.X;
-                rectTab.X = (tabX) + 1;
+                rectTab.Inflate(0, !isSelected ? 1 : 2);
+                rectTab.X = rectTab.X + 1;
             }
             PaletteState state;
             if (isSelected)
             {
-                state = (PaletteState.Pressed);
+                state = PaletteState.Pressed;
             }
             else
             {
                 // The hover state is read from the cursor only when painting happens, so tracking
                 // changes appear only after a repaint.
-                Point mousePosition = Control.MousePosition;
-                Point clientPoint = this.PointToClient(mousePosition);
-                state = rectTab.Contains(clientPoint) ? (PaletteState.Tracking) : (PaletteState.Normal);
+                Point clientPoint = this.PointToClient(Control.MousePosition);
+                state = rectTab.Contains(clientPoint) ? PaletteState.Tracking : PaletteState.Normal;
             }
             // This cast relies on TabAlignment and VisualOrientation having matching numeric
             // values.
             VisualOrientation orientation = (VisualOrientation)this.Alignment;
-            InheritBool drawBack = _tabBack.GetBackDraw(state);
-            bool isBackDrawn = drawBack == (InheritBool.True);
-            if (isBackDrawn)
+            if (_tabBack.GetBackDraw(state) == InheritBool.True)
             {
                 IRenderBorder borderRenderer = _renderer.RenderStandardBorder;
                 using (
@@ -222,9 +215,7 @@ namespace Interop
                             gp, _tabBack, orientation, state, _tabBackMemento);
                 }
             }
-            InheritBool drawBorder = _tabBorder.GetBorderDraw(state);
-            bool isBorderDrawn = drawBorder == (InheritBool.True);
-            if (isBorderDrawn)
+            if (_tabBorder.GetBorderDraw(state) == InheritBool.True)
             {
                 IRenderBorder borderRenderer = _renderer.RenderStandardBorder;
                 borderRenderer.DrawBorder(context, rectTab, _tabBorder, orientation, state);
@@ -235,10 +226,8 @@ namespace Interop
                 using (Pen pen = new Pen(colorPen))
                 {
                     Rectangle rect = rectTab;
-                    int rectWidth = rect.Width;
-                    rect.Width = rectWidth - 1;
-                    Graphics g = context.Graphics;
-                    g.DrawRectangle(pen, rect);
+                    rect.Width = rect.Width - 1;
+                    context.Graphics.DrawRectangle(pen, rect);
                 }
             }
             ImageList imageList = this.ImageList;
@@ -250,13 +239,11 @@ namespace Interop
                 int imageIndex = TabPages[index].ImageIndex;
                 if (imageIndex != -1)
                 {
-                    int listIndex = TabPages[index].ImageIndex;
-                    image = this.ImageList.Images[listIndex];
+                    image = this.ImageList.Images[imageIndex];
                 }
                 else if (TabPages[index].ImageKey != null)
                 {
-                    string imageKey = TabPages[index].ImageKey;
-                    image = this.ImageList.Images[imageKey];
+                    image = this.ImageList.Images[TabPages[index].ImageKey];
                 }
                 if (image != null)
                 {
@@ -272,7 +259,7 @@ namespace Interop
             }
             // The font is chosen once and kept while it is still one of the current palette fonts.
             // It is chosen again only after a palette change replaces them.
-            if ((_tabFont) == null || ((((_tabFont) != _boldFont) & ((_tabFont) != _regularFont))))
+            if (_tabFont == null || (_tabFont != _boldFont & _tabFont != _regularFont))
             {
                 SizeF tabSize =
                     context.Graphics.MeasureString(
@@ -289,7 +276,7 @@ namespace Interop
                 }
             }
             context.Graphics.DrawString(this.TabPages[index].Text,
-                _tabFont, _textBrush, (RectangleF)rectTab,
+                _tabFont, _textBrush, rectTab,
                 _textFormat);
         }
 
