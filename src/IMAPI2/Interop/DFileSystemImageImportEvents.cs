@@ -15,5 +15,5 @@ public interface DFileSystemImageImportEvents
      /// </summary>
      [DispId(257)]
      [MethodImpl(MethodImplOptions.InternalCall)]
-     void UpdateImport([MarshalAs(UnmanagedType.IDispatch)][In] object sender, global::Interop.ProcessAccess fileSystem, [MarshalAs(UnmanagedType.BStr)] string currentItem, int importedDirectoryItems, int totalDirectoryItems, int importedFileItems, int totalFileItems);
+     void UpdateImport([MarshalAs(UnmanagedType.IDispatch)][In] object sender, FsiFileSystems fileSystem, [MarshalAs(UnmanagedType.BStr)] string currentItem, int importedDirectoryItems, int totalDirectoryItems, int importedFileItems, int totalFileItems);
 }
