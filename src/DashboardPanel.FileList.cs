@@ -42,7 +42,7 @@ namespace Interop
                 }
                 if (!found)
                 {
-                    int pos = this.Owner.FileList.Items.Add(newItem);
+                    this.Owner.FileList.Items.Add(newItem);
                 }
             }
         }
@@ -63,7 +63,7 @@ namespace Interop
                 }
                 if (!found)
                 {
-                    int pos = this.Owner.FileList.Items.Add(folderItem);
+                    this.Owner.FileList.Items.Add(folderItem);
                 }
 
                 string[] files = Directory.GetFiles(FolderPath, StringResources.GetString(3957), SearchOption.AllDirectories);
@@ -82,7 +82,7 @@ namespace Interop
                     }
                     if (!found)
                     {
-                        int pos = this.Owner.FileList.Items.Add(fileItem);
+                        this.Owner.FileList.Items.Add(fileItem);
                     }
                 }
             }
