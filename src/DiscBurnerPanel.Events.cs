@@ -64,8 +64,7 @@ namespace Interop {
             pendingPath = path;
         }
         private void OnBurnClick(object sender, System.EventArgs args) {
-            System.Windows.Forms.MethodInvoker beforeBurn = new System.Windows.Forms.MethodInvoker(PrepareForBurn);
-            this.Invoke(beforeBurn);
+            this.Invoke(new System.Windows.Forms.MethodInvoker(PrepareForBurn));
             if (
                 !CanBurn()
             ) {
@@ -155,8 +154,7 @@ namespace Interop {
         private void OnBrowseFolderClick(object sender, System.EventArgs args) {
             FolderDialog.ShowNewFolderButton = false;
             FolderDialog.Description = StringResources.GetString(36504);
-            if (!(FolderDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)) {
-            } else {
+            if (FolderDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
                 string selectedPath = FolderDialog.SelectedPath;
                 if (selectedPath.Length == 0) {
                     statusReporter(10, new string[] { StringResources.GetString(36573) });
