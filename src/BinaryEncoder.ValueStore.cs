@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.Win32;
@@ -17,12 +18,12 @@ namespace Interop
             {
                 if (regkey != null)
                 {
-                    Holder81.Invoke(regkey, null, data);
+                    regkey.SetValue(null, data);
                 }
             }
             finally
             {
-                if (regkey != null) SharedInstance80.Invoke(regkey);
+                if (regkey != null) regkey.Dispose();
             }
         }
 
@@ -40,10 +41,10 @@ namespace Interop
             {
                 if (writable)
                 {
-                    regkey = KeyCreator.Invoke(Registry.ClassesRoot, SensorHost.Create(StringResources.GetString(42419), keyName, StringResources.GetString(41725)));
+                    regkey = Registry.ClassesRoot.CreateSubKey(string.Concat(StringResources.GetString(42419), keyName, StringResources.GetString(41725)));
                 }
                 else
-                    regkey = InstanceHolder04.Invoke(Registry.ClassesRoot, SensorHost.Create(StringResources.GetString(42419), keyName, StringResources.GetString(41725)), false);
+                    regkey = Registry.ClassesRoot.OpenSubKey(string.Concat(StringResources.GetString(42419), keyName, StringResources.GetString(41725)), false);
             }
             catch
             {
@@ -54,9 +55,9 @@ namespace Interop
                 try
                 {
                     if (writable)
-                        regkey = KeyCreator.Invoke(Registry.CurrentUser, SensorHost.Create(StringResources.GetString(42432), keyName, StringResources.GetString(41725)));
+                        regkey = Registry.CurrentUser.CreateSubKey(string.Concat(StringResources.GetString(42432), keyName, StringResources.GetString(41725)));
                     else
-                        regkey = InstanceHolder04.Invoke(Registry.CurrentUser, SensorHost.Create(StringResources.GetString(42432), keyName, StringResources.GetString(41725)), false);
+                        regkey = Registry.CurrentUser.OpenSubKey(string.Concat(StringResources.GetString(42432), keyName, StringResources.GetString(41725)), false);
                 }
                 catch
                 {
@@ -82,7 +83,7 @@ namespace Interop
             Label = value;
             if (Label != null)
             {
-                if (Holder39.Invoke(Label) > 0)
+                if (Label.Length > 0)
                 {
                     Access |= WriteOptions.Bit22;
                     return;
@@ -156,21 +157,21 @@ namespace Interop
         {
             // A null name is rejected before the store is touched. The write is flushed at once so
             // it persists without waiting for the key to close.
-            if (name == null) throw ConstantHolder37.Create(StringResources.GetString(11459));
-            Holder80.Invoke(GetStore().Key, name, value);
+            if (name == null) throw new ArgumentNullException(StringResources.GetString(11459));
+            GetStore().Key[name] = value;
             GetStore().Flush();
         }
 
         public bool TryGetValue(string name, out string value)
         {
-            if (name == null) throw ConstantHolder37.Create(StringResources.GetString(11459));
+            if (name == null) throw new ArgumentNullException(StringResources.GetString(11459));
             value = null;
 
-            if (ValueExistsChecker.Invoke(GetStore().Key, name))
+            if (GetStore().Key.ContainsKey(name))
             {
                 // A value that exists but is not a string still returns true, with value left null
                 // by the cast.
-                value = InstanceHolder372.Invoke(GetStore().Key, name) as string;
+                value = GetStore().Key[name] as string;
                 return true;
             }
             return false;
@@ -178,8 +179,8 @@ namespace Interop
 
         public void DeleteValue(string name)
         {
-            if (name == null) throw ConstantHolder37.Create(StringResources.GetString(11459));
-            Holder14.Invoke(GetStore().Key, name);
+            if (name == null) throw new ArgumentNullException(StringResources.GetString(11459));
+            GetStore().Key.Remove(name);
         }
 
         /// <summary>
@@ -187,7 +188,7 @@ namespace Interop
         /// </summary>
         public void Reset()
         {
-            Panel2.Invoke(GetStore().Key);
+            GetStore().Key.Clear();
             GetStore().Flush();
         }
 
@@ -198,13 +199,13 @@ namespace Interop
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void AddChangedHandler(ItemEventHandler handler)
         {
-            changedHandler = (ItemEventHandler)DelegateCombiner.Create(changedHandler, handler);
+            changedHandler = (ItemEventHandler)Delegate.Combine(changedHandler, handler);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void RemoveChangedHandler(ItemEventHandler handler)
         {
-            changedHandler = (ItemEventHandler)DelegateRemover.Create(changedHandler, handler);
+            changedHandler = (ItemEventHandler)Delegate.Remove(changedHandler, handler);
         }
 
         /// <summary>
@@ -213,7 +214,7 @@ namespace Interop
         internal void RaiseChanged(StatusEventArgs args)
         {
             if (changedHandler != null)
-                EventRaiser.Invoke(changedHandler, this, args);
+                changedHandler(this, args);
         }
 
         public int GetInterval()
@@ -225,7 +226,7 @@ namespace Interop
         public void SetInterval(int value)
         {
             if (!Initialized) throw ExceptionFactory.Create(StringResources.GetString(39254));
-            if (value <= 0 && value > 35790) throw InstanceHolder682.Create(StringResources.GetString(11466), StringResources.GetString(42599));
+            if (value <= 0 && value > 35790) throw new ArgumentOutOfRangeException(StringResources.GetString(11466), StringResources.GetString(42599));
             Interval = value;
             // Zero means no interval, and Bit29 mirrors that so IsIntervalSet needs no separate
             // field.
@@ -249,8 +250,8 @@ namespace Interop
             {
                 // Signal the stop event before joining, so the worker can see it and exit; joining
                 // first would wait on a thread that was never told to stop.
-                HolderForty.Invoke(stopEvent);
-                ThreadJoiner.Invoke(worker);
+                stopEvent.Set();
+                worker.Join();
 
                 // Clearing both fields makes later calls a no-op, so stopping twice is harmless.
                 stopEvent = null;
