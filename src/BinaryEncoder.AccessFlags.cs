@@ -166,7 +166,7 @@ namespace Interop
 		public void Dispose()
 		{
 			Dispose(disposing: true);
-			SharedInstance46.SuppressFinalize(this);
+			System.GC.SuppressFinalize(this);
 		}
 
 		protected void Dispose(bool disposing)

@@ -70,8 +70,8 @@ namespace Interop {
 
         private void StopWorker(bool e) {
             if (wakeEvent != null) {
-                HolderForty.Invoke(wakeEvent);
-                ThreadJoiner.Invoke(workerThread);
+                wakeEvent.Set();
+                workerThread.Join();
                 wakeEvent = null;
                 workerThread = null;
             }

@@ -314,13 +314,13 @@ namespace Interop {
       RegistryKey key = OpenStorageKey(false);
       try {
         if(key != null) {
-          object value = InstanceHolder54.GetValue(key, null);
+          object value = key.GetValue(null);
           return value as byte[];
         }
       }
       finally {
         if(key != null)
-        SharedInstance80.Close(key);
+        key.Dispose();
       }
       return null;
     }
@@ -329,33 +329,33 @@ namespace Interop {
       RegistryKey key = OpenStorageKey(true);
       try {
         if(key != null) {
-          Holder81.SetValue(key, null, data);
+          key.SetValue(null, data);
         }
       }
       finally {
         if(key != null)
-        SharedInstance80.Close(key);
+        key.Dispose();
       }
     }
     
     RegistryKey OpenStorageKey(bool writable) {
-      string keyName = Validator.ToKeyName(Beta.Concat(KeyPath, StringResources.GetString(37973)));
+      string keyName = Validator.ToKeyName(string.Concat(KeyPath, StringResources.GetString(37973)));
       RegistryKey key = null;
       try {
         if(writable) {
-          key = KeyCreator.Create(Registry.ClassesRoot, SensorHost.Concat(StringResources.GetString(42419), keyName, StringResources.GetString(41725)));
+          key = Registry.ClassesRoot.CreateSubKey(string.Concat(StringResources.GetString(42419), keyName, StringResources.GetString(41725)));
         }
         else
-        key = InstanceHolder04.Open(Registry.ClassesRoot, SensorHost.Concat(StringResources.GetString(42419), keyName, StringResources.GetString(41725)), false);
+        key = Registry.ClassesRoot.OpenSubKey(string.Concat(StringResources.GetString(42419), keyName, StringResources.GetString(41725)), false);
       }
       catch {
       }
       if(key == null) {
         try {
           if(writable)
-          key = KeyCreator.Create(Registry.CurrentUser, SensorHost.Concat(StringResources.GetString(42432), keyName, StringResources.GetString(41725)));
+          key = Registry.CurrentUser.CreateSubKey(string.Concat(StringResources.GetString(42432), keyName, StringResources.GetString(41725)));
           else
-          key = InstanceHolder04.Open(Registry.CurrentUser, SensorHost.Concat(StringResources.GetString(42432), keyName, StringResources.GetString(41725)), false);
+          key = Registry.CurrentUser.OpenSubKey(string.Concat(StringResources.GetString(42432), keyName, StringResources.GetString(41725)), false);
         }
         catch {
         }
@@ -367,13 +367,13 @@ namespace Interop {
       RegistryKey key = OpenKey(false);
       try {
         if(key != null) {
-          object value = InstanceHolder54.GetValue(key, null);
+          object value = key.GetValue(null);
           return value as byte[];
         }
       }
       finally {
         if(key != null)
-        SharedInstance80.Close(key);
+        key.Dispose();
       }
       return null;
     }

@@ -216,7 +216,7 @@ namespace Interop
             this.Interval = other.Interval;
             this.expiresAt = other.expiresAt;
             // A null name stays null and is not cloned.
-            this.AssemblyIdentity2 = other.AssemblyIdentity2 == null ? null : CloneHelper.Invoke(other.AssemblyIdentity2) as AssemblyName;
+            this.AssemblyIdentity2 = other.AssemblyIdentity2 == null ? null : other.AssemblyIdentity2.Clone() as AssemblyName;
             // Called after every field is assigned, so it acts on the state just copied in.
             this.Dispose(true);
         }
