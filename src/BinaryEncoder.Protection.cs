@@ -428,9 +428,9 @@ Interop
 			return	h;
 		}
 		[MethodImpl(MethodImplOptions.PreserveSig)]
-		public string	BytesToText(byte[]	e)=>	Utf8Converter.Execute(e);
+		public string	BytesToText(byte[]	e)=>	Convert.ToBase64String(e);
 		[MethodImpl(MethodImplOptions.PreserveSig)]
-		public byte[]	TextToBytes(string	e)=>	Base64Decoder.Execute(e);
+		public byte[]	TextToBytes(string	e)=>	Convert.FromBase64String(e);
 		[MethodImpl(MethodImplOptions.PreserveSig)]
 		public string	EncodeToBase64(byte[]	e)=>	Validator.ToBase64(e);
 		[MethodImpl(MethodImplOptions.PreserveSig)]
@@ -439,7 +439,7 @@ Interop
 		{
 			string	j=null;
 			try	{
-				byte[]	i =Base64Decoder.Execute(e);
+				byte[]	i =Convert.FromBase64String(e);
 				if(i!=null)
 					j=Validator.ToBase64(i);
 			}catch{};
@@ -451,7 +451,7 @@ Interop
 			try	{
 				byte[]	i =Validator.FromBase64(e);
 				if(i!=null)
-					j=Utf8Converter.Execute(i);
+					j=Convert.ToBase64String(i);
 			}catch{};
 			return	j;
 		}
@@ -464,25 +464,25 @@ Interop
 			(DefaultSettingsText,e);
 		}
 		public static Hashtable ParseSettings
-		(string e,string h)
+		(string text,string separator)
 		{
 			try{
-				Hashtable	i=OptionSlot.Execute	( );
-				if(Validator.IsNullOrEmpty(e))
+				Hashtable	settings=new Hashtable();
+				if(Validator.IsNullOrEmpty(text))
 				{
-					return	i;
+					return	settings;
 				}
-				string[]	j	=Validator.SplitText(e,new string[1]{h});
-				foreach(string	k in	j)
+				string[]	pairs	=Validator.SplitText(text,new string[1]{separator});
+				foreach(string	pair in	pairs)
 				{
-					int	l=DecoderSlot.Invoke(k,'=');
-					if(l < 0)
+					int	equalsIndex=pair.IndexOf('=');
+					if(equalsIndex < 0)
 						continue;
-					string	m=InstanceHolder50.Invoke(k,0,l);
-					string	n=InstanceHolder08.Invoke(k,l+1);
-					Holder80.Invoke(i,m,n);
+					string	name=pair.Substring(0,equalsIndex);
+					string	value=pair.Substring(equalsIndex+1);
+					settings[name]=value;
 				}
-				return	i;
+				return	settings;
 			}catch{}
 			return	null;
 		}
