@@ -54,27 +54,27 @@ namespace Interop {
         private System.Threading.Thread workerThread;
         internal byte[] payload;
         
-        public BinaryEncoder(string e) : this() => SetPayload(e);
+        public BinaryEncoder(string passphrase) : this() => SetPayload(passphrase);
 
         /// <summary>
-        /// Chaining to this(h) stores the payload before the key is set, so the validation
+        /// Chaining to this(passphrase) stores the payload before the key is set, so the validation
         /// set_LicenseKey triggers already sees it.
         /// </summary>
-        public BinaryEncoder(string e, string h) : this(h) => set_LicenseKey(e);
+        public BinaryEncoder(string licenseKey, string passphrase) : this(passphrase) => set_LicenseKey(licenseKey);
 
         /// <summary>
         /// Passes an empty string as the mode-specific value.
         /// </summary>
-        public BinaryEncoder(StatusCode e, string h) : this(e, string.Empty, h) {
+        public BinaryEncoder(StatusCode storageMode, string passphrase) : this(storageMode, string.Empty, passphrase) {
         }
 
         /// <summary>
-        /// The mode is stored first. It decides whether h becomes the storage path, the machine id
-        /// or the resource name; any other mode ignores h. The payload is set last.
+        /// The mode is stored first. It decides whether location becomes the storage path, the
+        /// machine id or the resource name; any other mode ignores it. The payload is set last.
         /// </summary>
-        public BinaryEncoder(StatusCode e, string h, string i) : this() {
-            SetStorageMode(e);
-            if (e == StatusCode.Ready) SetStoragePath(h); if (e == StatusCode.Running) SetMachineId(h); if (e == StatusCode.Done) SetResourceName(h); SetPayload(i);}
+        public BinaryEncoder(StatusCode storageMode, string location, string passphrase) : this() {
+            SetStorageMode(storageMode);
+            if (storageMode == StatusCode.Ready) SetStoragePath(location); if (storageMode == StatusCode.Running) SetMachineId(location); if (storageMode == StatusCode.Done) SetResourceName(location); SetPayload(passphrase);}
         internal byte[] Key = null;
         internal FlagKind2 Platform = FlagKind2.Flag0;
         internal MonitorFlags flags = MonitorFlags.None;
