@@ -165,7 +165,7 @@ namespace Interop
         {
             Process.Start(StringResources.GetString(5539));
         }
-        protected override void Dispose(global::System.Boolean disposing)
+        protected override void Dispose(bool disposing)
         {
             if (disposing && this.components != null)
             {
