@@ -9,29 +9,29 @@ namespace Interop {
     internal static partial class Validator {
         private const string Alphabet = "ABCDEFGHJKLMNPQRSTUVWXYZ23456789";
 
-        public static bool IsNullOrEmpty(string e) => e == null || e.Length == 0;
+        public static bool IsNullOrEmpty(string text) => text == null || text.Length == 0;
 
-        public static bool IsNullOrEmpty(byte[] e) => e == null || e.Length == 0;
+        public static bool IsNullOrEmpty(byte[] bytes) => bytes == null || bytes.Length == 0;
 
         /// <summary>
         /// Drops the white space that a pasted licence text carries (line breaks, indents).
         /// </summary>
-        public static string Normalize(string e) {
-            if (e == null) return null;
-            var h = new StringBuilder();
-            foreach (char i in e) if (!char.IsWhiteSpace(i)) h.Append(i);
-            return h.ToString();
+        public static string Normalize(string text) {
+            if (text == null) return null;
+            var result = new StringBuilder();
+            foreach (char character in text) if (!char.IsWhiteSpace(character)) result.Append(character);
+            return result.ToString();
         }
 
-        public static string CombineUrl(string e, string h) => e.TrimEnd('/') + "/" + h.TrimStart('/');
+        public static string CombineUrl(string baseUrl, string path) => baseUrl.TrimEnd('/') + "/" + path.TrimStart('/');
 
-        public static string BuildQuery(string[] e, string[] h) {
-            var i = new StringBuilder();
-            for (int j = 0; j < e.Length; j++) {
-                if (j > 0) i.Append('&');
-                i.Append(Uri.EscapeDataString(e[j])).Append('=').Append(Uri.EscapeDataString(h[j] ?? string.Empty));
+        public static string BuildQuery(string[] names, string[] values) {
+            var query = new StringBuilder();
+            for (int index = 0; index < names.Length; index++) {
+                if (index > 0) query.Append('&');
+                query.Append(Uri.EscapeDataString(names[index])).Append('=').Append(Uri.EscapeDataString(values[index] ?? string.Empty));
             }
-            return i.ToString();
+            return query.ToString();
         }
 
         public static SettingFlags GetEdition(byte[] e) {
@@ -40,18 +40,18 @@ namespace Interop {
             return (SettingFlags)BitConverter.ToInt32(h, 0);
         }
 
-        public static byte[] Copy(byte[] e) => e == null ? null : (byte[])e.Clone();
+        public static byte[] Copy(byte[] bytes) => bytes == null ? null : (byte[])bytes.Clone();
 
         /// <summary>
-        /// A registry key name made from a text: its MD5 as a GUID, in braces when e is true.
+        /// A registry key name made from a text: its MD5 as a GUID, in braces when inBraces is true.
         /// </summary>
-        public static string ToKeyName(string e, bool h) => new Guid(DataProtector.ComputeHash(Encoding.UTF8.GetBytes(e), 32771)).ToString(h ? "B" : "N");
+        public static string ToKeyName(string text, bool inBraces) => new Guid(DataProtector.ComputeHash(Encoding.UTF8.GetBytes(text), 32771)).ToString(inBraces ? "B" : "N");
 
-        public static string ToKeyName(string e) => ToKeyName(e, false);
+        public static string ToKeyName(string text) => ToKeyName(text, false);
 
-        public static string GetKeyName(string e) => ToKeyName(e, true);
+        public static string GetKeyName(string text) => ToKeyName(text, true);
 
-        public static string Transform(string e) => ToKeyName(e, true);
+        public static string Transform(string text) => ToKeyName(text, true);
 
         /// <summary>
         /// Folds a 16-byte hash to the 8 bytes that the offline codes carry.
@@ -62,18 +62,18 @@ namespace Interop {
             return h;
         }
 
-        public static byte[] Combine(byte[][] e) => Concat(e);
+        public static byte[] Combine(byte[][] parts) => Concat(parts);
 
-        public static byte[] Concat(byte[][] e) {
-            int h = 0;
-            foreach (byte[] i in e) h += i.Length;
-            var j = new byte[h];
-            h = 0;
-            foreach (byte[] i in e) {
-                Buffer.BlockCopy(i, 0, j, h, i.Length);
-                h += i.Length;
+        public static byte[] Concat(byte[][] parts) {
+            int offset = 0;
+            foreach (byte[] part in parts) offset += part.Length;
+            var result = new byte[offset];
+            offset = 0;
+            foreach (byte[] part in parts) {
+                Buffer.BlockCopy(part, 0, result, offset, part.Length);
+                offset += part.Length;
             }
-            return j;
+            return result;
         }
 
         /// <summary>
@@ -106,18 +106,18 @@ namespace Interop {
             return h.ToArray();
         }
 
-        public static string Group(string e, string h, int i) {
-            var j = new StringBuilder();
-            for (int k = 0; k < e.Length; k += i) {
-                if (k > 0) j.Append(h);
-                j.Append(e, k, Math.Min(i, e.Length - k));
+        public static string Group(string text, string separator, int groupLength) {
+            var result = new StringBuilder();
+            for (int start = 0; start < text.Length; start += groupLength) {
+                if (start > 0) result.Append(separator);
+                result.Append(text, start, Math.Min(groupLength, text.Length - start));
             }
-            return j.ToString();
+            return result.ToString();
         }
 
-        public static bool BytesEqual(byte[] e, int h, byte[] i, int j, int k) {
-            if (e.Length < h + k || i.Length < j + k) return false;
-            for (int l = 0; l < k; l++) if (e[h + l] != i[j + l]) return false;
+        public static bool BytesEqual(byte[] first, int firstOffset, byte[] second, int secondOffset, int count) {
+            if (first.Length < firstOffset + count || second.Length < secondOffset + count) return false;
+            for (int index = 0; index < count; index++) if (first[firstOffset + index] != second[secondOffset + index]) return false;
             return true;
         }
 
@@ -128,24 +128,24 @@ namespace Interop {
             for (int h = 0; h < e.Length; h++) e[h] ^= (byte)(0x5A + h * 7);
         }
 
-        public static void SplitHash(byte[] e, out byte[] h, out byte[] i, int j) {
-            h = new byte[j];
-            i = new byte[e.Length - j];
-            Array.Copy(e, h, j);
-            Array.Copy(e, j, i, 0, i.Length);
+        public static void SplitHash(byte[] bytes, out byte[] hash, out byte[] rest, int hashLength) {
+            hash = new byte[hashLength];
+            rest = new byte[bytes.Length - hashLength];
+            Array.Copy(bytes, hash, hashLength);
+            Array.Copy(bytes, hashLength, rest, 0, rest.Length);
         }
 
-        public static byte[] FromBase64(string e) {
+        public static byte[] FromBase64(string text) {
             try {
-                return Convert.FromBase64String(e);
+                return Convert.FromBase64String(text);
             }
             catch {
                 return null;
             }
         }
 
-        public static string ToBase64(byte[] e) => Convert.ToBase64String(e);
+        public static string ToBase64(byte[] bytes) => Convert.ToBase64String(bytes);
 
-        public static string[] SplitText(string e, string[] h) => e.Split(h, StringSplitOptions.RemoveEmptyEntries);
+        public static string[] SplitText(string text, string[] separators) => text.Split(separators, StringSplitOptions.RemoveEmptyEntries);
     }
 }
