@@ -150,7 +150,7 @@ Interop
 		(  )
 		{
 			GetStore(
-			).Reset2(	);
+			).Clear(	);
 		}
 		[MethodImpl(MethodImplOptions.PreserveSig)]
 		public bool

@@ -158,7 +158,7 @@ namespace Interop
             // A null name is rejected before the store is touched. The write is flushed at once so
             // it persists without waiting for the key to close.
             if (name == null) throw new ArgumentNullException(StringResources.GetString(11459));
-            GetStore().Key[name] = value;
+            GetStore().Values[name] = value;
             GetStore().Flush();
         }
 
@@ -167,11 +167,11 @@ namespace Interop
             if (name == null) throw new ArgumentNullException(StringResources.GetString(11459));
             value = null;
 
-            if (GetStore().Key.ContainsKey(name))
+            if (GetStore().Values.ContainsKey(name))
             {
                 // A value that exists but is not a string still returns true, with value left null
                 // by the cast.
-                value = GetStore().Key[name] as string;
+                value = GetStore().Values[name] as string;
                 return true;
             }
             return false;
@@ -180,7 +180,7 @@ namespace Interop
         public void DeleteValue(string name)
         {
             if (name == null) throw new ArgumentNullException(StringResources.GetString(11459));
-            GetStore().Key.Remove(name);
+            GetStore().Values.Remove(name);
         }
 
         /// <summary>
@@ -188,7 +188,7 @@ namespace Interop
         /// </summary>
         public void Reset()
         {
-            GetStore().Key.Clear();
+            GetStore().Values.Clear();
             GetStore().Flush();
         }
 

@@ -46,13 +46,13 @@ namespace Interop {
     internal sealed class LicenseCache {
         private short primaryCount, tertiaryCount, quaternaryCount, quinaryCount;
         public short GetPrimaryCount() => primaryCount;
-        public void SetPrimaryCount(short e) => primaryCount = e;
+        public void SetPrimaryCount(short value) => primaryCount = value;
         public short GetTertiaryCount() => tertiaryCount;
-        public void SetTertiaryCount(short e) => tertiaryCount = e;
+        public void SetTertiaryCount(short value) => tertiaryCount = value;
         public short GetQuaternaryCount() => quaternaryCount;
-        public void SetQuaternaryCount(short e) => quaternaryCount = e;
+        public void SetQuaternaryCount(short value) => quaternaryCount = value;
         public short GetQuinaryCount() => quinaryCount;
-        public void SetQuinaryCount(short e) => quinaryCount = e;
+        public void SetQuinaryCount(short value) => quinaryCount = value;
     }
 
     /// <summary>
@@ -60,28 +60,28 @@ namespace Interop {
     /// </summary>
     internal sealed class LicenseStore {
         private readonly BinaryEncoder owner;
-        internal Hashtable Key;
+        internal Hashtable Values;
 
-        public LicenseStore(BinaryEncoder e) {
-            owner = e;
-            byte[] h = e.ReadRegistryValue();
-            Key = h == null ? new Hashtable() : (Hashtable)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(new System.IO.MemoryStream(h));
+        public LicenseStore(BinaryEncoder owner) {
+            this.owner = owner;
+            byte[] stored = owner.ReadRegistryValue();
+            Values = stored == null ? new Hashtable() : (Hashtable)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(new System.IO.MemoryStream(stored));
         }
 
         public void Flush() {
-            var h = new System.IO.MemoryStream();
-            new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(h, Key);
-            owner.WriteRegistryValue(h.ToArray());
+            var stream = new System.IO.MemoryStream();
+            new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, Values);
+            owner.WriteRegistryValue(stream.ToArray());
         }
 
-        public void Reset2() {
-            Key.Clear();
+        public void Clear() {
+            Values.Clear();
             Flush();
         }
 
         public void Apply() => Flush();
 
-        public bool CanApply() => Key.Count > 0;
+        public bool CanApply() => Values.Count > 0;
     }
 
     /// <summary>
@@ -94,10 +94,10 @@ namespace Interop {
         private string name, capability;
         private ToggleState2 flags;
 
-        public AuthenticationRequest(BinaryEncoder e) => owner = e;
-        public void SetName(string e) => name = e;
-        public void SetCapability(string e) => capability = e;
-        public void SetFlags(ToggleState2 e) => flags = e;
+        public AuthenticationRequest(BinaryEncoder owner) => this.owner = owner;
+        public void SetName(string value) => name = value;
+        public void SetCapability(string value) => capability = value;
+        public void SetFlags(ToggleState2 value) => flags = value;
 
         public bool Validate() {
             if (!owner.IsValid()) return false;
