@@ -11,13 +11,13 @@ namespace Interop {
         internal bool CheckState() => Validate();
         internal bool EnsureValid() => Validate();
         internal bool LoadSettings() => Validate();
-        internal string CallService(string e, string[] h, string[] i) => PostRequest(e, h, i);
-        internal string RunQuery(string e, string[] h, string[] i) => PostRequest(e, h, i);
-        internal void ApplyResponse(string e) => set_LicenseKey(e);
-        internal void LoadFromText(string e) => set_LicenseKey(e);
+        internal string CallService(string path, string[] names, string[] values) => PostRequest(path, names, values);
+        internal string RunQuery(string path, string[] names, string[] values) => PostRequest(path, names, values);
+        internal void ApplyResponse(string licenseText) => set_LicenseKey(licenseText);
+        internal void LoadFromText(string licenseText) => set_LicenseKey(licenseText);
         internal void ResetValues() => ResetState();
         internal void LoadDefaults() => ResetState();
-        internal void StorePayload(byte[] e) => Deserialize(e);
+        internal void StorePayload(byte[] data) => Deserialize(data);
         internal string GetHostId() => GetMachineCode();
         public ChoiceMode RequestActivation(string e) => RequestActivation(e, string.Empty);
 
@@ -51,7 +51,7 @@ namespace Interop {
         internal LicenseStore GetStore() => storage ??= new LicenseStore(this);
         internal LicenseCache GetCounters() => cache ??= new LicenseCache();
 
-        private void ReleaseHandles(bool e) {
+        private void ReleaseHandles(bool disposing) {
             firstHandle?.Dispose();
             secondHandle?.Dispose();
             thirdHandle?.Dispose();
