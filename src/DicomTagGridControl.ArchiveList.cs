@@ -71,9 +71,9 @@ namespace Interop
 
         private void ClearAllGrids(object sender, EventArgs e)
         {
-            RefreshGrid(ArchiveGrid);
-            RefreshGrid(SelectionGrid);
-            RefreshGrid(ReviewGrid);
+            ClearGrid(ArchiveGrid);
+            ClearGrid(SelectionGrid);
+            ClearGrid(ReviewGrid);
         }
 
         private void AddPage(object sender, EventArgs e)

@@ -18,9 +18,9 @@ namespace Interop
             {
                 // A new query makes every grid stale, so all three levels are emptied before the
                 // archive is asked again.
-                RefreshGrid(ArchiveGrid);
-                RefreshGrid(SelectionGrid);
-                RefreshGrid(ReviewGrid);
+                ClearGrid(ArchiveGrid);
+                ClearGrid(SelectionGrid);
+                ClearGrid(ReviewGrid);
                 moveRequest = new DicomQueryHandler();
                 moveRequest.logSource = Catalog;
                 moveRequest.LocalAeTitle = LocalAE;
@@ -29,8 +29,8 @@ namespace Interop
                 moveRequest.StudyId = aeTitleTextBox.Text.Trim();
                 // The level and item callbacks are registered before the first Query, so the
                 // results it returns reach the grids.
-                moveRequest.ReleaseCompleted += OnLevelFilter;
-                moveRequest.ResultReceived += ShowMoveResponse;
+                moveRequest.ReleaseCompleted += OnQueryReleased;
+                moveRequest.ResultReceived += ShowQueryResult;
                 var item = PageSelector.SelectedItem as DicomTagGridControl.LevelItem;
                 moveRequest.StartQuery(item.AeTitle, item.IpAddress, item.Port, StringResources.GetString(26897), "", "");
             }
@@ -42,8 +42,8 @@ namespace Interop
             {
                 // Picking a different study invalidates the series and images shown for the old
                 // one. Only the lower grids are cleared, and the study list stays.
-                RefreshGrid(SelectionGrid);
-                RefreshGrid(ReviewGrid);
+                ClearGrid(SelectionGrid);
+                ClearGrid(ReviewGrid);
                 var item = PageSelector.SelectedItem as DicomTagGridControl.LevelItem;
                 moveRequest.StartQuery(item.AeTitle, item.IpAddress, item.Port, StringResources.GetString(26908),
                     ArchiveGrid.SelectedRows[0].Tag.ToString(), "");
@@ -55,7 +55,7 @@ namespace Interop
             if (SelectionGrid.SelectedRows.Count > 0)
             {
                 // Only the image grid depends on the chosen series, so only it is cleared.
-                RefreshGrid(ReviewGrid);
+                ClearGrid(ReviewGrid);
                 var item = PageSelector.SelectedItem as DicomTagGridControl.LevelItem;
                 // The series row's Tag holds its study UID and column 0 holds the series UID. Both
                 // narrow the image-level query.

@@ -12,14 +12,14 @@ namespace Interop
         /// already exists; the level string in QueryRetrieveLevel decides which columns are filled
         /// and which key is matched.
         /// </summary>
-        private void SelectRowByTag(KryptonDataGridView dataGridView, DicomAttributeCollection dicomAttributes)
+        private void AddResultRow(KryptonDataGridView dataGridView, DicomAttributeCollection dicomAttributes)
         {
             if (dataGridView.InvokeRequired)
             {
                 // Off the UI thread the call is queued to this control's thread and returns at
                 // once, so nothing below runs on the caller's thread and the caller never sees the
                 // row index.
-                IAsyncResult result = BeginInvoke(new SelectRowHandler(SelectRowByTag), new object[] { dataGridView, dicomAttributes });
+                IAsyncResult result = BeginInvoke(new SelectRowHandler(AddResultRow), new object[] { dataGridView, dicomAttributes });
             }
             else
             {

@@ -144,7 +144,7 @@ namespace Interop
         /// <summary>
         /// A query's association has been released.
         /// </summary>
-        private void OnLevelFilter()
+        private void OnQueryReleased()
         {
             completionSignal.Set();
         }
@@ -160,45 +160,45 @@ namespace Interop
         }
 
         /// <summary>
-        /// Routes one move response to the grid for its query/retrieve level.
+        /// Routes one query result to the grid for its query/retrieve level.
         /// </summary>
-        private void ShowMoveResponse(DicomAttributeCollection e)
+        private void ShowQueryResult(DicomAttributeCollection attributes)
         {
             // When the attribute holds no value, an empty string is passed on instead of an
             // exception.
-            string level = e[DicomTags.QueryRetrieveLevel].GetString(0, "").Trim();
+            string level = attributes[DicomTags.QueryRetrieveLevel].GetString(0, "").Trim();
 
             // Each retrieval level updates only its own grid. A response whose level matches none
             // of the three is dropped without error.
             if (level == StringResources.GetString(26897))
             {
-                SelectRowByTag(ArchiveGrid, e);
+                AddResultRow(ArchiveGrid, attributes);
             }
             else if (level == StringResources.GetString(26908))
             {
-                SelectRowByTag(SelectionGrid, e);
+                AddResultRow(SelectionGrid, attributes);
             }
             else if (level == StringResources.GetString(26921))
             {
-                SelectRowByTag(ReviewGrid, e);
+                AddResultRow(ReviewGrid, attributes);
             }
         }
 
         /// <summary>
         /// Safe to call from any thread; the grid work runs only on the thread that owns the grid.
         /// </summary>
-        private void RefreshGrid(KryptonDataGridView e)
+        private void ClearGrid(KryptonDataGridView grid)
         {
-            if (e.InvokeRequired)
+            if (grid.InvokeRequired)
             {
                 // Off the UI thread, this re-queues the same method through the control's message
                 // loop. BeginInvoke returns at once, so the refresh runs later and the caller does
                 // not wait for it.
-                BeginInvoke(new Action<KryptonDataGridView>(RefreshGrid), new object[] { e });
+                BeginInvoke(new Action<KryptonDataGridView>(ClearGrid), new object[] { grid });
             }
             else
             {
-                e.Rows.Clear();
+                grid.Rows.Clear();
             }
         }
     }
