@@ -19,20 +19,20 @@ namespace Interop
                 // Off the UI thread the call is queued to this control's thread and returns at
                 // once, so nothing below runs on the caller's thread and the caller never sees the
                 // row index.
-                IAsyncResult result = BeginInvoke(new SelectRowHandler(AddResultRow), new object[] { dataGridView, dicomAttributes });
+                BeginInvoke(new SelectRowHandler(AddResultRow), new object[] { dataGridView, dicomAttributes });
             }
             else
             {
                 int idx = -1;
                 // A missing or empty level falls through every branch, so no row is added, though
                 // the level is still reported and the selection mode still toggled.
-                string valr = dicomAttributes[DicomTags.QueryRetrieveLevel].GetString(0, "").Trim();
-                Catalog(10, new string[] { valr });
+                string level = dicomAttributes[DicomTags.QueryRetrieveLevel].GetString(0, "").Trim();
+                Catalog(10, new string[] { level });
                 // Selection is switched away from full-row while rows are added and restored to
                 // FullRowSelect at the end, so both assignments must stay paired.
                 dataGridView.SelectionMode = DataGridViewSelectionMode.RowHeaderSelect;
 
-                if (valr.Equals(StringResources.GetString(26897)))
+                if (level.Equals(StringResources.GetString(26897)))
                 {
                     foreach (DataGridViewRow row in dataGridView.Rows)
                     {
@@ -65,7 +65,7 @@ namespace Interop
                         }
                     }
                 }
-                else if (valr.Equals(StringResources.GetString(26908)))
+                else if (level.Equals(StringResources.GetString(26908)))
                 {
                     foreach (DataGridViewRow row in dataGridView.Rows)
                     {
@@ -93,7 +93,7 @@ namespace Interop
                         dataGridView.Rows[idx].Cells[StringResources.GetString(27553)].Value = dicomAttributes[DicomTags.SeriesDescription].GetString(0, "").Trim();
                     }
                 }
-                else if (valr.Equals(StringResources.GetString(26921)))
+                else if (level.Equals(StringResources.GetString(26921)))
                 {
                     foreach (DataGridViewRow row in dataGridView.Rows)
                     {
