@@ -20,11 +20,11 @@ namespace Interop
             {
             }
 
-            public LevelItem(string e, string h, int i)
+            public LevelItem(string aeTitle, string ipAddress, int port)
             {
-                AeTitle = e;
-                IpAddress = h;
-                Port = i;
+                AeTitle = aeTitle;
+                IpAddress = ipAddress;
+                Port = port;
             }
 
             /// <summary>

@@ -6,7 +6,7 @@ namespace Interop
 {
     public sealed partial class DicomTagGridControl : UserControl
     {
-        void OnQueryClick(object e, EventArgs h)
+        void OnQueryClick(object sender, EventArgs e)
         {
             // Every query and move needs the archive entry selected here for its AE title, host
             // and port. With nothing selected, a message is shown and nothing is sent.
@@ -36,7 +36,7 @@ namespace Interop
             }
         }
 
-        void OnStudiesSelectionChanged(object e, EventArgs h)
+        void OnStudiesSelectionChanged(object sender, EventArgs e)
         {
             if (ArchiveGrid.SelectedRows.Count > 0)
             {
@@ -50,7 +50,7 @@ namespace Interop
             }
         }
 
-        void OnSeriesSelectionChanged(object e, EventArgs h)
+        void OnSeriesSelectionChanged(object sender, EventArgs e)
         {
             if (SelectionGrid.SelectedRows.Count > 0)
             {
@@ -65,7 +65,7 @@ namespace Interop
             }
         }
 
-        void OnMoveStudiesClick(object e, EventArgs h)
+        void OnMoveStudiesClick(object sender, EventArgs e)
         {
             if (PageSelector.SelectedIndex == -1)
             {
@@ -104,7 +104,7 @@ namespace Interop
             }
         }
 
-        void OnMoveSeriesClick(object e, EventArgs h)
+        void OnMoveSeriesClick(object sender, EventArgs e)
         {
             if (PageSelector.SelectedIndex == -1)
             {
@@ -143,7 +143,7 @@ namespace Interop
             }
         }
 
-        void OnMoveImagesClick(object e, EventArgs h)
+        void OnMoveImagesClick(object sender, EventArgs e)
         {
             if (PageSelector.SelectedIndex == -1)
             {
