@@ -76,30 +76,30 @@ namespace Interop
             ClearGrid(ReviewGrid);
         }
 
-        private void AddPage(object sender, EventArgs e)
+        private void AddArchive(object sender, EventArgs e)
         {
             // Make sure no empty text fields
-            string templateName = TitleBox.Text.Trim();
-            string templateTitle = UrlBox.Text.Trim();
-            string templateDescription = PageNumberBox.Text.Trim();
-            if (templateName == "" || templateTitle == "" || templateDescription == "") { MessageBox.Show("Fill out title, media title, and description fields"); }
+            string ipAddress = TitleBox.Text.Trim();
+            string aeTitle = UrlBox.Text.Trim();
+            string portText = PageNumberBox.Text.Trim();
+            if (ipAddress == "" || aeTitle == "" || portText == "") { MessageBox.Show("Fill out title, media title, and description fields"); }
             else
             {
-                // A non-numeric page number shows a message and adds nothing; the title, address
+                // A non-numeric port shows a message and adds nothing; the title, address
                 // and number must all be non-blank after trimming.
-                int pageNumber = -1;
-                if (!int.TryParse(templateDescription, out pageNumber))
+                int port = -1;
+                if (!int.TryParse(portText, out port))
                 {
                     MessageBox.Show(StringResources.GetString(28692));
                 }
                 else
                 {
-                    LevelItem myData = new LevelItem(templateTitle, templateName, int.Parse(templateDescription));
-                    PageSelector.Items.Add(myData);
+                    LevelItem archive = new LevelItem(aeTitle, ipAddress, port);
+                    PageSelector.Items.Add(archive);
                     TitleBox.Text = "";
                     UrlBox.Text = "";
                     PageNumberBox.Text = "";
-                    SavePages();
+                    SaveArchives();
                     MessageBox.Show("Template Saved");
                     // Selects the first page only when nothing is selected yet, so adding never
                     // moves an existing selection.
@@ -111,7 +111,7 @@ namespace Interop
             }
         }
 
-        private void RemovePage(object sender, EventArgs e)
+        private void RemoveArchive(object sender, EventArgs e)
         {
             if (PageSelector.SelectedIndex == -1) { MessageBox.Show("No Template Selected"); }
             else
@@ -119,12 +119,12 @@ namespace Interop
                 // Remove Item from Combobox
                 PageSelector.Items.RemoveAt(PageSelector.SelectedIndex);
                 // Saving after every add or remove keeps the settings file in step with the list.
-                SavePages();
+                SaveArchives();
                 if (PageSelector.Items.Count > 0) PageSelector.SelectedIndex = 0;
             }
         }
 
-        public void SavePages()
+        public void SaveArchives()
         {
             // Copies the list into an array because the serializer is built for LevelItem[]; the
             // foreach cast throws if the list holds anything other than LevelItem.
@@ -151,7 +151,7 @@ namespace Interop
             IniFile.WriteIniValue(StoragePath, StringResources.GetString(28907), StringResources.GetString(28922), xml);
         }
 
-        public void LoadPages()
+        public void LoadArchives()
         {
             // Any failure to read or parse, such as no stored value on first start, leaves the
             // list with whatever it held and is silently ignored.
@@ -159,7 +159,7 @@ namespace Interop
             {
                 string xml = IniFile.ReadIniValueLarge(StoragePath, StringResources.GetString(28907), StringResources.GetString(28922));
                 XmlSerializer serializer = new XmlSerializer(typeof(LevelItem[]));
-                // The stored text is read as text, so its utf-16 declaration from SavePages's
+                // The stored text is read as text, so its utf-16 declaration from SaveArchives's
                 // StringWriter does not clash with the bytes.
                 LevelItem[] items = (LevelItem[])serializer.Deserialize(new StringReader(xml));
                 foreach (LevelItem item in items)

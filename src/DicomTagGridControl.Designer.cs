@@ -244,7 +244,7 @@ namespace Interop
             this.addPageButton.Size = new System.Drawing.Size(70, 24);
             this.addPageButton.TabIndex = 6;
             this.addPageButton.Values.Text = StringResources.GetString(29260);
-            this.addPageButton.Click += new System.EventHandler(this.AddPage);
+            this.addPageButton.Click += new System.EventHandler(this.AddArchive);
             // 
             // removePageButton
             // 
@@ -254,7 +254,7 @@ namespace Interop
             this.removePageButton.Size = new System.Drawing.Size(55, 24);
             this.removePageButton.TabIndex = 7;
             this.removePageButton.Values.Text = StringResources.GetString(29322);
-            this.removePageButton.Click += new System.EventHandler(this.RemovePage);
+            this.removePageButton.Click += new System.EventHandler(this.RemoveArchive);
             // 
             // studiesSplitContainer
             // 

@@ -138,7 +138,7 @@ namespace Interop
         public void Initialize(string localAe)
         {
             LocalAE = localAe;
-            LoadPages();
+            LoadArchives();
         }
 
         /// <summary>

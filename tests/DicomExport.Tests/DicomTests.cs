@@ -97,7 +97,7 @@ namespace DicomExport.Tests
         {
             var control = NewControl();
             Pages(control).Items.Add(new DicomTagGridControl.LevelItem("PACS", "127.0.0.1", 104));
-            control.SavePages();
+            control.SaveArchives();
 
             var again = NewControl();
             again.Initialize("EXPORT");
@@ -141,7 +141,7 @@ namespace DicomExport.Tests
             var stored = NewControl();
             Pages(stored).Items.Add(new DicomTagGridControl.LevelItem("PACS", "127.0.0.1", pacs.Port));
             Pages(stored).Items.Add(new DicomTagGridControl.LevelItem("OTHER", "127.0.0.1", 104));
-            stored.SavePages();
+            stored.SaveArchives();
             var browser = KeepListHere(Field<DicomTagGridControl>(DicomExportForm.Create(), "Logger"));
             DicomExportForm form = Open(ini);
             try
