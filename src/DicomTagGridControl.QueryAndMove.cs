@@ -21,18 +21,18 @@ namespace Interop
                 ClearGrid(ArchiveGrid);
                 ClearGrid(SelectionGrid);
                 ClearGrid(ReviewGrid);
-                moveRequest = new DicomQueryHandler();
-                moveRequest.logSource = Catalog;
-                moveRequest.LocalAeTitle = LocalAE;
-                moveRequest.PatientName = hostTextBox.Text.Trim();
-                moveRequest.PatientId = portTextBox.Text.Trim();
-                moveRequest.StudyId = aeTitleTextBox.Text.Trim();
+                queryHandler = new DicomQueryHandler();
+                queryHandler.logSource = Catalog;
+                queryHandler.LocalAeTitle = LocalAE;
+                queryHandler.PatientName = hostTextBox.Text.Trim();
+                queryHandler.PatientId = portTextBox.Text.Trim();
+                queryHandler.StudyId = aeTitleTextBox.Text.Trim();
                 // The level and item callbacks are registered before the first Query, so the
                 // results it returns reach the grids.
-                moveRequest.ReleaseCompleted += OnQueryReleased;
-                moveRequest.ResultReceived += ShowQueryResult;
+                queryHandler.ReleaseCompleted += OnQueryReleased;
+                queryHandler.ResultReceived += ShowQueryResult;
                 var item = PageSelector.SelectedItem as DicomTagGridControl.LevelItem;
-                moveRequest.StartQuery(item.AeTitle, item.IpAddress, item.Port, StringResources.GetString(26897), "", "");
+                queryHandler.StartQuery(item.AeTitle, item.IpAddress, item.Port, StringResources.GetString(26897), "", "");
             }
         }
 
@@ -45,7 +45,7 @@ namespace Interop
                 ClearGrid(SelectionGrid);
                 ClearGrid(ReviewGrid);
                 var item = PageSelector.SelectedItem as DicomTagGridControl.LevelItem;
-                moveRequest.StartQuery(item.AeTitle, item.IpAddress, item.Port, StringResources.GetString(26908),
+                queryHandler.StartQuery(item.AeTitle, item.IpAddress, item.Port, StringResources.GetString(26908),
                     ArchiveGrid.SelectedRows[0].Tag.ToString(), "");
             }
         }
@@ -59,7 +59,7 @@ namespace Interop
                 var item = PageSelector.SelectedItem as DicomTagGridControl.LevelItem;
                 // The series row's Tag holds its study UID and column 0 holds the series UID. Both
                 // narrow the image-level query.
-                moveRequest.StartQuery(item.AeTitle, item.IpAddress, item.Port, StringResources.GetString(26921),
+                queryHandler.StartQuery(item.AeTitle, item.IpAddress, item.Port, StringResources.GetString(26921),
                     SelectionGrid.SelectedRows[0].Tag.ToString(),
                     SelectionGrid.SelectedRows[0].Cells[0].Value.ToString());
             }

@@ -109,7 +109,7 @@ namespace Interop
         DataGridViewTextBoxColumn studyIdColumn;
         DataGridViewTextBoxColumn studyDescriptionColumn;
 
-        private DicomQueryHandler moveRequest = null;
+        private DicomQueryHandler queryHandler = null;
         /// <summary>
         /// Per-user roaming application-data folder, resolved once when the control is constructed.
         /// </summary>
