@@ -37,13 +37,13 @@ namespace Interop
             this.queryFlowPanel = new System.Windows.Forms.FlowLayoutPanel();
             this.queryHeaderLabel = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
             this.portLabel = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
-            this.portTextBox = new ComponentFactory.Krypton.Toolkit.KryptonTextBox();
+            this.patientIdTextBox = new ComponentFactory.Krypton.Toolkit.KryptonTextBox();
             this.hostLabel = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
-            this.hostTextBox = new ComponentFactory.Krypton.Toolkit.KryptonTextBox();
+            this.patientNameTextBox = new ComponentFactory.Krypton.Toolkit.KryptonTextBox();
             this.filterLabel = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
             this.filterTextBox = new ComponentFactory.Krypton.Toolkit.KryptonTextBox();
             this.aeTitleLabel = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
-            this.aeTitleTextBox = new ComponentFactory.Krypton.Toolkit.KryptonTextBox();
+            this.studyIdTextBox = new ComponentFactory.Krypton.Toolkit.KryptonTextBox();
             this.fromDateLabel = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
             this.fromDatePicker = new ComponentFactory.Krypton.Toolkit.KryptonDateTimePicker();
             this.toDateLabel = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
@@ -393,13 +393,13 @@ namespace Interop
             this.queryFlowPanel.BackColor = System.Drawing.Color.Transparent;
             this.queryFlowPanel.Controls.Add(this.queryHeaderLabel);
             this.queryFlowPanel.Controls.Add(this.portLabel);
-            this.queryFlowPanel.Controls.Add(this.portTextBox);
+            this.queryFlowPanel.Controls.Add(this.patientIdTextBox);
             this.queryFlowPanel.Controls.Add(this.hostLabel);
-            this.queryFlowPanel.Controls.Add(this.hostTextBox);
+            this.queryFlowPanel.Controls.Add(this.patientNameTextBox);
             this.queryFlowPanel.Controls.Add(this.filterLabel);
             this.queryFlowPanel.Controls.Add(this.filterTextBox);
             this.queryFlowPanel.Controls.Add(this.aeTitleLabel);
-            this.queryFlowPanel.Controls.Add(this.aeTitleTextBox);
+            this.queryFlowPanel.Controls.Add(this.studyIdTextBox);
             this.queryFlowPanel.Controls.Add(this.fromDateLabel);
             this.queryFlowPanel.Controls.Add(this.fromDatePicker);
             this.queryFlowPanel.Controls.Add(this.toDateLabel);
@@ -431,11 +431,11 @@ namespace Interop
             this.portLabel.TabIndex = 0;
             this.portLabel.Values.Text = StringResources.GetString(29837);
             // 
-            // portTextBox
+            // patientIdTextBox
             // 
-            this.portTextBox.Location = new System.Drawing.Point(85, 29);
-            this.portTextBox.Name = StringResources.GetString(29862);
-            this.portTextBox.TabIndex = 1;
+            this.patientIdTextBox.Location = new System.Drawing.Point(85, 29);
+            this.patientIdTextBox.Name = StringResources.GetString(29862);
+            this.patientIdTextBox.TabIndex = 1;
             // 
             // hostLabel
             // 
@@ -446,11 +446,11 @@ namespace Interop
             this.hostLabel.TabIndex = 2;
             this.hostLabel.Values.Text = StringResources.GetString(29887);
             // 
-            // hostTextBox
+            // patientNameTextBox
             // 
-            this.hostTextBox.Location = new System.Drawing.Point(293, 29);
-            this.hostTextBox.Name = StringResources.GetString(29916);
-            this.hostTextBox.TabIndex = 3;
+            this.patientNameTextBox.Location = new System.Drawing.Point(293, 29);
+            this.patientNameTextBox.Name = StringResources.GetString(29916);
+            this.patientNameTextBox.TabIndex = 3;
             // 
             // filterLabel
             // 
@@ -478,11 +478,11 @@ namespace Interop
             this.aeTitleLabel.TabIndex = 10;
             this.aeTitleLabel.Values.Text = StringResources.GetString(29996);
             // 
-            // aeTitleTextBox
+            // studyIdTextBox
             // 
-            this.aeTitleTextBox.Location = new System.Drawing.Point(474, 29);
-            this.aeTitleTextBox.Name = StringResources.GetString(30017);
-            this.aeTitleTextBox.TabIndex = 11;
+            this.studyIdTextBox.Location = new System.Drawing.Point(474, 29);
+            this.studyIdTextBox.Name = StringResources.GetString(30017);
+            this.studyIdTextBox.TabIndex = 11;
             // 
             // fromDateLabel
             // 

@@ -24,9 +24,9 @@ namespace Interop
                 queryHandler = new DicomQueryHandler();
                 queryHandler.logSource = Catalog;
                 queryHandler.LocalAeTitle = LocalAE;
-                queryHandler.PatientName = hostTextBox.Text.Trim();
-                queryHandler.PatientId = portTextBox.Text.Trim();
-                queryHandler.StudyId = aeTitleTextBox.Text.Trim();
+                queryHandler.PatientName = patientNameTextBox.Text.Trim();
+                queryHandler.PatientId = patientIdTextBox.Text.Trim();
+                queryHandler.StudyId = studyIdTextBox.Text.Trim();
                 // The level and item callbacks are registered before the first Query, so the
                 // results it returns reach the grids.
                 queryHandler.ReleaseCompleted += OnQueryReleased;

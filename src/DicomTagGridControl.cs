@@ -32,15 +32,15 @@ namespace Interop
         FlowLayoutPanel queryPanel;
 
         KryptonLabel patientIdLabel;
-        KryptonTextBox portTextBox;
+        KryptonTextBox patientIdTextBox;
         KryptonLabel patientNameLabel;
-        KryptonTextBox hostTextBox;
+        KryptonTextBox patientNameTextBox;
         KryptonLabel studyDateLabel;
         DateTimePicker studyDatePicker;
         KryptonLabel accessionLabel;
         KryptonTextBox accessionBox;
         KryptonLabel modalityLabel;
-        KryptonTextBox aeTitleTextBox;
+        KryptonTextBox studyIdTextBox;
 
         KryptonButton searchButton;
 
