@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-using System.Runtime.CompilerServices;
-
 namespace Interop
 {
     internal sealed class MessageDialog : System.Windows.Forms.Form
@@ -102,14 +100,11 @@ namespace Interop
             }
         }
 
-
-        [SpecialName]
         public string Message()
         {
             return this.MessageText;
         }
 
-        [SpecialName]
         public void Message(string text)
         {
             MessageText = text;
@@ -121,9 +116,7 @@ namespace Interop
         /// </summary>
         public bool ShowConfirm(System.Windows.Forms.IWin32Window owner)
         {
-            DialogResult result =
-                this.ShowDialog(owner);
-
+            this.ShowDialog(owner);
             return this.DialogResult == DialogResult.OK;
         }
     }
