@@ -274,7 +274,7 @@ namespace Interop
                 ProcessHelper.AppIsWork();
 
                 // The logger is set up before anything below that may log.
-                Logger.Catalog = new OptionsCallback(Dispatch);
+                Logger.statusReporter = new OptionsCallback(Dispatch);
                 Logger.Initialize(LogFileName);
 
                 DicomService.ServiceName = ServiceControllerFactory.GetServiceName();

@@ -22,7 +22,7 @@ namespace Interop
                 ClearGrid(SelectionGrid);
                 ClearGrid(ReviewGrid);
                 queryHandler = new DicomQueryHandler();
-                queryHandler.logSource = Catalog;
+                queryHandler.logSource = statusReporter;
                 queryHandler.LocalAeTitle = LocalAE;
                 queryHandler.PatientName = patientNameTextBox.Text.Trim();
                 queryHandler.PatientId = patientIdTextBox.Text.Trim();

@@ -27,7 +27,7 @@ namespace Interop
                 // A missing or empty level falls through every branch, so no row is added, though
                 // the level is still reported and the selection mode still toggled.
                 string level = dicomAttributes[DicomTags.QueryRetrieveLevel].GetString(0, "").Trim();
-                Catalog(10, new string[] { level });
+                statusReporter(10, new string[] { level });
                 // Selection is switched away from full-row while rows are added and restored to
                 // FullRowSelect at the end, so both assignments must stay paired.
                 dataGridView.SelectionMode = DataGridViewSelectionMode.RowHeaderSelect;

@@ -12,7 +12,7 @@ namespace Interop
 {
     public sealed partial class DicomTagGridControl : UserControl
     {
-        public OptionsCallback Catalog;
+        public OptionsCallback statusReporter;
         private StudyRootMoveScu moveScu;
 
         /// <summary>

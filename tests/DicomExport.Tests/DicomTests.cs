@@ -113,7 +113,7 @@ namespace DicomExport.Tests
         {
             var control = NewControl();
             var log = new List<string>();
-            control.Catalog = (option, values) => { lock (log) log.Add(string.Concat(values)); };
+            control.statusReporter = (option, values) => { lock (log) log.Add(string.Concat(values)); };
             control.LocalAE = "DICOMEXPORT";
             Pages(control).Items.Add(new DicomTagGridControl.LevelItem(calledAe, "127.0.0.1", pacs.Port));
             Pages(control).SelectedIndex = 0;

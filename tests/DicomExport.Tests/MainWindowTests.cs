@@ -79,7 +79,7 @@ namespace DicomExport.Tests
                 Assert.IsType<DiscBurnerPanel>(Assert.Single(Field<TabPage>(form, "ReportTab").Controls));
                 DicomTagGridControl browser = Field<DicomTagGridControl>(form, "Logger");
                 Assert.Same(form, browser.FindForm());
-                Assert.NotNull(browser.Catalog);
+                Assert.NotNull(browser.statusReporter);
                 Assert.Equal(watch, Field<FileWatcher>(form, "Watcher").Path);
             }
             finally
