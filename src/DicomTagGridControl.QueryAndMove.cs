@@ -6,7 +6,7 @@ namespace Interop
 {
     public sealed partial class DicomTagGridControl : UserControl
     {
-        void OnQueryClick(object e, EventArgs h)
+        void OnQueryClick(object sender, EventArgs e)
         {
             // Every query and move needs the archive entry selected here for its AE title, host
             // and port. With nothing selected, a message is shown and nothing is sent.
@@ -18,54 +18,54 @@ namespace Interop
             {
                 // A new query makes every grid stale, so all three levels are emptied before the
                 // archive is asked again.
-                RefreshGrid(ArchiveGrid);
-                RefreshGrid(SelectionGrid);
-                RefreshGrid(ReviewGrid);
-                moveRequest = new DicomQueryHandler();
-                moveRequest.logSource = Catalog;
-                moveRequest.LocalAeTitle = LocalAE;
-                moveRequest.PatientName = hostTextBox.Text.Trim();
-                moveRequest.PatientId = portTextBox.Text.Trim();
-                moveRequest.StudyId = aeTitleTextBox.Text.Trim();
+                ClearGrid(ArchiveGrid);
+                ClearGrid(SelectionGrid);
+                ClearGrid(ReviewGrid);
+                queryHandler = new DicomQueryHandler();
+                queryHandler.logSource = statusReporter;
+                queryHandler.LocalAeTitle = LocalAE;
+                queryHandler.PatientName = patientNameTextBox.Text.Trim();
+                queryHandler.PatientId = patientIdTextBox.Text.Trim();
+                queryHandler.StudyId = studyIdTextBox.Text.Trim();
                 // The level and item callbacks are registered before the first Query, so the
                 // results it returns reach the grids.
-                moveRequest.ReleaseCompleted += OnLevelFilter;
-                moveRequest.ResultReceived += ShowMoveResponse;
+                queryHandler.ReleaseCompleted += OnQueryReleased;
+                queryHandler.ResultReceived += ShowQueryResult;
                 var item = PageSelector.SelectedItem as DicomTagGridControl.LevelItem;
-                moveRequest.StartQuery(item.AeTitle, item.IpAddress, item.Port, StringResources.GetString(26897), "", "");
+                queryHandler.StartQuery(item.AeTitle, item.IpAddress, item.Port, StringResources.GetString(26897), "", "");
             }
         }
 
-        void OnStudiesSelectionChanged(object e, EventArgs h)
+        void OnStudiesSelectionChanged(object sender, EventArgs e)
         {
             if (ArchiveGrid.SelectedRows.Count > 0)
             {
                 // Picking a different study invalidates the series and images shown for the old
                 // one. Only the lower grids are cleared, and the study list stays.
-                RefreshGrid(SelectionGrid);
-                RefreshGrid(ReviewGrid);
+                ClearGrid(SelectionGrid);
+                ClearGrid(ReviewGrid);
                 var item = PageSelector.SelectedItem as DicomTagGridControl.LevelItem;
-                moveRequest.StartQuery(item.AeTitle, item.IpAddress, item.Port, StringResources.GetString(26908),
+                queryHandler.StartQuery(item.AeTitle, item.IpAddress, item.Port, StringResources.GetString(26908),
                     ArchiveGrid.SelectedRows[0].Tag.ToString(), "");
             }
         }
 
-        void OnSeriesSelectionChanged(object e, EventArgs h)
+        void OnSeriesSelectionChanged(object sender, EventArgs e)
         {
             if (SelectionGrid.SelectedRows.Count > 0)
             {
                 // Only the image grid depends on the chosen series, so only it is cleared.
-                RefreshGrid(ReviewGrid);
+                ClearGrid(ReviewGrid);
                 var item = PageSelector.SelectedItem as DicomTagGridControl.LevelItem;
                 // The series row's Tag holds its study UID and column 0 holds the series UID. Both
                 // narrow the image-level query.
-                moveRequest.StartQuery(item.AeTitle, item.IpAddress, item.Port, StringResources.GetString(26921),
+                queryHandler.StartQuery(item.AeTitle, item.IpAddress, item.Port, StringResources.GetString(26921),
                     SelectionGrid.SelectedRows[0].Tag.ToString(),
                     SelectionGrid.SelectedRows[0].Cells[0].Value.ToString());
             }
         }
 
-        void OnMoveStudiesClick(object e, EventArgs h)
+        void OnMoveStudiesClick(object sender, EventArgs e)
         {
             if (PageSelector.SelectedIndex == -1)
             {
@@ -104,7 +104,7 @@ namespace Interop
             }
         }
 
-        void OnMoveSeriesClick(object e, EventArgs h)
+        void OnMoveSeriesClick(object sender, EventArgs e)
         {
             if (PageSelector.SelectedIndex == -1)
             {
@@ -143,7 +143,7 @@ namespace Interop
             }
         }
 
-        void OnMoveImagesClick(object e, EventArgs h)
+        void OnMoveImagesClick(object sender, EventArgs e)
         {
             if (PageSelector.SelectedIndex == -1)
             {
