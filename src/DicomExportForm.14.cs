@@ -21,7 +21,7 @@ namespace Interop
 			deviceTree.Nodes.Clear();
 			string savedDevice = IniFile.ReadIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(13449), "");
 			int deviceNumber = 1;
-			ProcessTree processTree = new ProcessTree();
+			VolumeTree volumeTree = new VolumeTree();
 			TreeNode rootNode = deviceTree.Nodes.Add(StringResources.GetString(13484));
 			// Only drives that are ready and are removable or CD-ROM are listed. Each node's key
 			// is the drive's root path.
@@ -31,15 +31,15 @@ namespace Interop
 				{
 					// FirstOrDefault yields null when no burner node's path root matches this
 					// drive's root.
-					NodeBase device = processTree.GetNodes().Where(node => DriveUtilities.Paths.GetRoot(node.DevicePath) == Path.GetPathRoot(drive.RootDirectory.FullName)).FirstOrDefault();
+					NodeBase device = volumeTree.GetNodes().Where(node => DriveUtilities.Paths.GetRoot(node.DevicePath) == Path.GetPathRoot(drive.RootDirectory.FullName)).FirstOrDefault();
 					TreeNode deviceNode = rootNode.Nodes.Add(drive.RootDirectory.FullName, string.Concat(StringResources.GetString(13517), deviceNumber, StringResources.GetString(6709), drive.Name));
 					// The number grows only after a node is added, so labels stay consecutive
 					// among listed drives.
 					deviceNumber += 1;
 					deviceNode.Tag = device;
-					// This compares against the same executable path that OnSaveClicked writes, so
+					// This compares against the same volume name that OnSaveClicked writes, so
 					// the last saved device is selected again on each scan.
-					if (savedDevice == ((ProcessNode)device).ExecutablePath)
+					if (savedDevice == ((VolumeNode)device).VolumeName)
                     {
 						deviceTree.SelectedNode = deviceNode;
 						GetSelectedDevice = device;
@@ -69,7 +69,7 @@ namespace Interop
 			else
 			{
 				// This is the same section and key that ScanDevices reads back.
-				IniFile.WriteIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(13449), ((ProcessNode)GetSelectedDevice).ExecutablePath);
+				IniFile.WriteIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(13449), ((VolumeNode)GetSelectedDevice).VolumeName);
 				deviceTree.Focus();
 			}
 		}

@@ -49,15 +49,15 @@ namespace Interop
                 // e.Label, or the module name alone.
                 if (Owner.firstRadioButton.Checked)
                 {
-                    string folder = ((ProcessNode)Owner.GetSelectedDevice).ModuleName;
+                    string folder = ((VolumeNode)Owner.GetSelectedDevice).DriveName;
                     dateValue = DateTime.Now;
                     message = Path.Combine(folder, dateValue.ToString(StringResources.GetString(38266)));
                 }
                 else if (Owner.networkRadio.Checked) {
-                    message = Path.Combine(((ProcessNode)Owner.GetSelectedDevice).ModuleName, Path.GetFileName(e.Label));
+                    message = Path.Combine(((VolumeNode)Owner.GetSelectedDevice).DriveName, Path.GetFileName(e.Label));
                 }
                 else {
-                    string[] f10 = new String[] { ((ProcessNode)Owner.GetSelectedDevice).ModuleName };
+                    string[] f10 = new String[] { ((VolumeNode)Owner.GetSelectedDevice).DriveName };
                     message = string.Concat(f10);
                 }
 
@@ -162,7 +162,7 @@ namespace Interop
                                         // In this path the destination is always built from the
                                         // module name alone, whichever radio button is checked
                                         // above.
-                                        message = string.Concat(new string[]{((ProcessNode)Owner.GetSelectedDevice).ModuleName});
+                                        message = string.Concat(new string[]{((VolumeNode)Owner.GetSelectedDevice).DriveName});
                                         destPath = StringResources.GetString(9891);
                                         if (Owner.CopyFolder(string.Concat(e.Label, destPath), message, Owner.overwriteCheckBox.Checked)) {
                                             Owner.files.Remove(e);
@@ -256,7 +256,7 @@ namespace Interop
                 // The second call on workerSignal releases it after the copy, whether or not it
                 // succeeded.
                 DicomExportForm.workerSignal.Reset();
-                string folder = ((ProcessNode)Owner.GetSelectedDevice).ModuleName;
+                string folder = ((VolumeNode)Owner.GetSelectedDevice).DriveName;
                 string current = folder;
                 char separator = Path.DirectorySeparatorChar;
                 // Appends a directory separator when the folder lacks one, so D:\out becomes

@@ -283,7 +283,7 @@ namespace Interop
           {
             if (this.minimizeCheckBox.Checked)
             {
-              bool result = new DeviceCommand().Execute(((ProcessNode) (object) this.SelectedDevice).ModuleName);
+              bool result = new DeviceCommand().Execute(((VolumeNode) (object) this.SelectedDevice).DriveName);
             }
           }
           catch

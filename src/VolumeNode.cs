@@ -28,7 +28,7 @@ namespace Interop
         Secondary = 2
     }
 
-    public sealed class ProcessNode : NodeBase, IComparable
+    public sealed class VolumeNode : NodeBase, IComparable
     {
         /// <summary>
         /// Control code passed to DeviceIoControl. Its output is read as a count followed by an
@@ -36,70 +36,70 @@ namespace Interop
         /// </summary>
         private const int IOCTL_VOLUME_GET_VOLUME_DISK_EXTENTS = 0x00560000;
 
-        private String m_strAccessionNumber = null;
-        private String m_strStudyInstanceUID = null;
-        private int[] m_DcmSeq = null;
-        private List<NodeBase> m_Series = null;
+        private String m_DriveName = null;
+        private String m_VolumeName = null;
+        private int[] m_DiskNumbers = null;
+        private List<NodeBase> m_Disks = null;
         private List<NodeBase> m_AllFiles = null;
 
-        internal ProcessNode(ProbeBase et, NativeMethods.SP_DEVINFO_DATA data, String dir, Int32 File)
+        internal VolumeNode(ProbeBase et, NativeMethods.SP_DEVINFO_DATA data, String dir, Int32 File)
             : base(et, data, dir, File)
         {
         }
         /// <summary>
         /// Returns the volume name assigned to this device.
         /// </summary>
-        public String ExecutablePath
+        public String VolumeName
         {
             get
             {
                 // Null means not yet resolved. If the lookup yields nothing, the field stays null
                 // and the call is repeated on the next access.
-                if (null == this.m_strStudyInstanceUID)
+                if (null == this.m_VolumeName)
                 {
-                    StringBuilder sbFail = new StringBuilder(1024);
-                    NativeMethods.GetVolumeNameForVolumeMountPoint(this.DevicePath + StringResources.GetString(8844), sbFail, sbFail.Capacity);
-                    if (sbFail.Length > 0)
+                    StringBuilder volumeName = new StringBuilder(1024);
+                    NativeMethods.GetVolumeNameForVolumeMountPoint(this.DevicePath + StringResources.GetString(8844), volumeName, volumeName.Capacity);
+                    if (volumeName.Length > 0)
                     {
-                        this.m_strStudyInstanceUID = sbFail.ToString();
+                        this.m_VolumeName = volumeName.ToString();
                     }
                 }
-                return this.m_strStudyInstanceUID;
+                return this.m_VolumeName;
             }
         }
 
         /// <summary>
         /// Returns the drive associated with the volume.
         /// </summary>
-        public String ModuleName
+        public String DriveName
         {
             get
             {
                 // TryGetValue leaves the field null when the volume has no drive, so the lookup
                 // repeats on each call.
-                if (null == this.m_strAccessionNumber && null != this.ExecutablePath)
+                if (null == this.m_DriveName && null != this.VolumeName)
                 {
-                    ((ProcessTree)this.m_Tool).processPaths.TryGetValue(this.ExecutablePath, out this.m_strAccessionNumber);
+                    ((VolumeTree)this.m_Tool).volumeDrives.TryGetValue(this.VolumeName, out this.m_DriveName);
                 }
-                return this.m_strAccessionNumber;
+                return this.m_DriveName;
             }
         }
 
         /// <summary>
         /// Returns the numbers of the physical disks the volume spans.
         /// </summary>
-        private int[] DcmList
+        private int[] DiskNumbers
         {
             get
             {
                 // Computed once. An empty array is cached too, so a volume without a drive is
                 // never queried again.
-                if (null == this.m_DcmSeq)
+                if (null == this.m_DiskNumbers)
                 {
-                    List<Int32> dcmqry = new List<Int32>();
-                    if (null != this.ModuleName)
+                    List<Int32> diskNumbers = new List<Int32>();
+                    if (null != this.DriveName)
                     {
-                        IntPtr hVolume = NativeMethods.CreateFile(StringResources.GetString(37773) + this.ModuleName, 0, 3, IntPtr.Zero, 3, 0, IntPtr.Zero);
+                        IntPtr hVolume = NativeMethods.CreateFile(StringResources.GetString(37773) + this.DriveName, 0, 3, IntPtr.Zero, 3, 0, IntPtr.Zero);
                         // -1 is the invalid handle value returned when the volume cannot be
                         // opened.
                         if (hVolume.ToInt64() == -1)
@@ -129,15 +129,15 @@ namespace Interop
                                 // 8 + x * sizeof(DISK_EXTENT).
                                 IntPtr ptr = new IntPtr(buffer.ToInt64() + Marshal.SizeOf(typeof(long)) + x * Marshal.SizeOf(typeof(NativeMethods.DISK_EXTENT)));
                                 NativeMethods.DISK_EXTENT extent = (NativeMethods.DISK_EXTENT)Marshal.PtrToStructure(ptr, typeof(NativeMethods.DISK_EXTENT));
-                                dcmqry.Add(extent.DiskNumber);
+                                diskNumbers.Add(extent.DiskNumber);
                             }
                         }
                         Marshal.FreeHGlobal(buffer);
                     }
-                    this.m_DcmSeq = new int[dcmqry.Count];
-                    dcmqry.CopyTo(this.m_DcmSeq);
+                    this.m_DiskNumbers = new int[diskNumbers.Count];
+                    diskNumbers.CopyTo(this.m_DiskNumbers);
                 }
-                return this.m_DcmSeq;
+                return this.m_DiskNumbers;
             }
         }
 
@@ -148,24 +148,24 @@ namespace Interop
         {
             get
             {
-                if (null == this.m_Series)
+                if (null == this.m_Disks)
                 {
-                    this.m_Series = new List<NodeBase>();
-                    if (null != this.DcmList)
+                    this.m_Disks = new List<NodeBase>();
+                    if (null != this.DiskNumbers)
                     {
                         PhysicalDiskTree disks = new PhysicalDiskTree();
-                        foreach (int disk in this.DcmList)
+                        foreach (int disk in this.DiskNumbers)
                         {
                             // Disk numbers are used as indexes into the physical disk list. Any
                             // number at or beyond its count is skipped.
                             if (disk < disks.Nodes.Count)
                             {
-                                this.m_Series.Add(disks.Nodes[disk]);
+                                this.m_Disks.Add(disks.Nodes[disk]);
                             }
                         }
                     }
                 }
-                return this.m_Series;
+                return this.m_Disks;
             }
         }
 
@@ -229,24 +229,24 @@ namespace Interop
 
         /// <summary>
         /// Implements the IComparable interface so list.Sort() will sort this item based on
-        /// its ModuleName.
+        /// its DriveName.
         /// </summary>
         /// <param name="obj">the object to be compared</param>
         /// <returns>result of the comparison</returns>
         public override int CompareTo(Object obj)
         {
-            ProcessNode di = obj as ProcessNode;
+            VolumeNode di = obj as VolumeNode;
             if (null == di)
             { throw new ArgumentNullException(); }
             // Nodes without a drive sort after nodes that have one.
-            if (null == this.ModuleName)
-            { return null == di.ModuleName ? 0 : 1; }
-            else if (null == di.ModuleName)
+            if (null == this.DriveName)
+            { return null == di.DriveName ? 0 : 1; }
+            else if (null == di.DriveName)
             { return -1; }
             else
             {
                 // Drives are compared as strings using the current culture's rules.
-                return String.Compare(this.ModuleName, di.ModuleName);
+                return String.Compare(this.DriveName, di.DriveName);
             }
         }
     }

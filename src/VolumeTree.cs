@@ -8,15 +8,15 @@ namespace Interop
     /// <summary>
     /// The volume browser - is an extension of the ProbeBase() class
     /// </summary>
-    public sealed class ProcessTree : ProbeBase
+    public sealed class VolumeTree : ProbeBase
     {
-        internal SortedDictionary<String, String> processPaths = new SortedDictionary<String, String>();
+        internal SortedDictionary<String, String> volumeDrives = new SortedDictionary<String, String>();
 
         /// <summary>
         /// Builds the volume-name to drive map once, when the tree is created, so later lookups
         /// reflect only the drives present at that moment.
         /// </summary>
-        public ProcessTree()
+        public VolumeTree()
             : base(new Guid(StringResources.GetString(37873)))
         {
             // Map each volume name to its drive.
@@ -29,17 +29,17 @@ namespace Interop
                 {
                     // Add throws if two drives report the same volume name, because the volume
                     // name is the key.
-                    this.processPaths.Add(sbRead.ToString(), tag.Replace(StringResources.GetString(8844), ""));
+                    this.volumeDrives.Add(sbRead.ToString(), tag.Replace(StringResources.GetString(8844), ""));
                 }
             }
         }
 
-        // Override the virtual method so it creates a ProcessNode instead of NodeBase.
+        // Override the virtual method so it creates a VolumeNode instead of NodeBase.
         internal override NodeBase CreateNode(ProbeBase tool, NativeMethods.SP_DEVINFO_DATA data, String dir, Int32 File)
         {
-            // Each device node of this tree is a ProcessNode, so ModuleName can cast m_Tool to
-            // ProcessTree.
-            return new ProcessNode(tool, data, dir, File);
+            // Each device node of this tree is a VolumeNode, so DriveName can cast m_Tool to
+            // VolumeTree.
+            return new VolumeNode(tool, data, dir, File);
         }
     }
 }
