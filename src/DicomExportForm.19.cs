@@ -250,7 +250,7 @@ namespace Interop
         private void RestartMonitoring()
         {
             if (importSession != null)
-                importSession.Start();
+                importSession.Stop();
             string importFolder = Path.Combine(GetDataFolder(), StringResources.GetString(7864));
             if (!Directory.Exists(importFolder))
                 Directory.CreateDirectory(importFolder);

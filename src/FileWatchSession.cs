@@ -30,7 +30,7 @@ namespace Interop
             path = sPath;
         }
 
-        public void Start()
+        public void Stop()
         {
             // Disposing here stops the watcher that the constructor already started; events are
             // raised from construction until this call.
