@@ -15,14 +15,14 @@ namespace Interop
         public const uint FlagDefault = 0;
 
         /// <summary>
-        /// The fileInfoSize argument must be the marshalled size of ProcessEntry, or the shell
+        /// The fileInfoSize argument must be the marshalled size of SHFILEINFO, or the shell
         /// writes past the structure.
         /// </summary>
         [DllImport("shell32.dll", EntryPoint = "SHGetFileInfo")]
         public static extern IntPtr SHGetFileInfo(
             string path,
             uint fileAttributes,
-            ref ProcessEntry fileInfo,
+            ref SHFILEINFO fileInfo,
             uint fileInfoSize,
             uint flags);
 

@@ -7,7 +7,7 @@ namespace Interop
     /// SHFILEINFO, as ShellNativeMethods.SHGetFileInfo fills it (ANSI strings).
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct ProcessEntry
+    public struct SHFILEINFO
     {
         public IntPtr IconHandle;
         public int IconIndex;
