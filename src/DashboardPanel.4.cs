@@ -16,7 +16,7 @@ namespace Interop
         private IContainer components;
         private bool tabSwitchLocked;
         private bool isWorking;
-        private ExportMode selectedTemplate;
+        private VerificationLevel selectedTemplate;
 
         private KryptonComboBox fileCombo;
         private BackgroundWorker scanWorker;
@@ -68,7 +68,7 @@ namespace Interop
         {
             public IDiscRecorder2 Recorder;
             public string VolumeName;
-            public ExportMode Verification;
+            public VerificationLevel Verification;
             public List<IFileItem> Items;
         }
 

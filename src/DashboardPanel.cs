@@ -36,8 +36,8 @@ namespace Interop
 
         private void OnTemplateChanged(object e, System.EventArgs h)
         {
-            // The three entries are the verification levels in ExportMode order.
-            this.selectedTemplate = (ExportMode)this.templateCombo.SelectedIndex;
+            // The three entries are the verification levels in VerificationLevel order.
+            this.selectedTemplate = (VerificationLevel)this.templateCombo.SelectedIndex;
         }
 
         protected override void Dispose(bool disposing)

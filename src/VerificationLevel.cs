@@ -3,7 +3,7 @@ namespace Interop
     /// <summary>
     /// Values are fixed integers, so existing stored or marshalled numbers keep their meaning.
     /// </summary>
-    public enum ExportMode
+    public enum VerificationLevel
     {
         Disabled = 0,
         Enabled = 1,
