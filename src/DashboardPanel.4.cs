@@ -187,24 +187,24 @@ namespace Interop
             }
         }
 
-        /// <summary>Hands the writer's progress to the UI thread as a FileEntryInfo.</summary>
+        /// <summary>Hands the writer's progress to the UI thread as a BurnProgress.</summary>
         private void OnWriteUpdate(object sender, object progress)
         {
             IDiscFormat2DataEventArgs args = (IDiscFormat2DataEventArgs)progress;
-            this.scanWorker.ReportProgress(0, new FileEntryInfo
+            this.scanWorker.ReportProgress(0, new BurnProgress
             {
-                Name = ((MsftDiscFormat2Data)sender).Recorder.ActiveDiscRecorder,
-                Size = args.ElapsedTime,
-                CreationTime = args.RemainingTime,
-                LastAccessTime = args.TotalTime,
-                Attributes = (LogLevel)args.CurrentAction,
-                LastWriteTime = args.StartLba,
-                Ordinal = args.SectorCount,
-                Revision = args.LastReadLba,
-                Flags = args.LastWrittenLba,
-                Depth = args.TotalSystemBuffer,
-                Offset = args.UsedSystemBuffer,
-                Limit = args.FreeSystemBuffer
+                RecorderId = ((MsftDiscFormat2Data)sender).Recorder.ActiveDiscRecorder,
+                ElapsedTime = args.ElapsedTime,
+                RemainingTime = args.RemainingTime,
+                TotalTime = args.TotalTime,
+                CurrentAction = (LogLevel)args.CurrentAction,
+                StartLba = args.StartLba,
+                SectorCount = args.SectorCount,
+                LastReadLba = args.LastReadLba,
+                LastWrittenLba = args.LastWrittenLba,
+                TotalSystemBuffer = args.TotalSystemBuffer,
+                UsedSystemBuffer = args.UsedSystemBuffer,
+                FreeSystemBuffer = args.FreeSystemBuffer
             });
         }
 
@@ -214,16 +214,16 @@ namespace Interop
         /// </summary>
         private void OnScanProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            FileEntryInfo entry = (FileEntryInfo)e.UserState;
-            if (entry.Ordinal > 0)
+            BurnProgress entry = (BurnProgress)e.UserState;
+            if (entry.SectorCount > 0)
             {
-                this.fileProgressBar.Value = (int)Math.Min(100, 100 * (entry.Flags - entry.LastWriteTime) / entry.Ordinal);
+                this.fileProgressBar.Value = (int)Math.Min(100, 100 * (entry.LastWrittenLba - entry.StartLba) / entry.SectorCount);
             }
-            if (entry.LastAccessTime > 0)
+            if (entry.TotalTime > 0)
             {
-                this.overallProgressBar.Value = (int)Math.Min(100, 100 * entry.Size / entry.LastAccessTime);
+                this.overallProgressBar.Value = (int)Math.Min(100, 100 * entry.ElapsedTime / entry.TotalTime);
             }
-            this.infoLabel.Values.Text = TimeSpan.FromSeconds(entry.CreationTime).ToString();
+            this.infoLabel.Values.Text = TimeSpan.FromSeconds(entry.RemainingTime).ToString();
         }
 
         private void OnScanCompleted(object sender, RunWorkerCompletedEventArgs e)
