@@ -13,7 +13,7 @@ namespace Interop
         public long ElapsedTime;
         public long RemainingTime;
         public long TotalTime;
-        public LogLevel CurrentAction;
+        public WriteAction CurrentAction;
         public long StartLba;
         public long SectorCount;
         public long LastReadLba;

@@ -197,7 +197,7 @@ namespace Interop
                 ElapsedTime = args.ElapsedTime,
                 RemainingTime = args.RemainingTime,
                 TotalTime = args.TotalTime,
-                CurrentAction = (LogLevel)args.CurrentAction,
+                CurrentAction = (WriteAction)args.CurrentAction,
                 StartLba = args.StartLba,
                 SectorCount = args.SectorCount,
                 LastReadLba = args.LastReadLba,

@@ -78,7 +78,7 @@ namespace Interop
 		}
 
 		[DispId(771)]
-		LogLevel ChildOptions
+		WriteAction ChildOptions
 		{
 			get;
 		}

@@ -1,9 +1,9 @@
 namespace Interop
 {
     /// <summary>
-    /// Higher values mean more severe; Silent is zero, below Trace.
+    /// The step that a disc write is at, as its progress reports it (by number).
     /// </summary>
-    public enum LogLevel
+    public enum WriteAction
     {
         Silent = 0,
         Trace = 1,
