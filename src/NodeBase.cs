@@ -14,12 +14,12 @@ namespace Interop
         internal int m_Index;
         private String m_DevicePath;
 
-        internal NodeBase(ProbeBase tool, NativeMethods.SP_DEVINFO_DATA data, String dir, Int32 File)
+        internal NodeBase(ProbeBase tool, NativeMethods.SP_DEVINFO_DATA data, String devicePath, Int32 index)
         {
             this.m_Tool = tool;
             this.m_Data = data;
-            this.m_DevicePath = dir;
-            this.m_Index = File;
+            this.m_DevicePath = devicePath;
+            this.m_Index = index;
         }
 
         public String DevicePath

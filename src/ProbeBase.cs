@@ -18,9 +18,9 @@ namespace Interop
             this.m_ClassGuid = classGuid;
         }
 
-        internal virtual NodeBase CreateNode(ProbeBase tool, NativeMethods.SP_DEVINFO_DATA data, String dir, Int32 File)
+        internal virtual NodeBase CreateNode(ProbeBase tool, NativeMethods.SP_DEVINFO_DATA data, String devicePath, Int32 index)
         {
-            return new NodeBase(tool, data, dir, File);
+            return new NodeBase(tool, data, devicePath, index);
         }
 
         public IEnumerable<NodeBase> GetNodes()

@@ -42,8 +42,8 @@ namespace Interop
         private List<NodeBase> m_Disks = null;
         private List<NodeBase> m_AllFiles = null;
 
-        internal VolumeNode(ProbeBase et, NativeMethods.SP_DEVINFO_DATA data, String dir, Int32 File)
-            : base(et, data, dir, File)
+        internal VolumeNode(ProbeBase tool, NativeMethods.SP_DEVINFO_DATA data, String devicePath, Int32 index)
+            : base(tool, data, devicePath, index)
         {
         }
         /// <summary>

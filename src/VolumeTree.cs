@@ -35,11 +35,11 @@ namespace Interop
         }
 
         // Override the virtual method so it creates a VolumeNode instead of NodeBase.
-        internal override NodeBase CreateNode(ProbeBase tool, NativeMethods.SP_DEVINFO_DATA data, String dir, Int32 File)
+        internal override NodeBase CreateNode(ProbeBase tool, NativeMethods.SP_DEVINFO_DATA data, String devicePath, Int32 index)
         {
             // Each device node of this tree is a VolumeNode, so DriveName can cast m_Tool to
             // VolumeTree.
-            return new VolumeNode(tool, data, dir, File);
+            return new VolumeNode(tool, data, devicePath, index);
         }
     }
 }
