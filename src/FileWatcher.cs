@@ -31,7 +31,7 @@ namespace Interop
             watcher.Filter = StringResources.GetString(3957);
             watcher.EnableRaisingEvents = true;
             watcher.IncludeSubdirectories = false;
-            watcher.NotifyFilter = System.IO.NotifyFilters.FileName | System.IO.NotifyFilters.DirectoryName | System.IO.NotifyFilters.Attributes | System.IO.NotifyFilters.Size | System.IO.NotifyFilters.LastWrite | System.IO.NotifyFilters.LastAccess | System.IO.NotifyFilters.CreationTime | System.IO.NotifyFilters.Security;
+            watcher.NotifyFilter = NotifyFilters.FileName | NotifyFilters.DirectoryName | NotifyFilters.Attributes | NotifyFilters.Size | NotifyFilters.LastWrite | NotifyFilters.LastAccess | NotifyFilters.CreationTime | NotifyFilters.Security;
             watcher.Renamed += new RenamedEventHandler(this.OnRenamed);
             watcher.Created += new FileSystemEventHandler(this.OnRenamed);
 
@@ -88,7 +88,7 @@ namespace Interop
             var timerState = new TimerContext { Owner = this, Message = e, Timer = null };
 
             // The delay is 5000 ms; the period of -1 means no repeat.
-            timerState.Timer = new System.Threading.Timer(new TimerCallback(timerState.SendDelayedNotice), null, 5000, -1);
+            timerState.Timer = new Timer(new TimerCallback(timerState.SendDelayedNotice), null, 5000, -1);
 
 
         }
