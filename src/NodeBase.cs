@@ -9,14 +9,14 @@ namespace Interop
     /// </summary>
     public class NodeBase : IComparable
     {
-        internal ProbeBase m_Tool;
+        internal ProbeBase m_Probe;
         internal NativeMethods.SP_DEVINFO_DATA m_Data;
         internal int m_Index;
         private String m_DevicePath;
 
-        internal NodeBase(ProbeBase tool, NativeMethods.SP_DEVINFO_DATA data, String devicePath, Int32 index)
+        internal NodeBase(ProbeBase probe, NativeMethods.SP_DEVINFO_DATA data, String devicePath, Int32 index)
         {
-            this.m_Tool = tool;
+            this.m_Probe = probe;
             this.m_Data = data;
             this.m_DevicePath = devicePath;
             this.m_Index = index;

@@ -18,9 +18,9 @@ namespace Interop
             this.m_ClassGuid = classGuid;
         }
 
-        internal virtual NodeBase CreateNode(ProbeBase tool, NativeMethods.SP_DEVINFO_DATA data, String devicePath, Int32 index)
+        internal virtual NodeBase CreateNode(ProbeBase probe, NativeMethods.SP_DEVINFO_DATA data, String devicePath, Int32 index)
         {
-            return new NodeBase(tool, data, devicePath, index);
+            return new NodeBase(probe, data, devicePath, index);
         }
 
         public IEnumerable<NodeBase> GetNodes()

@@ -42,8 +42,8 @@ namespace Interop
         private List<NodeBase> m_Disks = null;
         private List<NodeBase> m_AllFiles = null;
 
-        internal VolumeNode(ProbeBase tool, NativeMethods.SP_DEVINFO_DATA data, String devicePath, Int32 index)
-            : base(tool, data, devicePath, index)
+        internal VolumeNode(ProbeBase probe, NativeMethods.SP_DEVINFO_DATA data, String devicePath, Int32 index)
+            : base(probe, data, devicePath, index)
         {
         }
         /// <summary>
@@ -79,7 +79,7 @@ namespace Interop
                 // repeats on each call.
                 if (null == this.m_DriveName && null != this.VolumeName)
                 {
-                    ((VolumeTree)this.m_Tool).volumeDrives.TryGetValue(this.VolumeName, out this.m_DriveName);
+                    ((VolumeTree)this.m_Probe).volumeDrives.TryGetValue(this.VolumeName, out this.m_DriveName);
                 }
                 return this.m_DriveName;
             }

@@ -35,11 +35,11 @@ namespace Interop
         }
 
         // Override the virtual method so it creates a VolumeNode instead of NodeBase.
-        internal override NodeBase CreateNode(ProbeBase tool, NativeMethods.SP_DEVINFO_DATA data, String devicePath, Int32 index)
+        internal override NodeBase CreateNode(ProbeBase probe, NativeMethods.SP_DEVINFO_DATA data, String devicePath, Int32 index)
         {
-            // Each device node of this tree is a VolumeNode, so DriveName can cast m_Tool to
+            // Each device node of this tree is a VolumeNode, so DriveName can cast m_Probe to
             // VolumeTree.
-            return new VolumeNode(tool, data, devicePath, index);
+            return new VolumeNode(probe, data, devicePath, index);
         }
     }
 }
