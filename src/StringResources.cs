@@ -1,4 +1,4 @@
-// Stand-in for the program's own hidden string table, which the first commit lacks.
+// Stand-in for the program's own string table, which is hidden and absent here.
 // It returns the id's decimal text ("6453" for 6453) and decodes nothing.
 namespace Interop
 {
