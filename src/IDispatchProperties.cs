@@ -18,7 +18,7 @@ namespace Interop
         bool WritableFlag { get; set; }
 
         [DispId(258)]
-        IMAPI2.Interop.IDiscRecorder2 ChildCollection { get; }
+        IMAPI2.Interop.IDiscRecorder2 Recorder { get; }
 
         [DispId(512)]
         bool AvailableFlag { get; }

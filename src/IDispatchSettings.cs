@@ -78,7 +78,7 @@ namespace Interop
 		}
 
 		[DispId(771)]
-		WriteAction ChildOptions
+		WriteAction CurrentAction
 		{
 			get;
 		}
