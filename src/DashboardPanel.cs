@@ -36,8 +36,8 @@ namespace Interop
 
         private void OnTemplateChanged(object sender, System.EventArgs e)
         {
-            // The three entries are the verification levels in ExportMode order.
-            this.selectedVerification = (ExportMode)this.templateCombo.SelectedIndex;
+            // The three entries are the verification levels in VerificationLevel order.
+            this.selectedVerification = (VerificationLevel)this.templateCombo.SelectedIndex;
         }
 
         protected override void Dispose(bool disposing)
