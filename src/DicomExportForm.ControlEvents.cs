@@ -17,31 +17,31 @@ namespace Interop
         /// swallowed, and the header then keeps its previous text. An empty selection shows a total
         /// of 0.
         /// </summary>
-        private void UpdateHeaderTotal(KryptonDataGridView e, KryptonHeader h)
+        private void UpdateHeaderTotal(KryptonDataGridView grid, KryptonHeader header)
         {
             try
             {
                 long total = 0;
                 // The column suffix is the character at index 4 of the grid's Name. A name shorter
                 // than five characters throws, so nothing is updated.
-                string gridSuffix = e.Name.Substring(4, 1);
-                foreach (DataGridViewRow row in e.SelectedRows)
+                string gridSuffix = grid.Name.Substring(4, 1);
+                foreach (DataGridViewRow row in grid.SelectedRows)
                 {
                     // The size cell shows the formatted size; its Tag holds the bytes. A cell
                     // without a Tag abandons the whole sum.
                     total += long.Parse(row.Cells[string.Concat(StringResources.GetString(11299), gridSuffix)].Tag.ToString());
                 }
-                h.Values.Description = FormatSize(total, 3);
+                header.Values.Description = FormatSize(total, 3);
             }
             catch { }
         }
 
-        private void OnPrimaryGridMouseDown(object e, MouseEventArgs h)
+        private void OnPrimaryGridMouseDown(object sender, MouseEventArgs e)
         {
-            if (h.Button == MouseButtons.Left)
+            if (e.Button == MouseButtons.Left)
             {
                 // RowIndex is -1 over headers or empty space, so a drag starts only over a row.
-                DataGridView.HitTestInfo hitTest = previewGrid.HitTest(h.X, h.Y);
+                DataGridView.HitTestInfo hitTest = previewGrid.HitTest(e.X, e.Y);
                 if (hitTest.RowIndex > -1)
                 {
                     // DoDragDrop does not return until the drop completes or is cancelled.
@@ -50,19 +50,19 @@ namespace Interop
                 dragRowIndex = 1;
             }
         }
-        private void OnPrimaryGridMouseMove(object e, MouseEventArgs h)
+        private void OnPrimaryGridMouseMove(object sender, MouseEventArgs e)
         {
         }
-        private void OnPrimaryGridMouseUp(object e, MouseEventArgs h)
+        private void OnPrimaryGridMouseUp(object sender, MouseEventArgs e)
         {
             dragRowIndex = -1;
             this.Cursor = Cursors.Default;
         }
-        private void OnGridDragEnter(object e, DragEventArgs h)
+        private void OnGridDragEnter(object sender, DragEventArgs e)
         {
-            h.Effect = DragDropEffects.Copy;
+            e.Effect = DragDropEffects.Copy;
         }
-        private void OnGridDragDrop(object e, DragEventArgs h)
+        private void OnGridDragDrop(object sender, DragEventArgs e)
         {
             dragRowIndex = -1;
             this.Cursor = Cursors.Default;
@@ -106,21 +106,21 @@ namespace Interop
             return dragCursor;
         }
 
-        private void SelectAllVisibleRows(object e, EventArgs h)
+        private void OnMoveRowsClicked(object sender, EventArgs e)
         {
             previewGrid.Rows.OfType<DataGridViewRow>().Where(row => row.Index < 10).ToList().ForEach(SelectGridRowDuplicate);
         }
-        private void OnRowsChanged(object e, EventArgs h)
+        private void OnSettingChanged(object sender, EventArgs e)
         {
             bool valid = ValidateAndSave();
         }
-        private void OnModeChanged(object e, EventArgs h)
+        private void OnIdleSecondsLeave(object sender, EventArgs e)
         {
             // Non-numeric text throws here, before ValidateAndSave runs.
             idleThreshold = Int32.Parse(modeComboBox.Text);
             bool valid = ValidateAndSave();
         }
-        private void UpdateDetailVisibility(object e, EventArgs h)
+        private void UpdateDetailVisibility(object sender, EventArgs e)
         {
             if (deviceComboBox.SelectedIndex == 0 || deviceComboBox.SelectedIndex == 1)
             {
@@ -131,17 +131,17 @@ namespace Interop
                 helpLink.Visible = defaultComboBox.Visible = detailLabel.Visible = false;
             }
         }
-        private void OnPathSelected(object e, EventArgs h)
+        private void OnEncodingSelected(object sender, EventArgs e)
         {
             // The first piece of the item text, split on the resource characters, must be a code
             // page number that GetEncoding accepts.
             encoding = Encoding.GetEncoding(Int32.Parse(colorModeCombo.SelectedItem.ToString().Split(StringResources.GetString(7225).ToCharArray())[0]));
         }
-        private void OnTypeDialogClicked(object e, EventArgs h)
+        private void OnMediaSettingsClicked(object sender, EventArgs e)
         {
             DialogResult result = new SearchForm(deviceComboBox.SelectedIndex).ShowDialog();
         }
-        private void RefreshControlStates(object e, EventArgs h)
+        private void RefreshControlStates(object sender, EventArgs e)
         {
             this.actionButton.Visible = !this.toggleCheckBox.Checked;
             this.browserPanel.Controls.OfType<WebBrowser>().ToList().ForEach(SetViewerEnabled);
@@ -163,11 +163,11 @@ namespace Interop
             this.actionButtonSpec.Visible = previewGrid.Rows.Count > 0 && !toggleCheckBox.Checked;
             bool valid = ValidateAndSave();
         }
-        private void OnEnabledChanged(object e, EventArgs h)
+        private void OnAutoStartClicked(object sender, EventArgs e)
         {
             bool valid = ValidateAndSave();
         }
-        private void OnStopClicked(object e, EventArgs h)
+        private void OnStopClicked(object sender, EventArgs e)
         {
             toggleCheckBox.Checked = false;
 
@@ -183,7 +183,7 @@ namespace Interop
             }
             Dispatch(31, new string[] { "" });
         }
-        private void OnAutoRefreshCheck(object e, EventArgs h)
+        private void OnConnectionSettingsLeave(object sender, EventArgs e)
         {
             // Settings are reloaded and monitoring restarted only when validation passes.
             if (ValidateAndSave())
@@ -192,7 +192,7 @@ namespace Interop
                 RestartMonitoring();
             }
         }
-        private void OnMinimizeToTray(object e, EventArgs h)
+        private void OnMinimizeToTray(object sender, EventArgs e)
         {
             if (startupCheckBox.Checked)
             {
@@ -201,7 +201,7 @@ namespace Interop
                 trayIcon.ShowBalloonTip(4000, StringResources.GetString(12086), StringResources.GetString(12107), ToolTipIcon.Info);
             }
         }
-        private void OnAboutClicked(object e, EventArgs h)
+        private void OnAboutClicked(object sender, EventArgs e)
         {
             try
             {
@@ -209,7 +209,7 @@ namespace Interop
             }
             catch { }
         }
-        private void ToggleTrayVisibility(object e, EventArgs h)
+        private void ToggleTrayVisibility(object sender, EventArgs e)
         {
             // The menu text doubles as the visibility state. It must match the texts set at 194
             // and 200.
@@ -228,15 +228,15 @@ namespace Interop
                 startupCheckBox.Checked = false;
             }
         }
-        private void OnHelpClicked(object e, EventArgs h)
+        private void OnRestartClicked(object sender, EventArgs e)
         {
             Application.Restart();
         }
-        private void OnTrayToggleClicked(object e, EventArgs h)
+        private void OnTrayToggleClicked(object sender, EventArgs e)
         {
-            ToggleTrayVisibility(e, h);
+            ToggleTrayVisibility(sender, e);
         }
-        private void OnSelectionChanged(object e, EventArgs h)
+        private void OnBurnClicked(object sender, EventArgs e)
         {
             if (destinationGrid.SelectedRows.Count == 0)
             {
@@ -245,7 +245,7 @@ namespace Interop
             }
             else { StartBurn(); }
         }
-        private void ResetState(object e, EventArgs h)
+        private void ResetState(object sender, EventArgs e)
         {
             if (backgroundTimer != null)
             {

@@ -170,7 +170,7 @@ namespace Interop
             //
             menu.Items.Add("1", null, new System.EventHandler(this.OnBrowseClick));
             menu.Items.Add("2", null, new System.EventHandler(this.OnAboutClicked));
-            menu.Items.Add("3", null, new System.EventHandler(this.OnHelpClicked));
+            menu.Items.Add("3", null, new System.EventHandler(this.OnRestartClicked));
             //
             // the two grids: the preview list and the burn list. Their Name and Tag are the keys
             // that the code tells them apart by; the column names end in the Name's fifth
@@ -211,7 +211,7 @@ namespace Interop
             //
             this.sourceHeader.Dock = DockStyle.Top;
             this.actionButtonSpec.Visible = false;
-            this.actionButtonSpec.Click += new System.EventHandler(this.SelectAllVisibleRows);
+            this.actionButtonSpec.Click += new System.EventHandler(this.OnMoveRowsClicked);
             this.sourceHeader.ButtonSpecs.Add(this.actionButtonSpec);
             this.destinationHeader.Dock = DockStyle.Top;
             //
@@ -242,7 +242,7 @@ namespace Interop
             controlsPanel.AutoScroll = true;
             foreach (Button button in new Button[] { this.actionButton, this.testButton, this.moveUpButton, openPageButton, this.applyButton, this.refreshButton2, this.okButton })
                 button.AutoSize = true;
-            this.actionButton.Click += new System.EventHandler(this.OnSelectionChanged);
+            this.actionButton.Click += new System.EventHandler(this.OnBurnClicked);
             this.testButton.Enabled = false;
             this.testButton.Click += new System.EventHandler(this.ResetState);
             this.moveUpButton.Enabled = false;
@@ -250,12 +250,12 @@ namespace Interop
             this.moveLabel.Enabled = false;
             this.moveLabel.Visible = false;
             this.queueLabel.AutoSize = true;
-            openPageButton.Click += new System.EventHandler(this.OnOpenLinkClicked);
-            this.applyButton.Click += new System.EventHandler(this.OnEditDeviceClicked);
-            this.refreshButton2.Click += new System.EventHandler(this.OnResetClicked);
-            this.okButton.Click += new System.EventHandler(this.OnClearClicked);
+            openPageButton.Click += new System.EventHandler(this.OnOpenPageClicked);
+            this.applyButton.Click += new System.EventHandler(this.OnPrintPdfClicked);
+            this.refreshButton2.Click += new System.EventHandler(this.OnPrintPreviewClicked);
+            this.okButton.Click += new System.EventHandler(this.OnPrintClicked);
             this.refreshLinkLabel.Text = "1";
-            this.refreshLinkLabel.LinkClicked += new LinkLabelLinkClickedEventHandler(this.OnHelpClicked2);
+            this.refreshLinkLabel.LinkClicked += new LinkLabelLinkClickedEventHandler(this.OnPageOptionsClicked);
             controlsPanel.Controls.AddRange(new Control[] { this.actionButton, this.testButton, this.moveUpButton, this.moveLabel, this.queueLabel, openPageButton, this.applyButton, this.refreshButton2, this.okButton, this.refreshLinkLabel });
             this.browserPanel.Dock = DockStyle.Fill;
             this.logTextBox.Multiline = true;
@@ -271,34 +271,34 @@ namespace Interop
             settingsPanel.FlowDirection = FlowDirection.TopDown;
             settingsPanel.AutoScroll = true;
             this.nameTextBox.Text = "104";
-            this.hostTextBox.Leave += new System.EventHandler(this.OnAutoRefreshCheck);
-            this.nameTextBox.Leave += new System.EventHandler(this.OnAutoRefreshCheck);
+            this.hostTextBox.Leave += new System.EventHandler(this.OnConnectionSettingsLeave);
+            this.nameTextBox.Leave += new System.EventHandler(this.OnConnectionSettingsLeave);
             this.deviceComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             this.deviceComboBox.Items.AddRange(new object[] { "0", "1", "2", "3" });
             this.deviceComboBox.SelectedIndexChanged += new System.EventHandler(this.UpdateDetailVisibility);
-            this.deviceComboBox.SelectionChangeCommitted += new System.EventHandler(this.OnRowsChanged);
+            this.deviceComboBox.SelectionChangeCommitted += new System.EventHandler(this.OnSettingChanged);
             this.defaultComboBox.Items.AddRange(new object[] { "0", "1", "2", "3" });
-            this.defaultComboBox.SelectionChangeCommitted += new System.EventHandler(this.OnRowsChanged);
+            this.defaultComboBox.SelectionChangeCommitted += new System.EventHandler(this.OnSettingChanged);
             this.helpLink.Text = "2";
-            this.helpLink.LinkClicked += new LinkLabelLinkClickedEventHandler(this.OnTypeDialogClicked);
+            this.helpLink.LinkClicked += new LinkLabelLinkClickedEventHandler(this.OnMediaSettingsClicked);
             this.selectorCombo.DropDownStyle = ComboBoxStyle.DropDownList;
             this.selectorCombo.Items.AddRange(new object[] { "0", "1", "2" });
             this.selectorCombo.SelectedIndexChanged += new System.EventHandler(this.OnActionIndexChanged);
             this.toggleCheckBox.Click += new System.EventHandler(this.RefreshControlStates);
-            this.modeComboBox.Leave += new System.EventHandler(this.OnModeChanged);
-            this.autoStartCheckBox.Click += new System.EventHandler(this.OnEnabledChanged);
-            this.numericUpDown.Leave += new System.EventHandler(this.OnRowsChanged);
+            this.modeComboBox.Leave += new System.EventHandler(this.OnIdleSecondsLeave);
+            this.autoStartCheckBox.Click += new System.EventHandler(this.OnAutoStartClicked);
+            this.numericUpDown.Leave += new System.EventHandler(this.OnSettingChanged);
             this.folderCombo.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.folderCombo.SelectionChangeCommitted += new System.EventHandler(this.OnRowsChanged);
+            this.folderCombo.SelectionChangeCommitted += new System.EventHandler(this.OnSettingChanged);
             this.colorModeCombo.DropDownStyle = ComboBoxStyle.DropDownList;
             this.copiesNumericUpDown.Minimum = 1;
             this.optionComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             this.optionComboBox.Items.AddRange(new object[] { "1", "2", "3", "4", "5" });
             this.optionComboBox.SelectedIndex = 0;
-            this.overwriteCheckBox.CheckedChanged += new System.EventHandler(this.OnFilterChanged);
+            this.overwriteCheckBox.CheckedChanged += new System.EventHandler(this.OnZipCheckedChanged);
             this.namingComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             this.namingComboBox.Items.AddRange(new object[] { "0", "1", "2", "3" });
-            this.namingComboBox.SelectedIndexChanged += new System.EventHandler(this.UpdateFilterTextBoxState);
+            this.namingComboBox.SelectedIndexChanged += new System.EventHandler(this.OnZipNamingChanged);
             settingsPanel.Controls.Add(this.hostTextBox);
             settingsPanel.Controls.Add(this.nameTextBox);
             settingsPanel.Controls.Add(this.deviceComboBox);
@@ -329,11 +329,11 @@ namespace Interop
             drivesPanel.Dock = DockStyle.Bottom;
             drivesPanel.AutoSize = true;
             saveDeviceButton.Click += new System.EventHandler(this.OnSaveClicked);
-            this.minimizeCheckBox.Click += new System.EventHandler(this.OnRowsChanged);
+            this.minimizeCheckBox.Click += new System.EventHandler(this.OnSettingChanged);
             this.firstRadioButton.AutoSize = true;
-            this.firstRadioButton.Click += new System.EventHandler(this.OnRowsChanged);
+            this.firstRadioButton.Click += new System.EventHandler(this.OnSettingChanged);
             this.networkRadio.AutoSize = true;
-            this.networkRadio.Click += new System.EventHandler(this.OnRowsChanged);
+            this.networkRadio.Click += new System.EventHandler(this.OnSettingChanged);
             drivesPanel.Controls.AddRange(new Control[] { saveDeviceButton, this.minimizeCheckBox, this.firstRadioButton, this.networkRadio });
             drivesTab.Controls.Add(this.deviceTree);
             drivesTab.Enter += new System.EventHandler(this.OnDrivesTabEnter);
@@ -345,7 +345,7 @@ namespace Interop
             publisherPanel.AutoSize = true;
             refreshStatusButton.Click += new System.EventHandler(this.OnRefreshClick);
             this.formatBox.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.formatBox.SelectedIndexChanged += new System.EventHandler(this.OnCancelClick);
+            this.formatBox.SelectedIndexChanged += new System.EventHandler(this.OnFormatSelected);
             this.exportModeBox.DropDownStyle = ComboBoxStyle.DropDownList;
             this.exportModeBox.Items.AddRange(new object[] { "0", "1", "2", "3", "4", "5" });
             this.applyButton2.Enabled = false;

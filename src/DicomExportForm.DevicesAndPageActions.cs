@@ -60,7 +60,7 @@ namespace Interop
 			set { selectedDevice = value; }
 		}
         
-        private void OnSaveClicked(object e, EventArgs h)
+        private void OnSaveClicked(object sender, EventArgs e)
 		{
 			if (GetSelectedDevice == null)
 			{ 
@@ -73,11 +73,11 @@ namespace Interop
 				deviceTree.Focus();
 			}
 		}
-		private void OnNoOpClicked(object e, EventArgs h)
+		private void OnNoOpClicked(object sender, EventArgs e)
 		{
 			
 		}
-		private void OnDeviceSelected(object e, TreeViewEventArgs args)
+		private void OnDeviceSelected(object sender, TreeViewEventArgs e)
         {
 			// The root node has no NodeBase tag, so selecting it dispatches nothing.
 			if (deviceTree.SelectedNode != null && deviceTree.SelectedNode.Tag is NodeBase)
@@ -85,7 +85,7 @@ namespace Interop
 				Dispatch(81, new string[] { "" });				
 			}
 		}
-        private void OnHelpClicked2(object e, EventArgs h)
+        private void OnPageOptionsClicked(object sender, EventArgs e)
         {
 			using MainForm dialog = new MainForm(new OptionsCallback(Dispatch));
 			DialogResult result = dialog.ShowDialog(this);
@@ -94,7 +94,7 @@ namespace Interop
             AppendLog(StringResources.GetString(13662));
         }
 		
-		private void OnActionIndexChanged(object e, EventArgs h)
+		private void OnActionIndexChanged(object sender, EventArgs e)
         {
 			if (selectorCombo.SelectedIndex == 0)
 			{ 
@@ -127,7 +127,7 @@ namespace Interop
 			bool enabled = pageSlots.Where(slot => SlotValidator.IsFilled(slot.Header) || SlotValidator.IsFilled(slot.Footer) || SlotValidator.IsFilled(slot.Title) || SlotValidator.IsFilled(slot.Logo) || SlotValidator.IsFilled(slot.Note)).Count() > 0 && destinationGrid.SelectedRows.Count > 0 && (selectorCombo.SelectedIndex != 0);
 			refreshButton2.Enabled = okButton.Enabled = applyButton.Enabled = enabled;
 		}
-		private void OnOpenLinkClicked(object e, EventArgs h)
+		private void OnOpenPageClicked(object sender, EventArgs e)
 		{
 			if (activeBrowser != null)
             {
@@ -149,7 +149,7 @@ namespace Interop
 				
             }
 		}
-            private void OnEditDeviceClicked(object e, EventArgs h)
+            private void OnPrintPdfClicked(object sender, EventArgs e)
 		{
                         if (activeBrowser != null)
             {
@@ -173,7 +173,7 @@ namespace Interop
 
             }
         }
-		private void OnResetClicked(object e, EventArgs h)
+		private void OnPrintPreviewClicked(object sender, EventArgs e)
 		{
 
 			if (activeBrowser != null)
@@ -186,18 +186,18 @@ namespace Interop
 
 			}
 		}
-		private void OnFilterChanged(object e, EventArgs h)
+		private void OnZipCheckedChanged(object sender, EventArgs e)
         {
 			namingComboBox.Enabled = overwriteCheckBox.Checked;
-			// UpdateFilterTextBoxState applies the same rule, so changes to either control keep
+			// OnZipNamingChanged applies the same rule, so changes to either control keep
 			// this box in sync.
 			archiveNameTextBox.Enabled = overwriteCheckBox.Checked && namingComboBox.SelectedIndex == 2;
         }
-        private void UpdateFilterTextBoxState(object e, EventArgs h)
+        private void OnZipNamingChanged(object sender, EventArgs e)
         {
 			archiveNameTextBox.Enabled = overwriteCheckBox.Checked && namingComboBox.SelectedIndex == 2;
 		}
-		private void OnClearClicked(object e, EventArgs h)
+		private void OnPrintClicked(object sender, EventArgs e)
 		{
 			if (activeBrowser != null)
             {

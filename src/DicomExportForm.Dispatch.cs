@@ -82,8 +82,8 @@ namespace Interop
               this.colorModeCombo.SelectedIndex = index;
           }
           // The handler is attached only after the list is filled and selected, so the initial
-          // selection does not fire OnPathSelected.
-          this.colorModeCombo.SelectedIndexChanged += new EventHandler(this.OnPathSelected);
+          // selection does not fire OnEncodingSelected.
+          this.colorModeCombo.SelectedIndexChanged += new EventHandler(this.OnEncodingSelected);
           ValueSink.Invoke(IniFile.ReadIniValue(this.folderPath, StringResources.GetString(11378), StringResources.GetString(11409), ""));
           HolderFiftyFive.Invoke(IniFile.ReadIniValue(this.folderPath, StringResources.GetString(11378), StringResources.GetString(11432), ""));
           List<KeyValuePair<string, string>> pairList = new List<KeyValuePair<string, string>>();

@@ -107,7 +107,7 @@ namespace Interop
             UpdateControls();
         }
 
-        private void OnCancelClick(object sender, EventArgs e)
+        private void OnFormatSelected(object sender, EventArgs e)
         {
             UpdateControls();
         }

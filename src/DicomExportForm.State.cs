@@ -229,7 +229,7 @@ namespace Interop
         {
             UpdateDetailVisibility(this, EventArgs.Empty);
             OnActionIndexChanged(this, EventArgs.Empty);
-            OnFilterChanged(this, EventArgs.Empty);
+            OnZipCheckedChanged(this, EventArgs.Empty);
             RestartMonitoring();
         }
 

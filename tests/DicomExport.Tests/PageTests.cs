@@ -184,7 +184,7 @@ namespace DicomExport.Tests
                 dialog.Close();
             };
             timer.Start();
-            Call("OnHelpClicked2", this, EventArgs.Empty);
+            Call("OnPageOptionsClicked", this, EventArgs.Empty);
 
             Assert.Equal(template, shown);
             var slots = Field<DicomExportForm.DisplayOptions[]>(form, "pageSlots");
