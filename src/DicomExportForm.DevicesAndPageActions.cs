@@ -87,7 +87,7 @@ namespace Interop
 		}
         private void OnPageOptionsClicked(object sender, EventArgs e)
         {
-			using MainForm dialog = new MainForm(new OptionsCallback(Dispatch));
+			using PageOptionsForm dialog = new PageOptionsForm(new OptionsCallback(Dispatch));
 			DialogResult result = dialog.ShowDialog(this);
 			// The options dialog is modal, so items are reloaded only after it closes.
 			InitializeItems();

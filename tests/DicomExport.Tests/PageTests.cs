@@ -170,7 +170,7 @@ namespace DicomExport.Tests
             object shown = null;
             timer.Tick += (sender, e) =>
             {
-                Form dialog = Application.OpenForms.OfType<MainForm>().FirstOrDefault();
+                Form dialog = Application.OpenForms.OfType<PageOptionsForm>().FirstOrDefault();
                 if (dialog == null && ++ticks < 50)
                     return;
                 timer.Stop();

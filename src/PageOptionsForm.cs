@@ -8,7 +8,7 @@ namespace Interop
     /// The page options dialog: one row per setting that InitializeItems reads for the three page
     /// slots, one column per slot, saved to the main window's settings file on OK.
     /// </summary>
-    public sealed class MainForm : KryptonForm
+    public sealed class PageOptionsForm : KryptonForm
     {
         // Key id and default id, in InitializeItems' order; the last row is the preview width,
         // whose key is built around the slot number.
@@ -25,7 +25,7 @@ namespace Interop
         private readonly string folderPath = DicomExportForm.GetInstance().folderPath;
         private readonly DataGridView grid = new DataGridView();
 
-        public MainForm(OptionsCallback callback)
+        public PageOptionsForm(OptionsCallback callback)
         {
             this.callback = callback;
             KryptonButton okButton = new KryptonButton();
