@@ -219,8 +219,8 @@ namespace Interop
                 }
                 AppendLog(StringResources.GetString(9238));
                 // Auto start takes priority over the per-study toggle.
-                if (autoStartCheckBox.Checked) ImportSelected();
-                else if (toggleCheckBox.Checked) ImportByStudy();
+                if (autoStartCheckBox.Checked) BuildMediaFoldersPerRow();
+                else if (toggleCheckBox.Checked) BuildMediaFoldersPerStudy();
                 else if (!toggleCheckBox.Checked) BuildDicomDirectory();
             }
         }
@@ -276,11 +276,11 @@ namespace Interop
                 if (HasRequiredRuntime())
                 {
                     // The call is queued to the UI thread and not waited on.
-                    IAsyncResult result = this.BeginInvoke(new MethodInvoker(ExportSelected));
+                    IAsyncResult result = this.BeginInvoke(new MethodInvoker(QueueOnDashboard));
                 }
                 else
                 {
-                    IAsyncResult result = this.BeginInvoke(new MethodInvoker(QueueUnselectedFiles));
+                    IAsyncResult result = this.BeginInvoke(new MethodInvoker(QueueOnBurnerPanel));
                 }
             }
         }

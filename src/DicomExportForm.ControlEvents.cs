@@ -68,7 +68,7 @@ namespace Interop
             this.Cursor = Cursors.Default;
             if (previewGrid.SelectedRows.Count == 0) return;
 
-            previewGrid.SelectedRows.OfType<DataGridViewRow>().Where(row => true).ToList().ForEach(SelectGridRow);
+            previewGrid.SelectedRows.OfType<DataGridViewRow>().Where(row => true).ToList().ForEach(MoveDroppedRow);
         }
         private Cursor CreateDragCursor()
         {
@@ -108,7 +108,7 @@ namespace Interop
 
         private void OnMoveRowsClicked(object sender, EventArgs e)
         {
-            previewGrid.Rows.OfType<DataGridViewRow>().Where(row => row.Index < 10).ToList().ForEach(SelectGridRowDuplicate);
+            previewGrid.Rows.OfType<DataGridViewRow>().Where(row => row.Index < 10).ToList().ForEach(MoveRowByButton);
         }
         private void OnSettingChanged(object sender, EventArgs e)
         {

@@ -42,7 +42,7 @@ namespace Interop
 					if (savedDevice == ((ProcessNode)device).ExecutablePath)
                     {
 						deviceTree.SelectedNode = deviceNode;
-						GetSelectedDevice = device;
+						SelectedDevice = device;
 						deviceTree.Focus();
 					}
 				}
@@ -54,7 +54,7 @@ namespace Interop
 			deviceRefreshed = false;
 		}
 
-		internal NodeBase GetSelectedDevice
+		internal NodeBase SelectedDevice
 		{
 			get { return selectedDevice; }
 			set { selectedDevice = value; }
@@ -62,14 +62,14 @@ namespace Interop
         
         private void OnSaveClicked(object sender, EventArgs e)
 		{
-			if (GetSelectedDevice == null)
+			if (SelectedDevice == null)
 			{ 
 				DialogResult result = MessageBox.Show(this, StringResources.GetString(13526));
             }
 			else
 			{
 				// This is the same section and key that ScanDevices reads back.
-				IniFile.WriteIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(13449), ((ProcessNode)GetSelectedDevice).ExecutablePath);
+				IniFile.WriteIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(13449), ((ProcessNode)SelectedDevice).ExecutablePath);
 				deviceTree.Focus();
 			}
 		}

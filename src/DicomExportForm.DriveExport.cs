@@ -30,7 +30,7 @@ namespace Interop
             {
                 Owner.Dispatch(81, new string[]{""});
                 // No target selected means nothing is exported; the log entry is the only result.
-                if (Owner.GetSelectedDevice == null)
+                if (Owner.SelectedDevice == null)
                 {
                     Owner.AppendLog(StringResources.GetString(38099));
                     return;
@@ -49,15 +49,15 @@ namespace Interop
                 // e.Label, or the module name alone.
                 if (Owner.firstRadioButton.Checked)
                 {
-                    string folder = ((ProcessNode)Owner.GetSelectedDevice).ModuleName;
+                    string folder = ((ProcessNode)Owner.SelectedDevice).ModuleName;
                     dateValue = DateTime.Now;
                     message = Path.Combine(folder, dateValue.ToString(StringResources.GetString(38266)));
                 }
                 else if (Owner.networkRadio.Checked) {
-                    message = Path.Combine(((ProcessNode)Owner.GetSelectedDevice).ModuleName, Path.GetFileName(e.Label));
+                    message = Path.Combine(((ProcessNode)Owner.SelectedDevice).ModuleName, Path.GetFileName(e.Label));
                 }
                 else {
-                    string[] f10 = new String[] { ((ProcessNode)Owner.GetSelectedDevice).ModuleName };
+                    string[] f10 = new String[] { ((ProcessNode)Owner.SelectedDevice).ModuleName };
                     message = string.Concat(f10);
                 }
 
@@ -162,7 +162,7 @@ namespace Interop
                                         // In this path the destination is always built from the
                                         // module name alone, whichever radio button is checked
                                         // above.
-                                        message = string.Concat(new string[]{((ProcessNode)Owner.GetSelectedDevice).ModuleName});
+                                        message = string.Concat(new string[]{((ProcessNode)Owner.SelectedDevice).ModuleName});
                                         destPath = StringResources.GetString(9891);
                                         if (Owner.CopyFolder(string.Concat(e.Label, destPath), message, Owner.overwriteCheckBox.Checked)) {
                                             Owner.files.Remove(e);
@@ -246,7 +246,7 @@ namespace Interop
                 scope.Owner = this;
                 scope.Args = e;
                 Owner.Dispatch(81, new string[]{""});
-                if (Owner.GetSelectedDevice == null)
+                if (Owner.SelectedDevice == null)
                 {
                     Owner.AppendLog(StringResources.GetString(38099));
                     return;
@@ -256,7 +256,7 @@ namespace Interop
                 // The second call on workerSignal releases it after the copy, whether or not it
                 // succeeded.
                 DicomExportForm.workerSignal.Reset();
-                string folder = ((ProcessNode)Owner.GetSelectedDevice).ModuleName;
+                string folder = ((ProcessNode)Owner.SelectedDevice).ModuleName;
                 string current = folder;
                 char separator = Path.DirectorySeparatorChar;
                 // Appends a directory separator when the folder lacks one, so D:\out becomes

@@ -20,7 +20,7 @@ namespace Interop
 			public bool IsPending;
 		}
 
-		private sealed partial class ImportStateMachine : IAsyncStateMachine
+		private sealed partial class ExportFilesStateMachine : IAsyncStateMachine
 		{
 			/// <summary>
 			/// Each call resumes at state 0 after the page refresh completes; -1 means running and
@@ -151,7 +151,7 @@ namespace Interop
 														// completion calls MoveNext again in state 0.
 														num = (this.State = 0);
 														this.Awaiter = taskAwaiter;
-														ImportStateMachine stateMachine = this;
+														ExportFilesStateMachine stateMachine = this;
 														Builder.AwaitUnsafeOnCompleted(ref taskAwaiter, ref stateMachine);
 														return;
 													}

@@ -16,16 +16,16 @@ namespace Interop
 {
 	public sealed partial class DicomExportForm : KryptonForm
 	{
-		[AsyncStateMachine(typeof(DicomExportForm.ImportStateMachine))]
+		[AsyncStateMachine(typeof(DicomExportForm.ExportFilesStateMachine))]
 		[DebuggerStepThrough]
 		private Task ExportFilesAsync()
 		{
-			DicomExportForm.ImportStateMachine stateMachine = new DicomExportForm.ImportStateMachine();
+			DicomExportForm.ExportFilesStateMachine stateMachine = new DicomExportForm.ExportFilesStateMachine();
 			stateMachine.Form = this;
 			stateMachine.Builder = AsyncTaskMethodBuilder.Create();
 			stateMachine.State = -1;
 			AsyncTaskMethodBuilder builder = stateMachine.Builder;
-			builder.Start<DicomExportForm.ImportStateMachine>(ref stateMachine);
+			builder.Start<DicomExportForm.ExportFilesStateMachine>(ref stateMachine);
 			return stateMachine.Builder.Task;
 		}
 
@@ -47,7 +47,7 @@ namespace Interop
 			this.ReloadGrids();
 		}
 
-		private void ExportSelected()
+		private void QueueOnDashboard()
 		{
 			if (!this.fileQueue.IsBusy())
 			{
@@ -60,7 +60,7 @@ namespace Interop
 				}
 				else
 				{
-					_selectedRows.ForEach(new Action<FieldSpec>(this.ExportDicomFiles));
+					_selectedRows.ForEach(new Action<FieldSpec>(this.ZipMediaFolder));
 					this.fileQueue.AddFiles(Enumerable.ToArray<FieldSpec>(_selectedRows));
 				}
 			}
@@ -80,7 +80,7 @@ namespace Interop
 			});
 		}
 
-		private void ExportDicomFiles(FieldSpec entry)
+		private void ZipMediaFolder(FieldSpec entry)
 		{
 			int assetIndex = 0;
 			foreach (DataGridViewRow rowAssets in this.destinationGrid.Rows)
@@ -170,7 +170,7 @@ namespace Interop
 			}
 		}
 
-		private void QueueUnselectedFiles()
+		private void QueueOnBurnerPanel()
 		{
 			if (!this.pendingQueue.IsBusy())
 			{
@@ -185,13 +185,13 @@ namespace Interop
 			}
 		}
 
-		private void SelectGridRow(DataGridViewRow row)
+		private void MoveDroppedRow(DataGridViewRow row)
 		{
 			row.Cells[StringResources.GetString(14819)].Value = true;
 			this.CopyRowFiles(row, (this.GetTargetFolder() == null || this.GetTargetFolder().ToString() == null) ? "" : this.GetTargetFolder().ToString(), true);
 		}
 
-		private void SelectGridRowDuplicate(DataGridViewRow row)
+		private void MoveRowByButton(DataGridViewRow row)
 		{
 			row.Cells[StringResources.GetString(14819)].Value = true;
 			this.CopyRowFiles(row, (this.GetTargetFolder() == null || this.GetTargetFolder().ToString() == null) ? "" : this.GetTargetFolder().ToString(), true);
@@ -202,7 +202,7 @@ namespace Interop
 			e.Enabled = !this.toggleCheckBox.Checked;
 		}
 
-		private void OpenPreviewRow(DataGridViewRow e)
+		private void DeletePreviewRow(DataGridViewRow e)
 		{
 			try
 			{
@@ -214,7 +214,7 @@ namespace Interop
 			this.previewGrid.Rows.Remove(e);
 		}
 
-		private void OpenSelectionRow(DataGridViewRow e)
+		private void DeleteDestinationRow(DataGridViewRow e)
 		{
 			try
 			{

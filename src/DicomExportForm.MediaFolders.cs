@@ -11,7 +11,7 @@ namespace Interop
 {
     public sealed partial class DicomExportForm : KryptonForm
     {
-		private void ImportSelected()
+		private void BuildMediaFoldersPerRow()
 		{
 			string folderName;
 			string burnSize = "";
@@ -113,7 +113,7 @@ namespace Interop
 			}
 		}
 	
-		private void ImportByStudy()
+		private void BuildMediaFoldersPerStudy()
 		{
 			string burnSize = "";
 			string todayDate = "";

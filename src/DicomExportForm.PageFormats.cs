@@ -189,7 +189,7 @@ namespace Interop
                 {
                     // The selection is copied to a list first because the per-row action may
                     // change SelectedRows while the loop runs.
-                    previewGrid.SelectedRows.OfType<DataGridViewRow>().ToList().ForEach(new Action<DataGridViewRow>(OpenPreviewRow));
+                    previewGrid.SelectedRows.OfType<DataGridViewRow>().ToList().ForEach(new Action<DataGridViewRow>(DeletePreviewRow));
                     // The action button is shown only while preview rows remain and the toggle is
                     // off.
                     actionButtonSpec.Visible = previewGrid.Rows.Count > 0 && !toggleCheckBox.Checked;
@@ -210,7 +210,7 @@ namespace Interop
                     StringResources.GetString(13420),
                     MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                destinationGrid.SelectedRows.OfType<DataGridViewRow>().ToList().ForEach(new Action<DataGridViewRow>(OpenSelectionRow));
+                destinationGrid.SelectedRows.OfType<DataGridViewRow>().ToList().ForEach(new Action<DataGridViewRow>(DeleteDestinationRow));
             }
         }
 

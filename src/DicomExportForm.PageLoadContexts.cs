@@ -28,7 +28,7 @@ namespace Interop
             public WebBrowser Browser;
             public BrowserLoadHandlers Parent;
 
-            internal void LogPageLoad(object sender, EventArgs e)
+            internal void SaveBrowserWidth(object sender, EventArgs e)
             {
                 string path = Parent.State.Form.folderPath;
                 string section = StringResources.GetString(7172);
@@ -175,7 +175,7 @@ namespace Interop
             }
         }
 
-        private sealed partial class ImportStateMachine : IAsyncStateMachine
+        private sealed partial class ExportFilesStateMachine : IAsyncStateMachine
         {
             public int State;
             public AsyncTaskMethodBuilder Builder;

@@ -81,7 +81,7 @@ namespace Interop
                             // DisplayOptions, so a slot must be a DisplayOptions.
                             web.Tag = local;
                             context.Browser = web;
-                            context.Browser.Resize += new EventHandler(context.OnBrowserEvent);
+                            context.Browser.Resize += new EventHandler(context.SaveBrowserWidth);
 
                             Splitter split = new Splitter();
                             split.Name = "split" + i;
@@ -189,7 +189,7 @@ namespace Interop
                     replacement.Tag = closure.Parent.Settings;
                     replacement.Location = closure.Parent.State.Browser.Location;
                     closure.Browser = replacement;
-                    closure.Browser.Resize += new EventHandler(closure.LogPageLoad);
+                    closure.Browser.Resize += new EventHandler(closure.SaveBrowserWidth);
                     // Removed before the replacement is added, so the key "viewN" names only one
                     // control.
                     browserPanel.Controls.Remove(closure.Parent.State.Browser);

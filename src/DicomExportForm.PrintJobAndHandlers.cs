@@ -174,7 +174,7 @@ namespace Interop
 			/// The value is written under the form's folderPath, with a key built from the sender
 			/// browser. The form must have folderPath set before this event fires.
 			/// </summary>
-			internal void OnBrowserEvent(object sender, EventArgs e)
+			internal void SaveBrowserWidth(object sender, EventArgs e)
 			{
 				string foreColor = this.Form.folderPath;
 				string backColor = StringResources.GetString(7172);

@@ -148,12 +148,6 @@ namespace Interop
 
         private object GetTargetFolder() => GetSecondaryAssociation()?.CalledAE;
 
-        private NodeBase SelectedDevice
-        {
-            get { return GetSelectedDevice; }
-            set { GetSelectedDevice = value; }
-        }
-
         private Action<DataGridViewRow> RowAction => HandlerCache.PageLayoutHandlers.ClearRow;
 
         private Func<EncodingInfo, string> NameSelector => HandlerCache.PageLayoutHandlers.GetEncodingName;
@@ -197,7 +191,7 @@ namespace Interop
         /// <summary>
         /// Each folder found by the start-up scan goes through the 30-day cleanup.
         /// </summary>
-        private static void UpdateUi(DicomExportForm form, string date, string path) => HandlerCache.PageLayoutHandlers.DeleteStaleFolder(new DirectoryInfo(path));
+        private static void DeleteStaleFolder(DicomExportForm form, string date, string path) => HandlerCache.PageLayoutHandlers.DeleteStaleFolder(new DirectoryInfo(path));
 
         /// <summary>
         /// The number of files already in the folder, where numbering of new files starts.

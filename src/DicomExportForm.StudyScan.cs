@@ -81,14 +81,14 @@ namespace Interop
                 // Folders in this subfolder are shown with their last access time.
                 s_1.ForEach(i =>
                 {
-                    UpdateUi(this, i.LastAccessTime.ToString(DateFormat), i.FullName);
+                    DeleteStaleFolder(this, i.LastAccessTime.ToString(DateFormat), i.FullName);
                 });
 
                 var s_2 = new DirectoryInfo(Path.Combine(GetDataFolder(), StringResources.GetString(7884))).GetDirectories(StringResources.GetString(7881), SearchOption.TopDirectoryOnly).ToList();
                 // Folders in this subfolder are shown with their creation time.
                 s_2.ForEach(i =>
                 {
-                    UpdateUi(this, i.CreationTime.ToString(DateFormat), i.FullName);
+                    DeleteStaleFolder(this, i.CreationTime.ToString(DateFormat), i.FullName);
                 });
 
                 var files = Directory.GetDirectories(GetDataFolder());
