@@ -83,7 +83,7 @@ namespace Interop
                         string tempDicomPath = string.Concat(GetDataFolder(), StringResources.GetString(8996), studyDescription);
                         if (!Directory.Exists(tempDicomPath))
                         {
-                            DirectoryInfo di = Directory.CreateDirectory(tempDicomPath);
+                            Directory.CreateDirectory(tempDicomPath);
                         }
 
                         foreach (string sourceDicomDirectory in Directory.GetDirectories(string.Concat(GetDataFolder(), StringResources.GetString(9009), patientRow.Tag), StringResources.GetString(3957), SearchOption.TopDirectoryOnly))
@@ -169,7 +169,7 @@ namespace Interop
                 }
                 if (!Directory.Exists(filepath))
                 {
-                    DirectoryInfo dirInfo = Directory.CreateDirectory(filepath);
+                    Directory.CreateDirectory(filepath);
                 }
                 // A single file, such as a zip, is copied into the target folder.
                 var allFiles = File.Exists(sourcePath) ? new[] { sourcePath } : Directory.GetFileSystemEntries(sourcePath);
@@ -230,11 +230,11 @@ namespace Interop
             if (selectorCombo.SelectedIndex == 1)
             {
                 // The task isn't awaited, so this method returns before the export finishes.
-                Task exportTask = Task.Run(() => ExportFilesAsync());
+                Task.Run(() => ExportFilesAsync());
             }
             else if (selectorCombo.SelectedIndex == 2)
             {
-                Task exportTask = Task.Run(() => ExportSelectedAsync());
+                Task.Run(() => ExportSelectedAsync());
             }
             else RunSelectedMode();
         }
@@ -276,11 +276,11 @@ namespace Interop
                 if (HasRequiredRuntime())
                 {
                     // The call is queued to the UI thread and not waited on.
-                    IAsyncResult result = this.BeginInvoke(new MethodInvoker(QueueOnDashboard));
+                    this.BeginInvoke(new MethodInvoker(QueueOnDashboard));
                 }
                 else
                 {
-                    IAsyncResult result = this.BeginInvoke(new MethodInvoker(QueueOnBurnerPanel));
+                    this.BeginInvoke(new MethodInvoker(QueueOnBurnerPanel));
                 }
             }
         }

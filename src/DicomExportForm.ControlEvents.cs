@@ -45,7 +45,7 @@ namespace Interop
                 if (hitTest.RowIndex > -1)
                 {
                     // DoDragDrop does not return until the drop completes or is cancelled.
-                    DragDropEffects effect = previewGrid.DoDragDrop(previewGrid.SelectedRows, DragDropEffects.Copy);
+                    previewGrid.DoDragDrop(previewGrid.SelectedRows, DragDropEffects.Copy);
                 }
                 dragRowIndex = 1;
             }
@@ -112,13 +112,13 @@ namespace Interop
         }
         private void OnSettingChanged(object sender, EventArgs e)
         {
-            bool valid = ValidateAndSave();
+            ValidateAndSave();
         }
         private void OnIdleSecondsLeave(object sender, EventArgs e)
         {
             // Non-numeric text throws here, before ValidateAndSave runs.
             idleThreshold = Int32.Parse(modeComboBox.Text);
-            bool valid = ValidateAndSave();
+            ValidateAndSave();
         }
         private void UpdateDetailVisibility(object sender, EventArgs e)
         {
@@ -139,7 +139,7 @@ namespace Interop
         }
         private void OnMediaSettingsClicked(object sender, EventArgs e)
         {
-            DialogResult result = new SearchForm(deviceComboBox.SelectedIndex).ShowDialog();
+            new SearchForm(deviceComboBox.SelectedIndex).ShowDialog();
         }
         private void RefreshControlStates(object sender, EventArgs e)
         {
@@ -161,11 +161,11 @@ namespace Interop
                 this.destinationHeader.Values.Heading = StringResources.GetString(11935);
             }
             this.actionButtonSpec.Visible = previewGrid.Rows.Count > 0 && !toggleCheckBox.Checked;
-            bool valid = ValidateAndSave();
+            ValidateAndSave();
         }
         private void OnAutoStartClicked(object sender, EventArgs e)
         {
-            bool valid = ValidateAndSave();
+            ValidateAndSave();
         }
         private void OnStopClicked(object sender, EventArgs e)
         {

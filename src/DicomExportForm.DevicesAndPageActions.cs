@@ -64,7 +64,7 @@ namespace Interop
 		{
 			if (SelectedDevice == null)
 			{ 
-				DialogResult result = MessageBox.Show(this, StringResources.GetString(13526));
+				MessageBox.Show(this, StringResources.GetString(13526));
             }
 			else
 			{
@@ -88,7 +88,7 @@ namespace Interop
         private void OnPageOptionsClicked(object sender, EventArgs e)
         {
 			using PageOptionsForm dialog = new PageOptionsForm(new OptionsCallback(Dispatch));
-			DialogResult result = dialog.ShowDialog(this);
+			dialog.ShowDialog(this);
 			// The options dialog is modal, so items are reloaded only after it closes.
 			InitializeItems();
             AppendLog(StringResources.GetString(13662));
@@ -133,7 +133,7 @@ namespace Interop
             {
 				// Save, edit, preview and print all first invoke the same script with the same
 				// argument before using the page.
-				object scriptResult = activeBrowser.Document.InvokeScript(StringResources.GetString(13925), new object[] { StringResources.GetString(13940) });
+				activeBrowser.Document.InvokeScript(StringResources.GetString(13925), new object[] { StringResources.GetString(13940) });
 				string html = activeBrowser.Document.GetElementsByTagName(StringResources.GetString(13949))[0].OuterHtml;
 				// The temp file name is fixed, so each save overwrites the previous file.
 				var filePath = Path.Combine(Path.GetTempPath(), StringResources.GetString(13958));
@@ -161,7 +161,7 @@ namespace Interop
 				// The body style is replaced only when Locked, with Opacity placed between two
 				// resource strings.
 				if (options.Locked) activeBrowser.Document.Body.Style = string.Concat(StringResources.GetString(14150), options.Opacity, StringResources.GetString(14161));
-				object scriptResult = activeBrowser.Document.InvokeScript(StringResources.GetString(13925), new object[] { StringResources.GetString(13940) });
+				activeBrowser.Document.InvokeScript(StringResources.GetString(13925), new object[] { StringResources.GetString(13940) });
 				string html = activeBrowser.Document.GetElementsByTagName(StringResources.GetString(13949))[0].OuterHtml;
 				options.MessageText = html;
 				options.Enabled = options.Checked = true;
@@ -178,7 +178,7 @@ namespace Interop
 
 			if (activeBrowser != null)
 			{
-				object scriptResult = activeBrowser.Document.InvokeScript(StringResources.GetString(13925), new object[] { StringResources.GetString(13940) });
+				activeBrowser.Document.InvokeScript(StringResources.GetString(13925), new object[] { StringResources.GetString(13940) });
 				activeBrowser.ShowPrintPreviewDialog();
 			}
 			else
@@ -201,7 +201,7 @@ namespace Interop
 		{
 			if (activeBrowser != null)
             {
-				object scriptResult = activeBrowser.Document.InvokeScript(StringResources.GetString(13925), new object[] { StringResources.GetString(13940) });
+				activeBrowser.Document.InvokeScript(StringResources.GetString(13925), new object[] { StringResources.GetString(13940) });
 				activeBrowser.ShowPrintDialog();
             }
             else

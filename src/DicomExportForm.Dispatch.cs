@@ -76,7 +76,7 @@ namespace Interop
             : Encoding.GetEncoding(int.Parse(IniFile.ReadIniValue(this.folderPath, StringResources.GetString(7172), StringResources.GetString(7208), StringResources.GetString(7419))));
           foreach (EncodingInfo info in Encoding.GetEncodings().OrderBy(this.NameSelector))
           {
-            int index = this.colorModeCombo.Items.Add(string.Concat((object) info.CodePage, StringResources.GetString(7225), info.DisplayName));
+            int index = this.colorModeCombo.Items.Add(string.Concat(info.CodePage, StringResources.GetString(7225), info.DisplayName));
             // If no installed encoding has this code page, the combo keeps its previous selection.
             if (info.CodePage == this.encoding.CodePage)
               this.colorModeCombo.SelectedIndex = index;
@@ -84,8 +84,8 @@ namespace Interop
           // The handler is attached only after the list is filled and selected, so the initial
           // selection does not fire OnEncodingSelected.
           this.colorModeCombo.SelectedIndexChanged += new EventHandler(this.OnEncodingSelected);
-          ValueSink.Invoke(IniFile.ReadIniValue(this.folderPath, StringResources.GetString(11378), StringResources.GetString(11409), ""));
-          HolderFiftyFive.Invoke(IniFile.ReadIniValue(this.folderPath, StringResources.GetString(11378), StringResources.GetString(11432), ""));
+          ValueSink.Value = IniFile.ReadIniValue(this.folderPath, StringResources.GetString(11378), StringResources.GetString(11409), "");
+          HolderFiftyFive.Value = IniFile.ReadIniValue(this.folderPath, StringResources.GetString(11378), StringResources.GetString(11432), "");
           List<KeyValuePair<string, string>> pairList = new List<KeyValuePair<string, string>>();
           // The first entry has an empty path and stands for no template.
           pairList.Add(new KeyValuePair<string, string>(StringResources.GetString(9054), ""));
@@ -131,7 +131,7 @@ namespace Interop
         }
         case 50:
           // Shows a countdown. For example, a pollStage of 2 shows 4 followed by the suffix.
-          this.moveUpButton.Text = string.Concat((object) (6 - this.pollStage), StringResources.GetString(11477));
+          this.moveUpButton.Text = string.Concat(6 - this.pollStage, StringResources.GetString(11477));
           break;
         case 60:
           foreach (DataGridViewRow row in this.destinationGrid.Rows)
@@ -283,7 +283,7 @@ namespace Interop
           {
             if (this.minimizeCheckBox.Checked)
             {
-              bool result = new DeviceCommand().Execute(((ProcessNode) (object) this.SelectedDevice).ModuleName);
+              new DeviceCommand().Execute(((ProcessNode) this.SelectedDevice).ModuleName);
             }
           }
           catch

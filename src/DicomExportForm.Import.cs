@@ -155,7 +155,7 @@ namespace Interop
                     // result ignored.
                     if (!Directory.Exists(item))
                     {
-                        var flag = ImportFile(item);
+                        ImportFile(item);
                     }
                 }
             }

@@ -33,8 +33,8 @@ public sealed partial class DicomExportForm : global::ComponentFactory.Krypton.T
         hostTextBox.Text = System.Text.RegularExpressions.Regex.Replace(hostTextBox.Text.Trim(), StringResources.GetString(6709), "");
         if (hostTextBox.Text == "")
         {
-            global::System.Windows.Forms.DialogResult dr = MessageBox.Show(StringResources.GetString(6712));
-            bool ok = hostTextBox.Focus();
+            MessageBox.Show(StringResources.GetString(6712));
+            hostTextBox.Focus();
             return false;
         }
 
@@ -42,9 +42,9 @@ public sealed partial class DicomExportForm : global::ComponentFactory.Krypton.T
         // again, and nothing is written.
         if (!int.TryParse(nameTextBox.Text.Trim(), out parsedValue))
         {
-            global::System.Windows.Forms.DialogResult dr = MessageBox.Show(StringResources.GetString(6741));
+            MessageBox.Show(StringResources.GetString(6741));
             nameTextBox.Text = "";
-            bool ok = nameTextBox.Focus();
+            nameTextBox.Focus();
             return false;
         }
 
@@ -54,26 +54,19 @@ public sealed partial class DicomExportForm : global::ComponentFactory.Krypton.T
         {
             IniFile.WriteIniValue(folderPath, StringResources.GetString(6778), StringResources.GetString(6789), hostTextBox.Text.Trim());
             IniFile.WriteIniValue(folderPath, StringResources.GetString(6778), StringResources.GetString(6804), nameTextBox.Text.Trim());
-            IniFile.WriteIniValue(folderPath, StringResources.GetString(6778), StringResources.GetString(6823), DefaultStringProvider.Invoke());
+            IniFile.WriteIniValue(folderPath, StringResources.GetString(6778), StringResources.GetString(6823), DefaultStringProvider.Value);
 
-            bool flag = minimizeCheckBox.Checked;
-            IniFile.WriteIniValue(folderPath, StringResources.GetString(6854), StringResources.GetString(6861), flag.ToString());
-            flag = firstRadioButton.Checked;
-            IniFile.WriteIniValue(folderPath, StringResources.GetString(6854), StringResources.GetString(6880), flag.ToString());
-            flag = networkRadio.Checked;
-            IniFile.WriteIniValue(folderPath, StringResources.GetString(6854), StringResources.GetString(6909), flag.ToString());
+            IniFile.WriteIniValue(folderPath, StringResources.GetString(6854), StringResources.GetString(6861), minimizeCheckBox.Checked.ToString());
+            IniFile.WriteIniValue(folderPath, StringResources.GetString(6854), StringResources.GetString(6880), firstRadioButton.Checked.ToString());
+            IniFile.WriteIniValue(folderPath, StringResources.GetString(6854), StringResources.GetString(6909), networkRadio.Checked.ToString());
 
             IniFile.WriteIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(6953), defaultComboBox.SelectedItem.ToString());
-            flag = toggleCheckBox.Checked;
-            IniFile.WriteIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(6974), flag.ToString());
+            IniFile.WriteIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(6974), toggleCheckBox.Checked.ToString());
             IniFile.WriteIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(6991), idleThreshold.ToString());
-            flag = autoStartCheckBox.Checked;
-            IniFile.WriteIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(7016), flag.ToString());
+            IniFile.WriteIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(7016), autoStartCheckBox.Checked.ToString());
 
-            int number = deviceComboBox.SelectedIndex;
-            IniFile.WriteIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(7037), number.ToString());
-            number = numericUpDown.SelectedIndex;
-            IniFile.WriteIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(7066), number.ToString());
+            IniFile.WriteIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(7037), deviceComboBox.SelectedIndex.ToString());
+            IniFile.WriteIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(7066), numericUpDown.SelectedIndex.ToString());
             IniFile.WriteIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(7099), Convert.ToString(folderCombo.SelectedValue));
 
             global::System.Drawing.Rectangle bounds = Screen.PrimaryScreen.Bounds;
@@ -84,15 +77,11 @@ public sealed partial class DicomExportForm : global::ComponentFactory.Krypton.T
             // reader must split it in the same order.
             IniFile.WriteIniValue(folderPath, StringResources.GetString(7112), StringResources.GetString(7117), string.Concat(height, separator, bounds.Top));
 
-            number = mainSplitter.SplitterDistance;
-            IniFile.WriteIniValue(folderPath, StringResources.GetString(7112), StringResources.GetString(7133), number.ToString());
-            number = innerSplitter.SplitterDistance;
-            IniFile.WriteIniValue(folderPath, StringResources.GetString(7112), StringResources.GetString(7146), number.ToString());
-            number = lowerSplitter.SplitterDistance;
-            IniFile.WriteIniValue(folderPath, StringResources.GetString(7112), StringResources.GetString(7159), number.ToString());
+            IniFile.WriteIniValue(folderPath, StringResources.GetString(7112), StringResources.GetString(7133), mainSplitter.SplitterDistance.ToString());
+            IniFile.WriteIniValue(folderPath, StringResources.GetString(7112), StringResources.GetString(7146), innerSplitter.SplitterDistance.ToString());
+            IniFile.WriteIniValue(folderPath, StringResources.GetString(7112), StringResources.GetString(7159), lowerSplitter.SplitterDistance.ToString());
 
-            number = selectorCombo.SelectedIndex;
-            IniFile.WriteIniValue(folderPath, StringResources.GetString(7172), StringResources.GetString(7189), number.ToString());
+            IniFile.WriteIniValue(folderPath, StringResources.GetString(7172), StringResources.GetString(7189), selectorCombo.SelectedIndex.ToString());
             // Only the first element of the split selection text is stored.
             IniFile.WriteIniValue(folderPath, StringResources.GetString(7172), StringResources.GetString(7208), colorModeCombo.SelectedItem.ToString().Split(StringResources.GetString(7225).ToCharArray())[0]);
 
