@@ -157,13 +157,13 @@ namespace Interop
 				DisplayOptions options = (DisplayOptions)activeBrowser.Tag;
 				options.Selected = false;
 				options.Expanded = false;
-				options.PathText = Directory.GetCurrentDirectory();
+				options.OutputFolder = Directory.GetCurrentDirectory();
 				// The body style is replaced only when Locked, with Opacity placed between two
 				// resource strings.
 				if (options.Locked) activeBrowser.Document.Body.Style = string.Concat(StringResources.GetString(14150), options.Opacity, StringResources.GetString(14161));
 				activeBrowser.Document.InvokeScript(StringResources.GetString(13925), new object[] { StringResources.GetString(13940) });
 				string html = activeBrowser.Document.GetElementsByTagName(StringResources.GetString(13949))[0].OuterHtml;
-				options.MessageText = html;
+				options.PageHtml = html;
 				options.Enabled = options.Checked = true;
 				AppendLog(StringResources.GetString(14166));
 				ApplyDisplayOptions(options);

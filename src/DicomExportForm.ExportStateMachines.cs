@@ -110,7 +110,7 @@ namespace Interop
 										AsyncContext.State = PageState;
 										// PageNumber starts at 1, so the slot index is one less.
 										AsyncContext.Settings = Form.pageSlots[PageNumber - 1];
-										AsyncContext.Settings.PathText = CurrentPath;
+										AsyncContext.Settings.OutputFolder = CurrentPath;
 										if (AsyncContext.Settings.Visible)
 										{
 											if (Form.toggleCheckBox.Checked)
@@ -123,8 +123,8 @@ namespace Interop
 												Browser = webBrowser;
 												Browser.Padding = new System.Windows.Forms.Padding(0);
 												Browser.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(AsyncContext.OnDocumentCompletedAsync);
-												Browser.DocumentText = Form.BuildPageHtml(Path.GetDirectoryName(AsyncContext.Settings.StatusText), File.ReadAllText(AsyncContext.Settings.StatusText, Form.encoding), CurrentDicom);
-												Form.AppendLog(StringResources.GetString(38064) + AsyncContext.Settings.StatusText);
+												Browser.DocumentText = Form.BuildPageHtml(Path.GetDirectoryName(AsyncContext.Settings.TemplatePath), File.ReadAllText(AsyncContext.Settings.TemplatePath, Form.encoding), CurrentDicom);
+												Form.AppendLog(StringResources.GetString(38064) + AsyncContext.Settings.TemplatePath);
 												Browser = null;
 											}
 											else
@@ -142,7 +142,7 @@ namespace Interop
 												{
 													// Invoke runs the title update on the UI thread.
 													Form.Invoke(new MethodInvoker(TitleContext.ApplyTitle));
-													TitleContext.Context.Settings.MessageText = TitleContext.Context.State.PageTitle;
+													TitleContext.Context.Settings.PageHtml = TitleContext.Context.State.PageTitle;
 													Form.AppendLog(StringResources.GetString(14166));
 													taskAwaiter = Task.Run(new Action(TitleContext.Context.RefreshPage)).GetAwaiter();
 													if (!taskAwaiter.IsCompleted)

@@ -120,7 +120,7 @@ namespace Interop
                 // Invoke blocks until the browser state is applied on the UI thread, so Settings
                 // and PageTitle are set before they are read on the next line.
                 State.Form.Invoke(new MethodInvoker(browserContext.ApplyBrowserState));
-                Settings.MessageText = State.PageTitle;
+                Settings.PageHtml = State.PageTitle;
                 State.Form.AppendLog(StringResources.GetString(14166));
                 // RefreshAction is created on the first completion and reused afterwards; the
                 // refresh runs on a pool thread, so ApplyDisplayOptions must marshal any control
@@ -141,7 +141,7 @@ namespace Interop
             /// Browsers without a Tag are skipped; comparison is ordinal and case-sensitive, unlike
             /// the tag name filter.
             /// </summary>
-            internal bool IsBrowserTitleMatch(WebBrowser browser) => browser.Tag != null && ((DisplayOptions)browser.Tag).NoteText.Equals(ExpectedTitle);
+            internal bool IsBrowserTitleMatch(WebBrowser browser) => browser.Tag != null && ((DisplayOptions)browser.Tag).StudyKey.Equals(ExpectedTitle);
 
             internal void ApplyTitle()
             {

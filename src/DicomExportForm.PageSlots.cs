@@ -18,10 +18,10 @@ namespace Interop
                 // is read as text and converted to the field's type.
                 options.Visible = bool.Parse(IniFile.ReadIniValue(folderPath, StringResources.GetString(7172), string.Concat(index, StringResources.GetString(7282)), StringResources.GetString(624)));
                 options.Spacing = int.Parse(IniFile.ReadIniValue(folderPath, StringResources.GetString(7172), string.Concat(index, StringResources.GetString(7307)), StringResources.GetString(4685)));
-                options.LabelText = IniFile.ReadIniValue(folderPath, StringResources.GetString(7172), string.Concat(index, StringResources.GetString(7330)), StringResources.GetString(7353));
+                options.PrinterName = IniFile.ReadIniValue(folderPath, StringResources.GetString(7172), string.Concat(index, StringResources.GetString(7330)), StringResources.GetString(7353));
                 options.Width = int.Parse(IniFile.ReadIniValue(folderPath, StringResources.GetString(7172), string.Concat(index, StringResources.GetString(7398)), StringResources.GetString(7419)));
-                options.ScaleX = float.Parse(IniFile.ReadIniValue(folderPath, StringResources.GetString(7172), string.Concat(index, StringResources.GetString(7422)), StringResources.GetString(7443)));
-                options.ScaleY = float.Parse(IniFile.ReadIniValue(folderPath, StringResources.GetString(7172), string.Concat(index, StringResources.GetString(7450)), StringResources.GetString(7473)));
+                options.PaperWidth = float.Parse(IniFile.ReadIniValue(folderPath, StringResources.GetString(7172), string.Concat(index, StringResources.GetString(7422)), StringResources.GetString(7443)));
+                options.PaperHeight = float.Parse(IniFile.ReadIniValue(folderPath, StringResources.GetString(7172), string.Concat(index, StringResources.GetString(7450)), StringResources.GetString(7473)));
                 options.Locked = bool.Parse(IniFile.ReadIniValue(folderPath, StringResources.GetString(7172), string.Concat(index, StringResources.GetString(7482)), StringResources.GetString(624)));
                 options.Opacity = float.Parse(IniFile.ReadIniValue(folderPath, StringResources.GetString(7172), string.Concat(index, StringResources.GetString(7491)), StringResources.GetString(7510)));
                 options.Height = int.Parse(IniFile.ReadIniValue(folderPath, StringResources.GetString(7172), string.Concat(index, StringResources.GetString(7523)), StringResources.GetString(7419)));
@@ -33,7 +33,7 @@ namespace Interop
                 options.ButtonText = IniFile.ReadIniValue(folderPath, StringResources.GetString(7172), string.Concat(index, StringResources.GetString(7626)), GetDataFolder());
                 options.TitleText = IniFile.ReadIniValue(folderPath, StringResources.GetString(7172), string.Concat(index, StringResources.GetString(7663)), StringResources.GetString(7353));
                 options.HintText = IniFile.ReadIniValue(folderPath, StringResources.GetString(7172), string.Concat(index, StringResources.GetString(7684)), StringResources.GetString(7707));
-                options.StatusText = IniFile.ReadIniValue(folderPath, StringResources.GetString(7172), string.Concat(index, StringResources.GetString(7714)), "");
+                options.TemplatePath = IniFile.ReadIniValue(folderPath, StringResources.GetString(7172), string.Concat(index, StringResources.GetString(7714)), "");
                 // The Padding key is built by a different helper with an extra leading part, so
                 // its name does not follow the same pattern as the other keys in this slot.
                 options.Padding = int.Parse(IniFile.ReadIniValue(folderPath, StringResources.GetString(7172), string.Concat(StringResources.GetString(7739), index, StringResources.GetString(7746)), StringResources.GetString(7757)));

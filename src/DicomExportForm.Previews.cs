@@ -168,7 +168,7 @@ namespace Interop
                     }
                 }
 
-                handlers.Settings.NoteText = string.Concat(file.DataSet[DicomTags.PatientId].ToString().Trim(), file.DataSet[DicomTags.StudyInstanceUid].ToString().Trim());
+                handlers.Settings.StudyKey = string.Concat(file.DataSet[DicomTags.PatientId].ToString().Trim(), file.DataSet[DicomTags.StudyInstanceUid].ToString().Trim());
 
                 // A browser that has never navigated is replaced by a fresh copy in the same place
                 // that carries the same settings, and the page is then loaded into that copy.
@@ -196,16 +196,16 @@ namespace Interop
                     closure.Parent.State.Browser.Dispose();
                     browserPanel.Controls.Add(closure.Browser);
                     closure.Browser.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(closure.OnBrowserDocumentCompleted);
-                    // StatusText holds the template file path; its full path is passed in as the
+                    // TemplatePath holds the template file path; its full path is passed in as the
                     // title substituted into the template.
-                    closure.Browser.DocumentText = BuildPageHtml(Path.GetFullPath(closure.Parent.Settings.StatusText), File.ReadAllText(closure.Parent.Settings.StatusText, encoding), file);
+                    closure.Browser.DocumentText = BuildPageHtml(Path.GetFullPath(closure.Parent.Settings.TemplatePath), File.ReadAllText(closure.Parent.Settings.TemplatePath, encoding), file);
                     activeBrowser = closure.Browser;
                 }
                 else
                 {
                     handlers.State.Browser.Tag = handlers.Settings;
                     handlers.State.Browser.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(handlers.OnDocumentCompleted);
-                    handlers.State.Browser.DocumentText = BuildPageHtml(Path.GetFullPath(handlers.Settings.StatusText), File.ReadAllText(handlers.Settings.StatusText, encoding), file);
+                    handlers.State.Browser.DocumentText = BuildPageHtml(Path.GetFullPath(handlers.Settings.TemplatePath), File.ReadAllText(handlers.Settings.TemplatePath, encoding), file);
                     activeBrowser = handlers.State.Browser;
                 }
             }

@@ -26,7 +26,7 @@ namespace Interop
 				state.Log = log;
 				DicomExportForm.PdfPrintJob.PrintPageHandler handler = new DicomExportForm.PdfPrintJob.PrintPageHandler();
 				handler.State = state;
-				handler.State.Log(string.Concat(StringResources.GetString(37946), options.LabelText));
+				handler.State.Log(string.Concat(StringResources.GetString(37946), options.PrinterName));
 				handler.PageIndex = 0;
 				PdfReader pdfReader = new PdfReader(state.FilePath);
 				// The page count is taken once, before printing starts. Pages added to the file
@@ -40,19 +40,19 @@ namespace Interop
 					pdfReader.Close();
 				}
 				handler.Document = new PrintDocument();
-				handler.Document.PrinterSettings.PrinterName = options.LabelText;
+				handler.Document.PrinterSettings.PrinterName = options.PrinterName;
 				// A width of -1 leaves this document setting unchanged.
 				if (options.Width != -1)
 				{
 					handler.Document.DefaultPageSettings.PaperSize = handler.Document.PrinterSettings.PaperSizes[options.Width];
 				}
-				// A custom paper size is built when either dimension differs from ScaleX or
-				// ScaleY.
-				if (handler.Document.DefaultPageSettings.PaperSize.Width != options.ScaleX || !(handler.Document.DefaultPageSettings.PaperSize.Height == options.ScaleY))
+				// A custom paper size is built when either dimension differs from PaperWidth or
+				// PaperHeight.
+				if (handler.Document.DefaultPageSettings.PaperSize.Width != options.PaperWidth || !(handler.Document.DefaultPageSettings.PaperSize.Height == options.PaperHeight))
 				{
-					// The casts to int truncate, so a ScaleX of 850.7 becomes 850. System.Drawing
+					// The casts to int truncate, so a PaperWidth of 850.7 becomes 850. System.Drawing
 					// paper sizes are in hundredths of an inch.
-					PaperSize paperSize = new PaperSize(StringResources.GetString(37973), (int)options.ScaleX, (int)options.ScaleY);
+					PaperSize paperSize = new PaperSize(StringResources.GetString(37973), (int)options.PaperWidth, (int)options.PaperHeight);
 					paperSize.RawKind = 0;
 					handler.Document.DefaultPageSettings.PaperSize = paperSize;
 				}

@@ -44,23 +44,23 @@ namespace Interop
             public int X;
             public int Y;
             public int Padding;
-            public float ScaleX;
-            public float ScaleY;
+            public float PaperWidth;
+            public float PaperHeight;
             public float Opacity;
-            public string LabelText;
+            public string PrinterName;
             public string ButtonText;
             public string TitleText;
             public string HintText;
-            public string StatusText;
-            public string NoteText;
-            public string MessageText;
-            public string PathText;
+            public string TemplatePath;
+            public string StudyKey;
+            public string PageHtml;
+            public string OutputFolder;
 
-            public string Header => LabelText;
+            public string Header => PrinterName;
             public string Footer => ButtonText;
             public string Title => TitleText;
             public string Logo => HintText;
-            public string Note => StatusText;
+            public string Note => TemplatePath;
         }
 
         private static DicomExportForm instance;
@@ -252,15 +252,15 @@ namespace Interop
         }
 
         /// <summary>
-        /// Turns a page's HTML into a PDF named after its template, in the folder PathText, and
+        /// Turns a page's HTML into a PDF named after its template, in the folder OutputFolder, and
         /// prints it when the page is to be printed (Checked from the page view, Selected in the
         /// export).
         /// </summary>
         private void ApplyDisplayOptions(DisplayOptions options)
         {
-            string pdf = Path.Combine(options.PathText, Path.GetFileNameWithoutExtension(options.StatusText) + ".pdf");
+            string pdf = Path.Combine(options.OutputFolder, Path.GetFileNameWithoutExtension(options.TemplatePath) + ".pdf");
             using (FileStream stream = File.Create(pdf))
-                HtmlConverter.ConvertToPdf(options.MessageText, stream);
+                HtmlConverter.ConvertToPdf(options.PageHtml, stream);
             AppendLog(pdf);
             if (options.Checked || options.Selected)
                 new PdfPrintJob(options, pdf, AppendLog);

@@ -99,7 +99,7 @@ namespace DicomExport.Tests
 
             var view = Field<WebBrowser>(form, "activeBrowser");
             Assert.Equal("view1", view.Name);
-            Assert.Equal("PID0011.2.826.99.2", ((DicomExportForm.DisplayOptions)view.Tag).NoteText);
+            Assert.Equal("PID0011.2.826.99.2", ((DicomExportForm.DisplayOptions)view.Tag).StudyKey);
             var file = new DicomFile();
             file.Load(DicomReadOptions.DoNotStorePixelDataInDataSet, dicom);
             string html = (string)Call("BuildPageHtml", template, File.ReadAllText(template), file);
@@ -120,8 +120,8 @@ namespace DicomExport.Tests
             string printed = Run("bash", "\"" + Path.Combine(root, "stubs", "printer", "start.sh") + "\"").Trim();
             string[] before = Directory.GetFiles(printed);
             var options = Field<DicomExportForm.DisplayOptions[]>(form, "pageSlots")[0];
-            options.MessageText = File.ReadAllText(template);
-            options.PathText = folder;
+            options.PageHtml = File.ReadAllText(template);
+            options.OutputFolder = folder;
             options.Enabled = options.Checked = true;
             Call("ApplyDisplayOptions", options);
 
@@ -188,8 +188,8 @@ namespace DicomExport.Tests
 
             Assert.Equal(template, shown);
             var slots = Field<DicomExportForm.DisplayOptions[]>(form, "pageSlots");
-            Assert.Equal(template, slots[0].StatusText);
-            Assert.Equal("second.html", slots[1].StatusText);
+            Assert.Equal(template, slots[0].TemplatePath);
+            Assert.Equal("second.html", slots[1].TemplatePath);
             Assert.Equal(250, slots[2].Padding);
             Assert.Contains(form.folderPath, Field<KryptonTextBox>(form, "logTextBox").Text);
         }
