@@ -136,11 +136,11 @@ namespace Interop
                                 if (num3 == 0)
                                 {
                                     num3 = 1;
-                                    string text2 = Regex.Replace(dicomFile.DataSet[1048592u].GetString(0, ""), string.Concat(StringResources.GetString(7902), ExportFolder, StringResources.GetString(7925)), StringResources.GetString(6709)).Trim();
-                                    string text3 = Regex.Replace(dicomFile.DataSet[1048608u].GetString(0, ""), StringResources.GetString(6684), StringResources.GetString(6709)).Trim();
-                                    string text4 = Regex.Replace(dicomFile.DataSet[1052672u].GetString(0, ""), StringResources.GetString(6684), StringResources.GetString(6709)).Trim();
-                                    string text5 = dicomFile.DataSet[1048624u].ToString().Trim();
-                                    string text6 = dicomFile.DataSet[1048640u].ToString().Trim();
+                                    string text2 = Regex.Replace(dicomFile.DataSet[DicomTags.PatientsName].GetString(0, ""), string.Concat(StringResources.GetString(7902), ExportFolder, StringResources.GetString(7925)), StringResources.GetString(6709)).Trim();
+                                    string text3 = Regex.Replace(dicomFile.DataSet[DicomTags.PatientId].GetString(0, ""), StringResources.GetString(6684), StringResources.GetString(6709)).Trim();
+                                    string text4 = Regex.Replace(dicomFile.DataSet[DicomTags.OtherPatientIds].GetString(0, ""), StringResources.GetString(6684), StringResources.GetString(6709)).Trim();
+                                    string text5 = dicomFile.DataSet[DicomTags.PatientsBirthDate].ToString().Trim();
+                                    string text6 = dicomFile.DataSet[DicomTags.PatientsSex].ToString().Trim();
                                     if (text2.Length <= 10)
                                     {
                                         text = string.Concat(StringResources.GetString(10571), text2);
@@ -154,7 +154,7 @@ namespace Interop
                                     {
                                         try
                                         {
-                                            DateTime value = dicomFile.DataSet[1048624u].GetDateTime(0).Value;
+                                            DateTime value = dicomFile.DataSet[DicomTags.PatientsBirthDate].GetDateTime(0).Value;
                                             text5 = value.ToShortDateString();
                                         }
                                         catch

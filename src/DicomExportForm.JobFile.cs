@@ -150,11 +150,11 @@ namespace Interop {
                             {
                                 case 0:
                                     count = 1;
-                                    var patientName = dicomFile.DataSet[1048592u].GetString(0, "").Replace(StringResources.GetString(7902) + ExportFolder + StringResources.GetString(7925), StringResources.GetString(6709)).Trim();
-                                    var patientId = dicomFile.DataSet[1048608u].GetString(0, "").Replace(StringResources.GetString(6684), StringResources.GetString(6709)).Trim();
-                                    var otherPatientId = dicomFile.DataSet[1052672u].GetString(0, "").Replace(StringResources.GetString(6684), StringResources.GetString(6709)).Trim();
-                                    var birthDate = dicomFile.DataSet[1048624u].ToString().Trim();
-                                    var sex = dicomFile.DataSet[1048640u].ToString().Trim();
+                                    var patientName = dicomFile.DataSet[DicomTags.PatientsName].GetString(0, "").Replace(StringResources.GetString(7902) + ExportFolder + StringResources.GetString(7925), StringResources.GetString(6709)).Trim();
+                                    var patientId = dicomFile.DataSet[DicomTags.PatientId].GetString(0, "").Replace(StringResources.GetString(6684), StringResources.GetString(6709)).Trim();
+                                    var otherPatientId = dicomFile.DataSet[DicomTags.OtherPatientIds].GetString(0, "").Replace(StringResources.GetString(6684), StringResources.GetString(6709)).Trim();
+                                    var birthDate = dicomFile.DataSet[DicomTags.PatientsBirthDate].ToString().Trim();
+                                    var sex = dicomFile.DataSet[DicomTags.PatientsSex].ToString().Trim();
 
                                     line = StringResources.GetString(9779) + patientName;
                                     writer.WriteLine(line);
@@ -163,7 +163,7 @@ namespace Interop {
                                     {
                                         try
                                         {
-                                            DateTime v = dicomFile.DataSet[1048624u].GetDateTime(0).Value;
+                                            DateTime v = dicomFile.DataSet[DicomTags.PatientsBirthDate].GetDateTime(0).Value;
                                             birthDate = v.ToShortDateString();
                                         }
                                         catch { }

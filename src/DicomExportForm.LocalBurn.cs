@@ -117,14 +117,14 @@ namespace Interop
 				if (assetIndex == 0)
 				{
 					assetIndex = 1;
-					string patientId = Regex.Replace(thumbDicomFile.DataSet[1048608u].GetString(0, ""), StringResources.GetString(6684), StringResources.GetString(6709)).Trim();
-					string birthDate = thumbDicomFile.DataSet[1048624u].ToString().Trim();
+					string patientId = Regex.Replace(thumbDicomFile.DataSet[DicomTags.PatientId].GetString(0, ""), StringResources.GetString(6684), StringResources.GetString(6709)).Trim();
+					string birthDate = thumbDicomFile.DataSet[DicomTags.PatientsBirthDate].ToString().Trim();
 					this.AppendLog(string.Concat(StringResources.GetString(19826), birthDate));
 					if (!(birthDate.Length < 8))
 					{
 						try
 						{
-							DateTime? parsedBirthDate = thumbDicomFile.DataSet[1048624u].GetDateTime(0);
+							DateTime? parsedBirthDate = thumbDicomFile.DataSet[DicomTags.PatientsBirthDate].GetDateTime(0);
 							DateTime birthDateValue = parsedBirthDate.Value;
 							birthDate = birthDateValue.ToShortDateString();
 						}

@@ -126,13 +126,13 @@ namespace Interop
                                         continue;
                                     }
 
-                                    var data = directoryFile.DataSet[524320u].GetString(0, "");
+                                    var data = directoryFile.DataSet[DicomTags.StudyDate].GetString(0, "");
 
                                     try
                                     {
                                         // The raw text from the line above stays if the date
                                         // cannot be parsed.
-                                        data = directoryFile.DataSet[524320u].GetDateTime(0).Value.ToString(DateFormat);
+                                        data = directoryFile.DataSet[DicomTags.StudyDate].GetDateTime(0).Value.ToString(DateFormat);
                                     }
                                     catch
                                     {
@@ -142,14 +142,14 @@ namespace Interop
                                     // file, plus the file count and byte size of the whole study
                                     // folder.
                                     AddOrUpdateRow(destinationGrid.Name,
-                                        directoryFile.DataSet[2097165u].GetString(0, ""),
-                                        directoryFile.DataSet[1048592u].GetString(0, "").Replace(string.Concat(StringResources.GetString(7902), ExportFolder, StringResources.GetString(7925)), StringResources.GetString(6709)),
-                                        directoryFile.DataSet[1048608u].ToString().Trim("".ToCharArray()),
+                                        directoryFile.DataSet[DicomTags.StudyInstanceUid].GetString(0, ""),
+                                        directoryFile.DataSet[DicomTags.PatientsName].GetString(0, "").Replace(string.Concat(StringResources.GetString(7902), ExportFolder, StringResources.GetString(7925)), StringResources.GetString(6709)),
+                                        directoryFile.DataSet[DicomTags.PatientId].ToString().Trim("".ToCharArray()),
                                         data,
-                                        directoryFile.DataSet[528432u].GetString(0, ""),
-                                        directoryFile.DataSet[524384u].GetString(0, ""),
-                                        directoryFile.DataSet[524368u].GetString(0, ""),
-                                        directoryFile.DataSet[524432u].GetString(0, ""),
+                                        directoryFile.DataSet[DicomTags.StudyDescription].GetString(0, ""),
+                                        directoryFile.DataSet[DicomTags.Modality].GetString(0, ""),
+                                        directoryFile.DataSet[DicomTags.AccessionNumber].GetString(0, ""),
+                                        directoryFile.DataSet[DicomTags.ReferringPhysiciansName].GetString(0, ""),
                                         directories.Length,
                                         GetDirectorySize(j));
 
@@ -187,25 +187,25 @@ namespace Interop
                                         continue;
                                     }
 
-                                    var data = directoryFile.DataSet[524320u].GetString(0, "");
+                                    var data = directoryFile.DataSet[DicomTags.StudyDate].GetString(0, "");
 
                                     try
                                     {
-                                        data = directoryFile.DataSet[524320u].GetDateTime(0).Value.ToString(DateFormat);
+                                        data = directoryFile.DataSet[DicomTags.StudyDate].GetDateTime(0).Value.ToString(DateFormat);
                                     }
                                     catch
                                     {
                                     }
 
                                     AddOrUpdateRow(previewGrid.Name,
-                                        directoryFile.DataSet[2097165u].GetString(0, ""),
-                                        directoryFile.DataSet[1048592u].GetString(0, "").Replace(string.Concat(StringResources.GetString(7902), ExportFolder, StringResources.GetString(7925)), StringResources.GetString(6709)),
-                                        directoryFile.DataSet[1048608u].ToString().Trim("".ToCharArray()),
+                                        directoryFile.DataSet[DicomTags.StudyInstanceUid].GetString(0, ""),
+                                        directoryFile.DataSet[DicomTags.PatientsName].GetString(0, "").Replace(string.Concat(StringResources.GetString(7902), ExportFolder, StringResources.GetString(7925)), StringResources.GetString(6709)),
+                                        directoryFile.DataSet[DicomTags.PatientId].ToString().Trim("".ToCharArray()),
                                         data,
-                                        directoryFile.DataSet[528432u].GetString(0, ""),
-                                        directoryFile.DataSet[524384u].GetString(0, ""),
-                                        directoryFile.DataSet[524368u].GetString(0, ""),
-                                        directoryFile.DataSet[524432u].GetString(0, ""),
+                                        directoryFile.DataSet[DicomTags.StudyDescription].GetString(0, ""),
+                                        directoryFile.DataSet[DicomTags.Modality].GetString(0, ""),
+                                        directoryFile.DataSet[DicomTags.AccessionNumber].GetString(0, ""),
+                                        directoryFile.DataSet[DicomTags.ReferringPhysiciansName].GetString(0, ""),
                                         directories.Length,
                                         GetDirectorySize(j));
 
