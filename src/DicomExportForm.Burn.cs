@@ -49,7 +49,7 @@ namespace Interop
                 string studyDescription = string.Concat(DateTime.Now.Ticks);
                 Hashtable hashtable_studydesc = new Hashtable();
 
-                int huizhen_c = 1;
+                int folderNumber = 1;
                 foreach (DataGridViewRow modalityRow in tempPatients)
                 {
                     string seriesDescription = (modalityRow.Cells[StringResources.GetString(9073)].Value.ToString().Trim());
@@ -90,20 +90,20 @@ namespace Interop
                         {
                             // The counter runs across every row and group, so each copied folder
                             // gets its own padded number.
-                            string destinationFolder = string.Concat(new string[] { GetDataFolder(), StringResources.GetString(8996), studyDescription, StringResources.GetString(8844), PadFileName(huizhen_c.ToString(), StringResources.GetString(9030)) });
+                            string destinationFolder = string.Concat(new string[] { GetDataFolder(), StringResources.GetString(8996), studyDescription, StringResources.GetString(8844), PadFileName(folderNumber.ToString(), StringResources.GetString(9030)) });
                             if (!CopyDirectory(string.Concat(GetDataFolder(), StringResources.GetString(9009), patientRow.Tag, StringResources.GetString(8844), Path.GetFileName(sourceDicomDirectory)), destinationFolder, false)) return;
 
-                            string seriesNumber = "";
+                            string relativePath = "";
                             foreach (string file in Directory.GetFiles(destinationFolder, StringResources.GetString(3957), SearchOption.AllDirectories))
                             {
                                 // The part of the path after the study folder name, minus its
                                 // leading separator, becomes the file's ID in the index. For
                                 // example, ...\<studyDescription>\A\B.dcm gives "A\B.dcm".
-                                seriesNumber = Regex.Split(file, Regex.Escape(studyDescription), RegexOptions.IgnoreCase)[1].Substring(1);
-                                dicomDirectory.AddFile(file, seriesNumber);
+                                relativePath = Regex.Split(file, Regex.Escape(studyDescription), RegexOptions.IgnoreCase)[1].Substring(1);
+                                dicomDirectory.AddFile(file, relativePath);
                             }
 
-                            huizhen_c++;
+                            folderNumber++;
                         }
                         // This records which media folder the row was written to.
                         patientRow.Cells[0].Value = studyDescription;
@@ -111,7 +111,7 @@ namespace Interop
                 }
                 // The counter starts at 1 and rises once per copied folder. If it is still 1,
                 // nothing was copied, so no index is saved and no preview item is added.
-                if (huizhen_c > 1)
+                if (folderNumber > 1)
                 {
                     dicomDirectory.Save(string.Concat(GetDataFolder(), StringResources.GetString(8996), studyDescription, StringResources.GetString(9035)));
 

@@ -57,8 +57,7 @@ namespace Interop
                     message = Path.Combine(((ProcessNode)Owner.SelectedDevice).ModuleName, Path.GetFileName(e.Label));
                 }
                 else {
-                    string[] f10 = new String[] { ((ProcessNode)Owner.SelectedDevice).ModuleName };
-                    message = string.Concat(f10);
+                    message = string.Concat(new String[] { ((ProcessNode)Owner.SelectedDevice).ModuleName });
                 }
 
                 string destPath = "";
@@ -121,20 +120,20 @@ namespace Interop
                                         }
                                         Owner.AppendLog(string.Concat(StringResources.GetString(9848), e.Group, StringResources.GetString(9891)));
                                         var zip = new Ionic.Zip.ZipFile();
-                                        var passWord2 = StringResources.GetString(9900);
+                                        var password = StringResources.GetString(9900);
                                         // Index 0 uses the birth date, 1 the patient ID, 2 the
                                         // typed archive name and 3 the combined form. Any other
                                         // index keeps the default set just above, and every empty
                                         // choice falls back to that same default.
                                         switch (Owner.namingComboBox.SelectedIndex) {
                                             case 2:
-                                                passWord2 = !string.Equals(Owner.archiveNameTextBox.Text.Trim(), "") ? Owner.archiveNameTextBox.Text.Trim() : StringResources.GetString(9900);
+                                                password = !string.Equals(Owner.archiveNameTextBox.Text.Trim(), "") ? Owner.archiveNameTextBox.Text.Trim() : StringResources.GetString(9900);
                                                 break;
                                             case 1:
-                                                passWord2 = !string.Equals(patientId, "") ? patientId : StringResources.GetString(9900);
+                                                password = !string.Equals(patientId, "") ? patientId : StringResources.GetString(9900);
                                                 break;
                                             case 0:
-                                                passWord2 = !string.Equals(date, "") ? date : StringResources.GetString(9900);
+                                                password = !string.Equals(date, "") ? date : StringResources.GetString(9900);
                                                 break;
                                             case 3:
                                                 var custom = "";
@@ -150,15 +149,15 @@ namespace Interop
                                                 catch
                                                 {
                                                 }
-                                                passWord2 = !string.Equals(custom, "") ? custom : StringResources.GetString(9900);
+                                                password = !string.Equals(custom, "") ? custom : StringResources.GetString(9900);
                                                 break;
                                         }
 
-                                        zip.Password = passWord2;
+                                        zip.Password = password;
                                         var fileZip = zip.AddDirectory(string.Concat(DicomExportForm.GetDataFolder(), StringResources.GetString(8996), e.Group));
                                         zip.Save(string.Concat(DicomExportForm.GetDataFolder(), StringResources.GetString(8996), e.Group, StringResources.GetString(9891)));
                                         zip.Dispose();
-                                        Owner.AppendLog(string.Concat(StringResources.GetString(9922), e.Label, StringResources.GetString(9951), passWord2));
+                                        Owner.AppendLog(string.Concat(StringResources.GetString(9922), e.Label, StringResources.GetString(9951), password));
                                         // In this path the destination is always built from the
                                         // module name alone, whichever radio button is checked
                                         // above.

@@ -176,11 +176,11 @@ namespace Interop
 			/// </summary>
 			internal void SaveBrowserWidth(object sender, EventArgs e)
 			{
-				string foreColor = this.Form.folderPath;
-				string backColor = StringResources.GetString(7172);
-				string text = string.Concat(((WebBrowser)sender).Name, StringResources.GetString(7746));
-				int num = this.Browser.Width;
-				IniFile.WriteIniValue(foreColor, backColor, text, num.ToString());
+				string path = this.Form.folderPath;
+				string section = StringResources.GetString(7172);
+				string key = string.Concat(((WebBrowser)sender).Name, StringResources.GetString(7746));
+				int width = this.Browser.Width;
+				IniFile.WriteIniValue(path, section, key, width.ToString());
 			}
 
 			public WebBrowser Browser;

@@ -77,16 +77,16 @@ namespace Interop
             // the failure stay in the grids.
             try
             {
-                var s_1 = new DirectoryInfo(Path.Combine(GetDataFolder(), StringResources.GetString(7864))).GetDirectories(StringResources.GetString(7881), SearchOption.TopDirectoryOnly).ToList();
+                var foldersByAccess = new DirectoryInfo(Path.Combine(GetDataFolder(), StringResources.GetString(7864))).GetDirectories(StringResources.GetString(7881), SearchOption.TopDirectoryOnly).ToList();
                 // Folders in this subfolder are shown with their last access time.
-                s_1.ForEach(i =>
+                foldersByAccess.ForEach(i =>
                 {
                     DeleteStaleFolder(this, i.LastAccessTime.ToString(DateFormat), i.FullName);
                 });
 
-                var s_2 = new DirectoryInfo(Path.Combine(GetDataFolder(), StringResources.GetString(7884))).GetDirectories(StringResources.GetString(7881), SearchOption.TopDirectoryOnly).ToList();
+                var foldersByCreation = new DirectoryInfo(Path.Combine(GetDataFolder(), StringResources.GetString(7884))).GetDirectories(StringResources.GetString(7881), SearchOption.TopDirectoryOnly).ToList();
                 // Folders in this subfolder are shown with their creation time.
-                s_2.ForEach(i =>
+                foldersByCreation.ForEach(i =>
                 {
                     DeleteStaleFolder(this, i.CreationTime.ToString(DateFormat), i.FullName);
                 });
