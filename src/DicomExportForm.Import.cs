@@ -69,7 +69,7 @@ namespace Interop
 
                 // Study/patient folder, captured before the series part is appended, is sized for
                 // the grid row.
-                var text3 = stringBuilder.ToString();
+                var studyFolder = stringBuilder.ToString();
                 _ = stringBuilder.AppendFormat(StringResources.GetString(8847), StringResources.GetString(8844),
                     PadFileName(Convert.ToString(seriesNumber), StringResources.GetString(8860)));
                 text2 = stringBuilder + StringResources.GetString(8844);
@@ -80,42 +80,42 @@ namespace Interop
 
                 // Numbering starts at the folder's file count and moves up while a file with that
                 // padded number exists.
-                var num2 = GetFileCount(stringBuilder.ToString());
-                while (File.Exists(stringBuilder.ToString() + Path.DirectorySeparatorChar.ToString() + PadFileName(Convert.ToString(num2), "")))
+                var fileNumber = GetFileCount(stringBuilder.ToString());
+                while (File.Exists(stringBuilder.ToString() + Path.DirectorySeparatorChar.ToString() + PadFileName(Convert.ToString(fileNumber), "")))
                 {
-                    num2++;
+                    fileNumber++;
                 }
 
                 _ = stringBuilder.AppendFormat(StringResources.GetString(8847),
-                    Path.DirectorySeparatorChar, PadFileName(Convert.ToString(num2), ""));
+                    Path.DirectorySeparatorChar, PadFileName(Convert.ToString(fileNumber), ""));
                 // Overwrite is off, so an existing target throws and the catch returns false.
                 File.Copy(_file, stringBuilder.ToString(), false);
                 Thread.Sleep(1);
-                var text5 = dicomFile.DataSet[DicomTags.PatientsName].GetString(0, "");
-                text5 = Regex.Replace(text5,
+                var patientName = dicomFile.DataSet[DicomTags.PatientsName].GetString(0, "");
+                patientName = Regex.Replace(patientName,
                     StringResources.GetString(7902) + ExportFolder + StringResources.GetString(7925),
                     StringResources.GetString(6709));
-                var text6 = dicomFile.DataSet[DicomTags.StudyDate].GetString(0, "");
+                var studyDateText = dicomFile.DataSet[DicomTags.StudyDate].GetString(0, "");
                 try
                 {
-                    // An unparsable StudyDate leaves the raw tag string in text6.
+                    // An unparsable StudyDate leaves the raw tag string in studyDateText.
                     var studyDate = dicomFile.DataSet[DicomTags.StudyDate].GetDateTime(0);
-                    text6 = studyDate.Value.ToString(DateFormat);
+                    studyDateText = studyDate.Value.ToString(DateFormat);
                 }
                 catch
                 {
                 }
 
                 AddOrUpdateRow(previewGrid.Name,
-                    dicomFile.DataSet[DicomTags.StudyInstanceUid].GetString(0, ""), text5,
-                    Convert.ToString(dicomFile.DataSet[DicomTags.PatientId]), text6,
+                    dicomFile.DataSet[DicomTags.StudyInstanceUid].GetString(0, ""), patientName,
+                    Convert.ToString(dicomFile.DataSet[DicomTags.PatientId]), studyDateText,
                     dicomFile.DataSet[DicomTags.StudyDescription].GetString(0, ""),
                     dicomFile.DataSet[DicomTags.Modality].GetString(0, ""),
                     dicomFile.DataSet[DicomTags.AccessionNumber].GetString(0, ""),
                     dicomFile.DataSet[DicomTags.ReferringPhysiciansName].GetString(0, ""),
-                    -1, GetDirectorySize(text3));
+                    -1, GetDirectorySize(studyFolder));
                 AppendLog(string.Concat(StringResources.GetString(8865), sopInstanceUid,
-                    StringResources.GetString(8894), text5));
+                    StringResources.GetString(8894), patientName));
                 // Resets the idle clock, which holds off OnImportClick and OnPollTick.
                 SetLastRunTime(DateTime.Now);
                 // Falls back to the primary association so queued studies have a destination.
