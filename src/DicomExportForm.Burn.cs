@@ -46,7 +46,7 @@ namespace Interop
                 dicomDirectory.SourceApplicationEntityTitle = StringResources.GetString(7792);
                 dicomDirectory.FileSetId = StringResources.GetString(9100);
 
-                string studyDescription = string.Concat(DateTime.Now.Ticks);
+                string mediaFolder = string.Concat(DateTime.Now.Ticks);
                 Hashtable hashtable_studydesc = new Hashtable();
 
                 int folderNumber = 1;
@@ -68,7 +68,7 @@ namespace Interop
                     string modalityTitle = Regex.Replace(modalityRow.Cells[StringResources.GetString(8962)].Value.ToString().Trim(), StringResources.GetString(7902) + ExportFolder + StringResources.GetString(7925), "");
                     // The first group names the one media folder of the selection; the ticks keep
                     // it apart from earlier exports.
-                    if (hashtable_studydesc.Count == 1) studyDescription = modalityTitle + StringResources.GetString(8993) + DateTime.Now.Ticks;
+                    if (hashtable_studydesc.Count == 1) mediaFolder = modalityTitle + StringResources.GetString(8993) + DateTime.Now.Ticks;
 
                     foreach (DataGridViewRow patientRow in tempPatients)
                     {
@@ -80,7 +80,7 @@ namespace Interop
                         if (patientRow.Cells[StringResources.GetString(9073)].Value.ToString().Trim() != seriesDescription) continue;
 
                         // 生成 DICOM 目录结构
-                        string tempDicomPath = string.Concat(GetDataFolder(), StringResources.GetString(8996), studyDescription);
+                        string tempDicomPath = string.Concat(GetDataFolder(), StringResources.GetString(8996), mediaFolder);
                         if (!Directory.Exists(tempDicomPath))
                         {
                             Directory.CreateDirectory(tempDicomPath);
@@ -90,7 +90,7 @@ namespace Interop
                         {
                             // The counter runs across every row and group, so each copied folder
                             // gets its own padded number.
-                            string destinationFolder = string.Concat(new string[] { GetDataFolder(), StringResources.GetString(8996), studyDescription, StringResources.GetString(8844), PadFileName(folderNumber.ToString(), StringResources.GetString(9030)) });
+                            string destinationFolder = string.Concat(new string[] { GetDataFolder(), StringResources.GetString(8996), mediaFolder, StringResources.GetString(8844), PadFileName(folderNumber.ToString(), StringResources.GetString(9030)) });
                             if (!CopyDirectory(string.Concat(GetDataFolder(), StringResources.GetString(9009), patientRow.Tag, StringResources.GetString(8844), Path.GetFileName(sourceDicomDirectory)), destinationFolder, false)) return;
 
                             string relativePath = "";
@@ -98,32 +98,32 @@ namespace Interop
                             {
                                 // The part of the path after the study folder name, minus its
                                 // leading separator, becomes the file's ID in the index. For
-                                // example, ...\<studyDescription>\A\B.dcm gives "A\B.dcm".
-                                relativePath = Regex.Split(file, Regex.Escape(studyDescription), RegexOptions.IgnoreCase)[1].Substring(1);
+                                // example, ...\<mediaFolder>\A\B.dcm gives "A\B.dcm".
+                                relativePath = Regex.Split(file, Regex.Escape(mediaFolder), RegexOptions.IgnoreCase)[1].Substring(1);
                                 dicomDirectory.AddFile(file, relativePath);
                             }
 
                             folderNumber++;
                         }
                         // This records which media folder the row was written to.
-                        patientRow.Cells[0].Value = studyDescription;
+                        patientRow.Cells[0].Value = mediaFolder;
                     }
                 }
                 // The counter starts at 1 and rises once per copied folder. If it is still 1,
                 // nothing was copied, so no index is saved and no preview item is added.
                 if (folderNumber > 1)
                 {
-                    dicomDirectory.Save(string.Concat(GetDataFolder(), StringResources.GetString(8996), studyDescription, StringResources.GetString(9035)));
+                    dicomDirectory.Save(string.Concat(GetDataFolder(), StringResources.GetString(8996), mediaFolder, StringResources.GetString(9035)));
 
                     // The extra folder is merged into the media root only when a real entry is
                     // chosen, it isn't the placeholder text, and it exists on disk.
                     if ((folderCombo.SelectedIndex != -1) && folderCombo.Text != StringResources.GetString(9054) && Directory.Exists(folderCombo.SelectedValue.ToString()))
                     {
-                        if (!CopyDirectory(folderCombo.SelectedValue.ToString(), string.Concat(GetDataFolder(), StringResources.GetString(8996), studyDescription), false))
+                        if (!CopyDirectory(folderCombo.SelectedValue.ToString(), string.Concat(GetDataFolder(), StringResources.GetString(8996), mediaFolder), false))
                             return;
                     }
 
-                    FieldSpec iTem = new FieldSpec(titleSuffix, string.Concat(GetDataFolder(), StringResources.GetString(8996), studyDescription), "", studyDescription, true, false);
+                    FieldSpec iTem = new FieldSpec(titleSuffix, string.Concat(GetDataFolder(), StringResources.GetString(8996), mediaFolder), "", mediaFolder, true, false);
                     files.Add(iTem);
                 }
                 // This checks every item in the list, including items added before this call.

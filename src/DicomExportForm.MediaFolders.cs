@@ -116,7 +116,7 @@ namespace Interop
 		private void BuildMediaFoldersPerStudy()
 		{
 			string burnSize = "";
-			string todayDate = "";
+			string mediaFolder = "";
 
 			switch (deviceComboBox.SelectedIndex)
 			{
@@ -149,7 +149,7 @@ namespace Interop
 				int frameNum = 1;
 
 				DateTime now = DateTime.Now;
-				todayDate = string.Concat(now.Ticks);
+				mediaFolder = string.Concat(now.Ticks);
 				foreach (DataGridViewRow row in rows)
 				{
 					string studyKey = row.Cells[StringResources.GetString(9073)].Value.ToString().Trim();
@@ -160,7 +160,7 @@ namespace Interop
 						string name = Regex.Replace(row.Cells[StringResources.GetString(8962)].Value.ToString().Trim(), StringResources.GetString(7902) + ExportFolder + StringResources.GetString(7925), "");
 						string separator = StringResources.GetString(8993);
 						now = DateTime.Now;
-						todayDate = name + separator + now.Ticks;
+						mediaFolder = name + separator + now.Ticks;
 					}
 					else
 					{
@@ -183,32 +183,32 @@ namespace Interop
 						{
 							continue;
 						}
-						if (!Directory.Exists(GetDataFolder() + StringResources.GetString(8996) + todayDate))
+						if (!Directory.Exists(GetDataFolder() + StringResources.GetString(8996) + mediaFolder))
 						{
-							Directory.CreateDirectory(GetDataFolder() + StringResources.GetString(8996) + todayDate);
+							Directory.CreateDirectory(GetDataFolder() + StringResources.GetString(8996) + mediaFolder);
 						}
 						foreach (string sourceDir in Directory.GetDirectories(GetDataFolder() + StringResources.GetString(9009) + surow.Tag, StringResources.GetString(3957), SearchOption.TopDirectoryOnly))
 						{
-							string target = string.Concat(new string[] { GetDataFolder(), StringResources.GetString(8996), todayDate, StringResources.GetString(8844), PadFileName(frameNum.ToString(), StringResources.GetString(9030)) });
+							string target = string.Concat(new string[] { GetDataFolder(), StringResources.GetString(8996), mediaFolder, StringResources.GetString(8844), PadFileName(frameNum.ToString(), StringResources.GetString(9030)) });
 							if (!CopyDirectory(string.Concat(new object[] { GetDataFolder(), StringResources.GetString(9009), surow.Tag, StringResources.GetString(8844), Path.GetFileName(sourceDir) }), target, false))
 								return;
 							string relativePath = "";
 							foreach (string f in Directory.GetFiles(target, StringResources.GetString(3957), SearchOption.AllDirectories))
 							{
-								relativePath = Regex.Split(f, Regex.Escape(todayDate), RegexOptions.IgnoreCase)[1].Substring(1);
+								relativePath = Regex.Split(f, Regex.Escape(mediaFolder), RegexOptions.IgnoreCase)[1].Substring(1);
 								newdir.AddFile(f, relativePath);
 							}
 							frameNum++;
 						}
 						// Every row of the study records the same shared export folder name.
-						surow.Cells[0].Value = todayDate;
+						surow.Cells[0].Value = mediaFolder;
 					}
 
 					// This is saved and queued only once at least one folder of this study has
 					// been copied.
 					if (frameNum > studyFrameNum)
 					{
-						newdir.Save(GetDataFolder() + StringResources.GetString(8996) + todayDate + StringResources.GetString(9035));
+						newdir.Save(GetDataFolder() + StringResources.GetString(8996) + mediaFolder + StringResources.GetString(9035));
 						bool copyFromFolder;
 						if (folderCombo.SelectedIndex != -1 && !folderCombo.Text.Equals(StringResources.GetString(9054)))
 							copyFromFolder = Directory.Exists(folderCombo.SelectedValue.ToString());
@@ -216,10 +216,10 @@ namespace Interop
 							copyFromFolder = false;
 						if (copyFromFolder)
 						{
-							if (!CopyDirectory(folderCombo.SelectedValue.ToString(), GetDataFolder() + StringResources.GetString(8996) + todayDate, false))
+							if (!CopyDirectory(folderCombo.SelectedValue.ToString(), GetDataFolder() + StringResources.GetString(8996) + mediaFolder, false))
 								return;
 						}
-						FieldSpec item = new FieldSpec(burnSize, GetDataFolder() + StringResources.GetString(8996) + todayDate, "", todayDate, true, false);
+						FieldSpec item = new FieldSpec(burnSize, GetDataFolder() + StringResources.GetString(8996) + mediaFolder, "", mediaFolder, true, false);
 						files.Add(item);
 					}
 				}
