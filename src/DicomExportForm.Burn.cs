@@ -47,28 +47,28 @@ namespace Interop
                 dicomDirectory.FileSetId = StringResources.GetString(9100);
 
                 string mediaFolder = string.Concat(DateTime.Now.Ticks);
-                Hashtable hashtable_studydesc = new Hashtable();
+                Hashtable done = new Hashtable();
 
                 int folderNumber = 1;
                 foreach (DataGridViewRow modalityRow in tempPatients)
                 {
-                    string seriesDescription = (modalityRow.Cells[StringResources.GetString(9073)].Value.ToString().Trim());
+                    string studyKey = (modalityRow.Cells[StringResources.GetString(9073)].Value.ToString().Trim());
                     // Rows are grouped by this column's value. The first row with a value builds
                     // the whole group in the inner loop, so later rows with the same value are
                     // skipped.
-                    if (!hashtable_studydesc.ContainsKey(seriesDescription))
+                    if (!done.ContainsKey(studyKey))
                     {
-                        hashtable_studydesc.Add(seriesDescription, "");
+                        done.Add(studyKey, "");
                     }
                     else
                     {
                         continue;
                     }
 
-                    string modalityTitle = Regex.Replace(modalityRow.Cells[StringResources.GetString(8962)].Value.ToString().Trim(), StringResources.GetString(7902) + ExportFolder + StringResources.GetString(7925), "");
+                    string name = Regex.Replace(modalityRow.Cells[StringResources.GetString(8962)].Value.ToString().Trim(), StringResources.GetString(7902) + ExportFolder + StringResources.GetString(7925), "");
                     // The first group names the one media folder of the selection; the ticks keep
                     // it apart from earlier exports.
-                    if (hashtable_studydesc.Count == 1) mediaFolder = modalityTitle + StringResources.GetString(8993) + DateTime.Now.Ticks;
+                    if (done.Count == 1) mediaFolder = name + StringResources.GetString(8993) + DateTime.Now.Ticks;
 
                     foreach (DataGridViewRow patientRow in tempPatients)
                     {
@@ -77,7 +77,7 @@ namespace Interop
                         // block below clears that cell and unlocks the row so it can be picked
                         // again.
                         if (patientRow.Cells[1].Value != null) continue;
-                        if (patientRow.Cells[StringResources.GetString(9073)].Value.ToString().Trim() != seriesDescription) continue;
+                        if (patientRow.Cells[StringResources.GetString(9073)].Value.ToString().Trim() != studyKey) continue;
 
                         // 生成 DICOM 目录结构
                         string tempDicomPath = string.Concat(GetDataFolder(), StringResources.GetString(8996), mediaFolder);
