@@ -211,8 +211,8 @@ namespace Interop
         }
         private void ToggleTrayVisibility(object sender, EventArgs e)
         {
-            // The menu text doubles as the visibility state. It must match the texts set at 194
-            // and 200.
+            // The menu text doubles as the visibility state. It must match the texts set in
+            // OnMinimizeToTray and below.
             if (this.showMenuItem.Text == StringResources.GetString(12281))
             {
                 this.Visible = false;
