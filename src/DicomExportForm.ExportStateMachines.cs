@@ -64,8 +64,8 @@ namespace Interop
 									// name and files that fail to load are passed over.
 									for (Index = 0; Index < Paths.Length; Index++)
 									{
-										Title = Paths[Index];
-										if (string.Equals(Path.GetFileName(Title), StringResources.GetString(7792), StringComparison.OrdinalIgnoreCase))
+										FilePath = Paths[Index];
+										if (string.Equals(Path.GetFileName(FilePath), StringResources.GetString(7792), StringComparison.OrdinalIgnoreCase))
 										{
 											continue;
 										}
@@ -73,7 +73,7 @@ namespace Interop
 										{
 											// Pixel data is not kept; only header tags are read
 											// for the page data.
-											CurrentDicom.Load(DicomReadOptions.DoNotStorePixelDataInDataSet, Title);
+											CurrentDicom.Load(DicomReadOptions.DoNotStorePixelDataInDataSet, FilePath);
 											Counter++;
 											break;
 										}

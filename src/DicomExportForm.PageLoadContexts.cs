@@ -189,7 +189,7 @@ namespace Interop
             private DicomFile CurrentDicom;
             private string[] Paths;
             private int Index;
-            private string Title;
+            private string FilePath;
             private int PageNumber;
             private AsyncLoadContext AsyncContext;
             private TitleCheckContext TitleContext;
