@@ -78,7 +78,7 @@ namespace Interop {
             GetDefaultInstance().logTextBox.Focus();
             GetDefaultInstance().logTextBox.ScrollToCaret();
         }
-        private void AddOrUpdateRow(String gridName, String key, String field1, String field2, String field3, String field4, String field5, String field6, String field7, int count, long size)
+        private void AddOrUpdateRow(String gridName, String key, String patientName, String patientId, String studyDate, String studyDescription, String modality, String accessionNumber, String referringPhysician, int count, long size)
         {
             KryptonDataGridView grid = null;
             if (gridName.Trim().ToLower() == StringResources.GetString(11105)) {
@@ -90,7 +90,7 @@ namespace Interop {
             if (grid.InvokeRequired) {
                 // Re-posts to the UI thread, passing the grid's name so the same grid is chosen
                 // again there.
-                this.BeginInvoke(new StudyFoundCallback(AddOrUpdateRow), new object[]{grid.Name, key, field1, field2, field3, field4, field5, field6, field7, count, size});
+                this.BeginInvoke(new StudyFoundCallback(AddOrUpdateRow), new object[]{grid.Name, key, patientName, patientId, studyDate, studyDescription, modality, accessionNumber, referringPhysician, count, size});
                 return;
             }
             int index = -1;
@@ -109,13 +109,13 @@ namespace Interop {
                 index = grid.Rows.Add();
                 grid.Rows[index].Tag = key;
                 var newCells = grid.Rows[index].Cells;
-                newCells[string.Concat(StringResources.GetString(11116), suffix)].Value = field1;
-                newCells[string.Concat(StringResources.GetString(11145), suffix)].Value = field2;
-                newCells[string.Concat(StringResources.GetString(11170), suffix)].Value = field3;
-                newCells[string.Concat(StringResources.GetString(11193), suffix)].Value = field4;
-                newCells[string.Concat(StringResources.GetString(11218), suffix)].Value = field5;
-                newCells[string.Concat(StringResources.GetString(11241), suffix)].Value = field6;
-                newCells[string.Concat(StringResources.GetString(11268), suffix)].Value = field7;
+                newCells[string.Concat(StringResources.GetString(11116), suffix)].Value = patientName;
+                newCells[string.Concat(StringResources.GetString(11145), suffix)].Value = patientId;
+                newCells[string.Concat(StringResources.GetString(11170), suffix)].Value = studyDate;
+                newCells[string.Concat(StringResources.GetString(11193), suffix)].Value = studyDescription;
+                newCells[string.Concat(StringResources.GetString(11218), suffix)].Value = modality;
+                newCells[string.Concat(StringResources.GetString(11241), suffix)].Value = accessionNumber;
+                newCells[string.Concat(StringResources.GetString(11268), suffix)].Value = referringPhysician;
                 newCells[string.Concat(StringResources.GetString(11299), suffix)].Value = FormatSize(size, 3);
                 newCells[string.Concat(StringResources.GetString(11299), suffix)].Tag = size;
             }
