@@ -13,7 +13,7 @@ namespace Interop
 {
     public sealed partial class DicomExportForm : KryptonForm
     {
-        private bool ImportFile(string _file)
+        private bool ImportFile(string sourcePath)
         {
             DicomUid sopInstanceUid = null;
             try
@@ -23,7 +23,7 @@ namespace Interop
                 string text = null;     // Patient's Name, used as folder name
                 short seriesNumber = 0;
                 var dicomFile = new DicomFile();
-                dicomFile.Load(DicomReadOptions.DoNotStorePixelDataInDataSet, _file);
+                dicomFile.Load(DicomReadOptions.DoNotStorePixelDataInDataSet, sourcePath);
                 var flag = dicomFile.DataSet[DicomTags.SopInstanceUid].TryGetUid(0, out sopInstanceUid);
                 if (flag)
                     flag = dicomFile.DataSet[DicomTags.SeriesInstanceUid].TryGetString(0, out seriesUid);
@@ -89,7 +89,7 @@ namespace Interop
                 _ = stringBuilder.AppendFormat(StringResources.GetString(8847),
                     Path.DirectorySeparatorChar, PadFileName(Convert.ToString(fileNumber), ""));
                 // Overwrite is off, so an existing target throws and the catch returns false.
-                File.Copy(_file, stringBuilder.ToString(), false);
+                File.Copy(sourcePath, stringBuilder.ToString(), false);
                 Thread.Sleep(1);
                 var patientName = dicomFile.DataSet[DicomTags.PatientsName].GetString(0, "");
                 patientName = Regex.Replace(patientName,
