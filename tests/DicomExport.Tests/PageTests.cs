@@ -99,7 +99,7 @@ namespace DicomExport.Tests
 
             var view = Field<WebBrowser>(form, "activeBrowser");
             Assert.Equal("view1", view.Name);
-            Assert.Equal("PID0011.2.826.99.2", ((DicomExportForm.DisplayOptions)view.Tag).NoteText);
+            Assert.Equal("PID0011.2.826.99.2", ((DicomExportForm.DisplayOptions)view.Tag).StudyKey);
             var file = new DicomFile();
             file.Load(DicomReadOptions.DoNotStorePixelDataInDataSet, dicom);
             string html = (string)Call("BuildPageHtml", template, File.ReadAllText(template), file);
@@ -120,8 +120,8 @@ namespace DicomExport.Tests
             string printed = Run("bash", "\"" + Path.Combine(root, "stubs", "printer", "start.sh") + "\"").Trim();
             string[] before = Directory.GetFiles(printed);
             var options = Field<DicomExportForm.DisplayOptions[]>(form, "pageSlots")[0];
-            options.MessageText = File.ReadAllText(template);
-            options.PathText = folder;
+            options.PageHtml = File.ReadAllText(template);
+            options.OutputFolder = folder;
             options.Enabled = options.Checked = true;
             Call("ApplyDisplayOptions", options);
 
@@ -170,7 +170,7 @@ namespace DicomExport.Tests
             object shown = null;
             timer.Tick += (sender, e) =>
             {
-                Form dialog = Application.OpenForms.OfType<MainForm>().FirstOrDefault();
+                Form dialog = Application.OpenForms.OfType<PageOptionsForm>().FirstOrDefault();
                 if (dialog == null && ++ticks < 50)
                     return;
                 timer.Stop();
@@ -184,12 +184,12 @@ namespace DicomExport.Tests
                 dialog.Close();
             };
             timer.Start();
-            Call("OnHelpClicked2", this, EventArgs.Empty);
+            Call("OnPageOptionsClicked", this, EventArgs.Empty);
 
             Assert.Equal(template, shown);
             var slots = Field<DicomExportForm.DisplayOptions[]>(form, "pageSlots");
-            Assert.Equal(template, slots[0].StatusText);
-            Assert.Equal("second.html", slots[1].StatusText);
+            Assert.Equal(template, slots[0].TemplatePath);
+            Assert.Equal("second.html", slots[1].TemplatePath);
             Assert.Equal(250, slots[2].Padding);
             Assert.Contains(form.folderPath, Field<KryptonTextBox>(form, "logTextBox").Text);
         }

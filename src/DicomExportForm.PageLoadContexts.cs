@@ -28,7 +28,7 @@ namespace Interop
             public WebBrowser Browser;
             public BrowserLoadHandlers Parent;
 
-            internal void LogPageLoad(object sender, EventArgs e)
+            internal void SaveBrowserWidth(object sender, EventArgs e)
             {
                 string path = Parent.State.Form.folderPath;
                 string section = StringResources.GetString(7172);
@@ -120,7 +120,7 @@ namespace Interop
                 // Invoke blocks until the browser state is applied on the UI thread, so Settings
                 // and PageTitle are set before they are read on the next line.
                 State.Form.Invoke(new MethodInvoker(browserContext.ApplyBrowserState));
-                Settings.MessageText = State.PageTitle;
+                Settings.PageHtml = State.PageTitle;
                 State.Form.AppendLog(StringResources.GetString(14166));
                 // RefreshAction is created on the first completion and reused afterwards; the
                 // refresh runs on a pool thread, so ApplyDisplayOptions must marshal any control
@@ -141,7 +141,7 @@ namespace Interop
             /// Browsers without a Tag are skipped; comparison is ordinal and case-sensitive, unlike
             /// the tag name filter.
             /// </summary>
-            internal bool IsBrowserTitleMatch(WebBrowser browser) => browser.Tag != null && ((DisplayOptions)browser.Tag).NoteText.Equals(ExpectedTitle);
+            internal bool IsBrowserTitleMatch(WebBrowser browser) => browser.Tag != null && ((DisplayOptions)browser.Tag).StudyKey.Equals(ExpectedTitle);
 
             internal void ApplyTitle()
             {
@@ -175,7 +175,7 @@ namespace Interop
             }
         }
 
-        private sealed partial class ImportStateMachine : IAsyncStateMachine
+        private sealed partial class ExportFilesStateMachine : IAsyncStateMachine
         {
             public int State;
             public AsyncTaskMethodBuilder Builder;
@@ -189,7 +189,7 @@ namespace Interop
             private DicomFile CurrentDicom;
             private string[] Paths;
             private int Index;
-            private string Title;
+            private string FilePath;
             private int PageNumber;
             private AsyncLoadContext AsyncContext;
             private TitleCheckContext TitleContext;

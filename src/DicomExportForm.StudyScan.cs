@@ -77,18 +77,18 @@ namespace Interop
             // the failure stay in the grids.
             try
             {
-                var s_1 = new DirectoryInfo(Path.Combine(GetDataFolder(), StringResources.GetString(7864))).GetDirectories(StringResources.GetString(7881), SearchOption.TopDirectoryOnly).ToList();
+                var foldersByAccess = new DirectoryInfo(Path.Combine(GetDataFolder(), StringResources.GetString(7864))).GetDirectories(StringResources.GetString(7881), SearchOption.TopDirectoryOnly).ToList();
                 // Folders in this subfolder are shown with their last access time.
-                s_1.ForEach(i =>
+                foldersByAccess.ForEach(i =>
                 {
-                    UpdateUi(this, i.LastAccessTime.ToString(DateFormat), i.FullName);
+                    DeleteStaleFolder(this, i.LastAccessTime.ToString(DateFormat), i.FullName);
                 });
 
-                var s_2 = new DirectoryInfo(Path.Combine(GetDataFolder(), StringResources.GetString(7884))).GetDirectories(StringResources.GetString(7881), SearchOption.TopDirectoryOnly).ToList();
+                var foldersByCreation = new DirectoryInfo(Path.Combine(GetDataFolder(), StringResources.GetString(7884))).GetDirectories(StringResources.GetString(7881), SearchOption.TopDirectoryOnly).ToList();
                 // Folders in this subfolder are shown with their creation time.
-                s_2.ForEach(i =>
+                foldersByCreation.ForEach(i =>
                 {
-                    UpdateUi(this, i.CreationTime.ToString(DateFormat), i.FullName);
+                    DeleteStaleFolder(this, i.CreationTime.ToString(DateFormat), i.FullName);
                 });
 
                 var files = Directory.GetDirectories(GetDataFolder());
@@ -126,13 +126,13 @@ namespace Interop
                                         continue;
                                     }
 
-                                    var data = directoryFile.DataSet[524320u].GetString(0, "");
+                                    var data = directoryFile.DataSet[DicomTags.StudyDate].GetString(0, "");
 
                                     try
                                     {
                                         // The raw text from the line above stays if the date
                                         // cannot be parsed.
-                                        data = directoryFile.DataSet[524320u].GetDateTime(0).Value.ToString(DateFormat);
+                                        data = directoryFile.DataSet[DicomTags.StudyDate].GetDateTime(0).Value.ToString(DateFormat);
                                     }
                                     catch
                                     {
@@ -142,14 +142,14 @@ namespace Interop
                                     // file, plus the file count and byte size of the whole study
                                     // folder.
                                     AddOrUpdateRow(destinationGrid.Name,
-                                        directoryFile.DataSet[2097165u].GetString(0, ""),
-                                        directoryFile.DataSet[1048592u].GetString(0, "").Replace(string.Concat(StringResources.GetString(7902), ExportFolder, StringResources.GetString(7925)), StringResources.GetString(6709)),
-                                        directoryFile.DataSet[1048608u].ToString().Trim("".ToCharArray()),
+                                        directoryFile.DataSet[DicomTags.StudyInstanceUid].GetString(0, ""),
+                                        directoryFile.DataSet[DicomTags.PatientsName].GetString(0, "").Replace(string.Concat(StringResources.GetString(7902), ExportFolder, StringResources.GetString(7925)), StringResources.GetString(6709)),
+                                        directoryFile.DataSet[DicomTags.PatientId].ToString().Trim("".ToCharArray()),
                                         data,
-                                        directoryFile.DataSet[528432u].GetString(0, ""),
-                                        directoryFile.DataSet[524384u].GetString(0, ""),
-                                        directoryFile.DataSet[524368u].GetString(0, ""),
-                                        directoryFile.DataSet[524432u].GetString(0, ""),
+                                        directoryFile.DataSet[DicomTags.StudyDescription].GetString(0, ""),
+                                        directoryFile.DataSet[DicomTags.Modality].GetString(0, ""),
+                                        directoryFile.DataSet[DicomTags.AccessionNumber].GetString(0, ""),
+                                        directoryFile.DataSet[DicomTags.ReferringPhysiciansName].GetString(0, ""),
                                         directories.Length,
                                         GetDirectorySize(j));
 
@@ -187,25 +187,25 @@ namespace Interop
                                         continue;
                                     }
 
-                                    var data = directoryFile.DataSet[524320u].GetString(0, "");
+                                    var data = directoryFile.DataSet[DicomTags.StudyDate].GetString(0, "");
 
                                     try
                                     {
-                                        data = directoryFile.DataSet[524320u].GetDateTime(0).Value.ToString(DateFormat);
+                                        data = directoryFile.DataSet[DicomTags.StudyDate].GetDateTime(0).Value.ToString(DateFormat);
                                     }
                                     catch
                                     {
                                     }
 
                                     AddOrUpdateRow(previewGrid.Name,
-                                        directoryFile.DataSet[2097165u].GetString(0, ""),
-                                        directoryFile.DataSet[1048592u].GetString(0, "").Replace(string.Concat(StringResources.GetString(7902), ExportFolder, StringResources.GetString(7925)), StringResources.GetString(6709)),
-                                        directoryFile.DataSet[1048608u].ToString().Trim("".ToCharArray()),
+                                        directoryFile.DataSet[DicomTags.StudyInstanceUid].GetString(0, ""),
+                                        directoryFile.DataSet[DicomTags.PatientsName].GetString(0, "").Replace(string.Concat(StringResources.GetString(7902), ExportFolder, StringResources.GetString(7925)), StringResources.GetString(6709)),
+                                        directoryFile.DataSet[DicomTags.PatientId].ToString().Trim("".ToCharArray()),
                                         data,
-                                        directoryFile.DataSet[528432u].GetString(0, ""),
-                                        directoryFile.DataSet[524384u].GetString(0, ""),
-                                        directoryFile.DataSet[524368u].GetString(0, ""),
-                                        directoryFile.DataSet[524432u].GetString(0, ""),
+                                        directoryFile.DataSet[DicomTags.StudyDescription].GetString(0, ""),
+                                        directoryFile.DataSet[DicomTags.Modality].GetString(0, ""),
+                                        directoryFile.DataSet[DicomTags.AccessionNumber].GetString(0, ""),
+                                        directoryFile.DataSet[DicomTags.ReferringPhysiciansName].GetString(0, ""),
                                         directories.Length,
                                         GetDirectorySize(j));
 

@@ -42,7 +42,7 @@ namespace Interop
 					if (savedDevice == ((VolumeNode)device).VolumeName)
                     {
 						deviceTree.SelectedNode = deviceNode;
-						GetSelectedDevice = device;
+						SelectedDevice = device;
 						deviceTree.Focus();
 					}
 				}
@@ -54,30 +54,30 @@ namespace Interop
 			deviceRefreshed = false;
 		}
 
-		internal NodeBase GetSelectedDevice
+		internal NodeBase SelectedDevice
 		{
 			get { return selectedDevice; }
 			set { selectedDevice = value; }
 		}
         
-        private void OnSaveClicked(object e, EventArgs h)
+        private void OnSaveClicked(object sender, EventArgs e)
 		{
-			if (GetSelectedDevice == null)
+			if (SelectedDevice == null)
 			{ 
-				DialogResult result = MessageBox.Show(this, StringResources.GetString(13526));
+				MessageBox.Show(this, StringResources.GetString(13526));
             }
 			else
 			{
 				// This is the same section and key that ScanDevices reads back.
-				IniFile.WriteIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(13449), ((VolumeNode)GetSelectedDevice).VolumeName);
+				IniFile.WriteIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(13449), ((VolumeNode)SelectedDevice).VolumeName);
 				deviceTree.Focus();
 			}
 		}
-		private void OnNoOpClicked(object e, EventArgs h)
+		private void OnNoOpClicked(object sender, EventArgs e)
 		{
 			
 		}
-		private void OnDeviceSelected(object e, TreeViewEventArgs args)
+		private void OnDeviceSelected(object sender, TreeViewEventArgs e)
         {
 			// The root node has no NodeBase tag, so selecting it dispatches nothing.
 			if (deviceTree.SelectedNode != null && deviceTree.SelectedNode.Tag is NodeBase)
@@ -85,16 +85,16 @@ namespace Interop
 				Dispatch(81, new string[] { "" });				
 			}
 		}
-        private void OnHelpClicked2(object e, EventArgs h)
+        private void OnPageOptionsClicked(object sender, EventArgs e)
         {
-			using MainForm dialog = new MainForm(new OptionsCallback(Dispatch));
-			DialogResult result = dialog.ShowDialog(this);
+			using PageOptionsForm dialog = new PageOptionsForm(new OptionsCallback(Dispatch));
+			dialog.ShowDialog(this);
 			// The options dialog is modal, so items are reloaded only after it closes.
 			InitializeItems();
             AppendLog(StringResources.GetString(13662));
         }
 		
-		private void OnActionIndexChanged(object e, EventArgs h)
+		private void OnActionIndexChanged(object sender, EventArgs e)
         {
 			if (selectorCombo.SelectedIndex == 0)
 			{ 
@@ -127,13 +127,13 @@ namespace Interop
 			bool enabled = pageSlots.Where(slot => SlotValidator.IsFilled(slot.Header) || SlotValidator.IsFilled(slot.Footer) || SlotValidator.IsFilled(slot.Title) || SlotValidator.IsFilled(slot.Logo) || SlotValidator.IsFilled(slot.Note)).Count() > 0 && destinationGrid.SelectedRows.Count > 0 && (selectorCombo.SelectedIndex != 0);
 			refreshButton2.Enabled = okButton.Enabled = applyButton.Enabled = enabled;
 		}
-		private void OnOpenLinkClicked(object e, EventArgs h)
+		private void OnOpenPageClicked(object sender, EventArgs e)
 		{
 			if (activeBrowser != null)
             {
 				// Save, edit, preview and print all first invoke the same script with the same
 				// argument before using the page.
-				object scriptResult = activeBrowser.Document.InvokeScript(StringResources.GetString(13925), new object[] { StringResources.GetString(13940) });
+				activeBrowser.Document.InvokeScript(StringResources.GetString(13925), new object[] { StringResources.GetString(13940) });
 				string html = activeBrowser.Document.GetElementsByTagName(StringResources.GetString(13949))[0].OuterHtml;
 				// The temp file name is fixed, so each save overwrites the previous file.
 				var filePath = Path.Combine(Path.GetTempPath(), StringResources.GetString(13958));
@@ -149,7 +149,7 @@ namespace Interop
 				
             }
 		}
-            private void OnEditDeviceClicked(object e, EventArgs h)
+            private void OnPrintPdfClicked(object sender, EventArgs e)
 		{
                         if (activeBrowser != null)
             {
@@ -157,13 +157,13 @@ namespace Interop
 				DisplayOptions options = (DisplayOptions)activeBrowser.Tag;
 				options.Selected = false;
 				options.Expanded = false;
-				options.PathText = Directory.GetCurrentDirectory();
+				options.OutputFolder = Directory.GetCurrentDirectory();
 				// The body style is replaced only when Locked, with Opacity placed between two
 				// resource strings.
 				if (options.Locked) activeBrowser.Document.Body.Style = string.Concat(StringResources.GetString(14150), options.Opacity, StringResources.GetString(14161));
-				object scriptResult = activeBrowser.Document.InvokeScript(StringResources.GetString(13925), new object[] { StringResources.GetString(13940) });
+				activeBrowser.Document.InvokeScript(StringResources.GetString(13925), new object[] { StringResources.GetString(13940) });
 				string html = activeBrowser.Document.GetElementsByTagName(StringResources.GetString(13949))[0].OuterHtml;
-				options.MessageText = html;
+				options.PageHtml = html;
 				options.Enabled = options.Checked = true;
 				AppendLog(StringResources.GetString(14166));
 				ApplyDisplayOptions(options);
@@ -173,12 +173,12 @@ namespace Interop
 
             }
         }
-		private void OnResetClicked(object e, EventArgs h)
+		private void OnPrintPreviewClicked(object sender, EventArgs e)
 		{
 
 			if (activeBrowser != null)
 			{
-				object scriptResult = activeBrowser.Document.InvokeScript(StringResources.GetString(13925), new object[] { StringResources.GetString(13940) });
+				activeBrowser.Document.InvokeScript(StringResources.GetString(13925), new object[] { StringResources.GetString(13940) });
 				activeBrowser.ShowPrintPreviewDialog();
 			}
 			else
@@ -186,22 +186,22 @@ namespace Interop
 
 			}
 		}
-		private void OnFilterChanged(object e, EventArgs h)
+		private void OnZipCheckedChanged(object sender, EventArgs e)
         {
 			namingComboBox.Enabled = overwriteCheckBox.Checked;
-			// UpdateFilterTextBoxState applies the same rule, so changes to either control keep
+			// OnZipNamingChanged applies the same rule, so changes to either control keep
 			// this box in sync.
 			archiveNameTextBox.Enabled = overwriteCheckBox.Checked && namingComboBox.SelectedIndex == 2;
         }
-        private void UpdateFilterTextBoxState(object e, EventArgs h)
+        private void OnZipNamingChanged(object sender, EventArgs e)
         {
 			archiveNameTextBox.Enabled = overwriteCheckBox.Checked && namingComboBox.SelectedIndex == 2;
 		}
-		private void OnClearClicked(object e, EventArgs h)
+		private void OnPrintClicked(object sender, EventArgs e)
 		{
 			if (activeBrowser != null)
             {
-				object scriptResult = activeBrowser.Document.InvokeScript(StringResources.GetString(13925), new object[] { StringResources.GetString(13940) });
+				activeBrowser.Document.InvokeScript(StringResources.GetString(13925), new object[] { StringResources.GetString(13940) });
 				activeBrowser.ShowPrintDialog();
             }
             else

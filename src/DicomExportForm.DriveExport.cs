@@ -30,7 +30,7 @@ namespace Interop
             {
                 Owner.Dispatch(81, new string[]{""});
                 // No target selected means nothing is exported; the log entry is the only result.
-                if (Owner.GetSelectedDevice == null)
+                if (Owner.SelectedDevice == null)
                 {
                     Owner.AppendLog(StringResources.GetString(38099));
                     return;
@@ -49,16 +49,15 @@ namespace Interop
                 // e.Label, or the module name alone.
                 if (Owner.firstRadioButton.Checked)
                 {
-                    string folder = ((VolumeNode)Owner.GetSelectedDevice).DriveName;
+                    string folder = ((VolumeNode)Owner.SelectedDevice).DriveName;
                     dateValue = DateTime.Now;
                     message = Path.Combine(folder, dateValue.ToString(StringResources.GetString(38266)));
                 }
                 else if (Owner.networkRadio.Checked) {
-                    message = Path.Combine(((VolumeNode)Owner.GetSelectedDevice).DriveName, Path.GetFileName(e.Label));
+                    message = Path.Combine(((VolumeNode)Owner.SelectedDevice).DriveName, Path.GetFileName(e.Label));
                 }
                 else {
-                    string[] f10 = new String[] { ((VolumeNode)Owner.GetSelectedDevice).DriveName };
-                    message = string.Concat(f10);
+                    message = string.Concat(new String[] { ((VolumeNode)Owner.SelectedDevice).DriveName });
                 }
 
                 string destPath = "";
@@ -121,20 +120,20 @@ namespace Interop
                                         }
                                         Owner.AppendLog(string.Concat(StringResources.GetString(9848), e.Group, StringResources.GetString(9891)));
                                         var zip = new Ionic.Zip.ZipFile();
-                                        var passWord2 = StringResources.GetString(9900);
+                                        var password = StringResources.GetString(9900);
                                         // Index 0 uses the birth date, 1 the patient ID, 2 the
                                         // typed archive name and 3 the combined form. Any other
                                         // index keeps the default set just above, and every empty
                                         // choice falls back to that same default.
                                         switch (Owner.namingComboBox.SelectedIndex) {
                                             case 2:
-                                                passWord2 = !string.Equals(Owner.archiveNameTextBox.Text.Trim(), "") ? Owner.archiveNameTextBox.Text.Trim() : StringResources.GetString(9900);
+                                                password = !string.Equals(Owner.archiveNameTextBox.Text.Trim(), "") ? Owner.archiveNameTextBox.Text.Trim() : StringResources.GetString(9900);
                                                 break;
                                             case 1:
-                                                passWord2 = !string.Equals(patientId, "") ? patientId : StringResources.GetString(9900);
+                                                password = !string.Equals(patientId, "") ? patientId : StringResources.GetString(9900);
                                                 break;
                                             case 0:
-                                                passWord2 = !string.Equals(date, "") ? date : StringResources.GetString(9900);
+                                                password = !string.Equals(date, "") ? date : StringResources.GetString(9900);
                                                 break;
                                             case 3:
                                                 var custom = "";
@@ -150,19 +149,19 @@ namespace Interop
                                                 catch
                                                 {
                                                 }
-                                                passWord2 = !string.Equals(custom, "") ? custom : StringResources.GetString(9900);
+                                                password = !string.Equals(custom, "") ? custom : StringResources.GetString(9900);
                                                 break;
                                         }
 
-                                        zip.Password = passWord2;
+                                        zip.Password = password;
                                         var fileZip = zip.AddDirectory(string.Concat(DicomExportForm.GetDataFolder(), StringResources.GetString(8996), e.Group));
                                         zip.Save(string.Concat(DicomExportForm.GetDataFolder(), StringResources.GetString(8996), e.Group, StringResources.GetString(9891)));
                                         zip.Dispose();
-                                        Owner.AppendLog(string.Concat(StringResources.GetString(9922), e.Label, StringResources.GetString(9951), passWord2));
+                                        Owner.AppendLog(string.Concat(StringResources.GetString(9922), e.Label, StringResources.GetString(9951), password));
                                         // In this path the destination is always built from the
                                         // module name alone, whichever radio button is checked
                                         // above.
-                                        message = string.Concat(new string[]{((VolumeNode)Owner.GetSelectedDevice).DriveName});
+                                        message = string.Concat(new string[]{((VolumeNode)Owner.SelectedDevice).DriveName});
                                         destPath = StringResources.GetString(9891);
                                         if (Owner.CopyFolder(string.Concat(e.Label, destPath), message, Owner.overwriteCheckBox.Checked)) {
                                             Owner.files.Remove(e);
@@ -246,7 +245,7 @@ namespace Interop
                 scope.Owner = this;
                 scope.Args = e;
                 Owner.Dispatch(81, new string[]{""});
-                if (Owner.GetSelectedDevice == null)
+                if (Owner.SelectedDevice == null)
                 {
                     Owner.AppendLog(StringResources.GetString(38099));
                     return;
@@ -256,7 +255,7 @@ namespace Interop
                 // The second call on workerSignal releases it after the copy, whether or not it
                 // succeeded.
                 DicomExportForm.workerSignal.Reset();
-                string folder = ((VolumeNode)Owner.GetSelectedDevice).DriveName;
+                string folder = ((VolumeNode)Owner.SelectedDevice).DriveName;
                 string current = folder;
                 char separator = Path.DirectorySeparatorChar;
                 // Appends a directory separator when the folder lacks one, so D:\out becomes

@@ -16,16 +16,16 @@ namespace Interop
 {
 	public sealed partial class DicomExportForm : KryptonForm
 	{
-		[AsyncStateMachine(typeof(DicomExportForm.ImportStateMachine))]
+		[AsyncStateMachine(typeof(DicomExportForm.ExportFilesStateMachine))]
 		[DebuggerStepThrough]
 		private Task ExportFilesAsync()
 		{
-			DicomExportForm.ImportStateMachine stateMachine = new DicomExportForm.ImportStateMachine();
+			DicomExportForm.ExportFilesStateMachine stateMachine = new DicomExportForm.ExportFilesStateMachine();
 			stateMachine.Form = this;
 			stateMachine.Builder = AsyncTaskMethodBuilder.Create();
 			stateMachine.State = -1;
 			AsyncTaskMethodBuilder builder = stateMachine.Builder;
-			builder.Start<DicomExportForm.ImportStateMachine>(ref stateMachine);
+			builder.Start<DicomExportForm.ExportFilesStateMachine>(ref stateMachine);
 			return stateMachine.Builder.Task;
 		}
 
@@ -47,7 +47,7 @@ namespace Interop
 			this.ReloadGrids();
 		}
 
-		private void ExportSelected()
+		private void QueueOnDashboard()
 		{
 			if (!this.fileQueue.IsBusy())
 			{
@@ -60,7 +60,7 @@ namespace Interop
 				}
 				else
 				{
-					_selectedRows.ForEach(new Action<FieldSpec>(this.ExportDicomFiles));
+					_selectedRows.ForEach(new Action<FieldSpec>(this.ZipMediaFolder));
 					this.fileQueue.AddFiles(Enumerable.ToArray<FieldSpec>(_selectedRows));
 				}
 			}
@@ -80,7 +80,7 @@ namespace Interop
 			});
 		}
 
-		private void ExportDicomFiles(FieldSpec entry)
+		private void ZipMediaFolder(FieldSpec entry)
 		{
 			int assetIndex = 0;
 			foreach (DataGridViewRow rowAssets in this.destinationGrid.Rows)
@@ -117,14 +117,14 @@ namespace Interop
 				if (assetIndex == 0)
 				{
 					assetIndex = 1;
-					string patientId = Regex.Replace(thumbDicomFile.DataSet[1048608u].GetString(0, ""), StringResources.GetString(6684), StringResources.GetString(6709)).Trim();
-					string birthDate = thumbDicomFile.DataSet[1048624u].ToString().Trim();
+					string patientId = Regex.Replace(thumbDicomFile.DataSet[DicomTags.PatientId].GetString(0, ""), StringResources.GetString(6684), StringResources.GetString(6709)).Trim();
+					string birthDate = thumbDicomFile.DataSet[DicomTags.PatientsBirthDate].ToString().Trim();
 					this.AppendLog(string.Concat(StringResources.GetString(19826), birthDate));
 					if (!(birthDate.Length < 8))
 					{
 						try
 						{
-							DateTime? parsedBirthDate = thumbDicomFile.DataSet[1048624u].GetDateTime(0);
+							DateTime? parsedBirthDate = thumbDicomFile.DataSet[DicomTags.PatientsBirthDate].GetDateTime(0);
 							DateTime birthDateValue = parsedBirthDate.Value;
 							birthDate = birthDateValue.ToShortDateString();
 						}
@@ -170,7 +170,7 @@ namespace Interop
 			}
 		}
 
-		private void QueueUnselectedFiles()
+		private void QueueOnBurnerPanel()
 		{
 			if (!this.pendingQueue.IsBusy())
 			{
@@ -185,13 +185,13 @@ namespace Interop
 			}
 		}
 
-		private void SelectGridRow(DataGridViewRow row)
+		private void MoveDroppedRow(DataGridViewRow row)
 		{
 			row.Cells[StringResources.GetString(14819)].Value = true;
 			this.CopyRowFiles(row, (this.GetTargetFolder() == null || this.GetTargetFolder().ToString() == null) ? "" : this.GetTargetFolder().ToString(), true);
 		}
 
-		private void SelectGridRowDuplicate(DataGridViewRow row)
+		private void MoveRowByButton(DataGridViewRow row)
 		{
 			row.Cells[StringResources.GetString(14819)].Value = true;
 			this.CopyRowFiles(row, (this.GetTargetFolder() == null || this.GetTargetFolder().ToString() == null) ? "" : this.GetTargetFolder().ToString(), true);
@@ -202,7 +202,7 @@ namespace Interop
 			e.Enabled = !this.toggleCheckBox.Checked;
 		}
 
-		private void OpenPreviewRow(DataGridViewRow e)
+		private void DeletePreviewRow(DataGridViewRow e)
 		{
 			try
 			{
@@ -214,7 +214,7 @@ namespace Interop
 			this.previewGrid.Rows.Remove(e);
 		}
 
-		private void OpenSelectionRow(DataGridViewRow e)
+		private void DeleteDestinationRow(DataGridViewRow e)
 		{
 			try
 			{

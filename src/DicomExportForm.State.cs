@@ -44,23 +44,23 @@ namespace Interop
             public int X;
             public int Y;
             public int Padding;
-            public float ScaleX;
-            public float ScaleY;
+            public float PaperWidth;
+            public float PaperHeight;
             public float Opacity;
-            public string LabelText;
+            public string PrinterName;
             public string ButtonText;
             public string TitleText;
             public string HintText;
-            public string StatusText;
-            public string NoteText;
-            public string MessageText;
-            public string PathText;
+            public string TemplatePath;
+            public string StudyKey;
+            public string PageHtml;
+            public string OutputFolder;
 
-            public string Header => LabelText;
+            public string Header => PrinterName;
             public string Footer => ButtonText;
             public string Title => TitleText;
             public string Logo => HintText;
-            public string Note => StatusText;
+            public string Note => TemplatePath;
         }
 
         private static DicomExportForm instance;
@@ -148,12 +148,6 @@ namespace Interop
 
         private object GetTargetFolder() => GetSecondaryAssociation()?.CalledAE;
 
-        private NodeBase SelectedDevice
-        {
-            get { return GetSelectedDevice; }
-            set { GetSelectedDevice = value; }
-        }
-
         private Action<DataGridViewRow> RowAction => HandlerCache.PageLayoutHandlers.ClearRow;
 
         private Func<EncodingInfo, string> NameSelector => HandlerCache.PageLayoutHandlers.GetEncodingName;
@@ -197,7 +191,7 @@ namespace Interop
         /// <summary>
         /// Each folder found by the start-up scan goes through the 30-day cleanup.
         /// </summary>
-        private static void UpdateUi(DicomExportForm form, string date, string path) => HandlerCache.PageLayoutHandlers.DeleteStaleFolder(new DirectoryInfo(path));
+        private static void DeleteStaleFolder(DicomExportForm form, string date, string path) => HandlerCache.PageLayoutHandlers.DeleteStaleFolder(new DirectoryInfo(path));
 
         /// <summary>
         /// The number of files already in the folder, where numbering of new files starts.
@@ -229,7 +223,7 @@ namespace Interop
         {
             UpdateDetailVisibility(this, EventArgs.Empty);
             OnActionIndexChanged(this, EventArgs.Empty);
-            OnFilterChanged(this, EventArgs.Empty);
+            OnZipCheckedChanged(this, EventArgs.Empty);
             RestartMonitoring();
         }
 
@@ -258,15 +252,15 @@ namespace Interop
         }
 
         /// <summary>
-        /// Turns a page's HTML into a PDF named after its template, in the folder PathText, and
+        /// Turns a page's HTML into a PDF named after its template, in the folder OutputFolder, and
         /// prints it when the page is to be printed (Checked from the page view, Selected in the
         /// export).
         /// </summary>
         private void ApplyDisplayOptions(DisplayOptions options)
         {
-            string pdf = Path.Combine(options.PathText, Path.GetFileNameWithoutExtension(options.StatusText) + ".pdf");
+            string pdf = Path.Combine(options.OutputFolder, Path.GetFileNameWithoutExtension(options.TemplatePath) + ".pdf");
             using (FileStream stream = File.Create(pdf))
-                HtmlConverter.ConvertToPdf(options.MessageText, stream);
+                HtmlConverter.ConvertToPdf(options.PageHtml, stream);
             AppendLog(pdf);
             if (options.Checked || options.Selected)
                 new PdfPrintJob(options, pdf, AppendLog);

@@ -46,29 +46,29 @@ namespace Interop
                 dicomDirectory.SourceApplicationEntityTitle = StringResources.GetString(7792);
                 dicomDirectory.FileSetId = StringResources.GetString(9100);
 
-                string studyDescription = string.Concat(DateTime.Now.Ticks);
-                Hashtable hashtable_studydesc = new Hashtable();
+                string mediaFolder = string.Concat(DateTime.Now.Ticks);
+                Hashtable done = new Hashtable();
 
-                int huizhen_c = 1;
+                int folderNumber = 1;
                 foreach (DataGridViewRow modalityRow in tempPatients)
                 {
-                    string seriesDescription = (modalityRow.Cells[StringResources.GetString(9073)].Value.ToString().Trim());
+                    string studyKey = (modalityRow.Cells[StringResources.GetString(9073)].Value.ToString().Trim());
                     // Rows are grouped by this column's value. The first row with a value builds
                     // the whole group in the inner loop, so later rows with the same value are
                     // skipped.
-                    if (!hashtable_studydesc.ContainsKey(seriesDescription))
+                    if (!done.ContainsKey(studyKey))
                     {
-                        hashtable_studydesc.Add(seriesDescription, "");
+                        done.Add(studyKey, "");
                     }
                     else
                     {
                         continue;
                     }
 
-                    string modalityTitle = Regex.Replace(modalityRow.Cells[StringResources.GetString(8962)].Value.ToString().Trim(), StringResources.GetString(7902) + ExportFolder + StringResources.GetString(7925), "");
+                    string name = Regex.Replace(modalityRow.Cells[StringResources.GetString(8962)].Value.ToString().Trim(), StringResources.GetString(7902) + ExportFolder + StringResources.GetString(7925), "");
                     // The first group names the one media folder of the selection; the ticks keep
                     // it apart from earlier exports.
-                    if (hashtable_studydesc.Count == 1) studyDescription = modalityTitle + StringResources.GetString(8993) + DateTime.Now.Ticks;
+                    if (done.Count == 1) mediaFolder = name + StringResources.GetString(8993) + DateTime.Now.Ticks;
 
                     foreach (DataGridViewRow patientRow in tempPatients)
                     {
@@ -77,53 +77,53 @@ namespace Interop
                         // block below clears that cell and unlocks the row so it can be picked
                         // again.
                         if (patientRow.Cells[1].Value != null) continue;
-                        if (patientRow.Cells[StringResources.GetString(9073)].Value.ToString().Trim() != seriesDescription) continue;
+                        if (patientRow.Cells[StringResources.GetString(9073)].Value.ToString().Trim() != studyKey) continue;
 
                         // 生成 DICOM 目录结构
-                        string tempDicomPath = string.Concat(GetDataFolder(), StringResources.GetString(8996), studyDescription);
+                        string tempDicomPath = string.Concat(GetDataFolder(), StringResources.GetString(8996), mediaFolder);
                         if (!Directory.Exists(tempDicomPath))
                         {
-                            DirectoryInfo di = Directory.CreateDirectory(tempDicomPath);
+                            Directory.CreateDirectory(tempDicomPath);
                         }
 
                         foreach (string sourceDicomDirectory in Directory.GetDirectories(string.Concat(GetDataFolder(), StringResources.GetString(9009), patientRow.Tag), StringResources.GetString(3957), SearchOption.TopDirectoryOnly))
                         {
                             // The counter runs across every row and group, so each copied folder
                             // gets its own padded number.
-                            string destinationFolder = string.Concat(new string[] { GetDataFolder(), StringResources.GetString(8996), studyDescription, StringResources.GetString(8844), PadFileName(huizhen_c.ToString(), StringResources.GetString(9030)) });
+                            string destinationFolder = string.Concat(new string[] { GetDataFolder(), StringResources.GetString(8996), mediaFolder, StringResources.GetString(8844), PadFileName(folderNumber.ToString(), StringResources.GetString(9030)) });
                             if (!CopyDirectory(string.Concat(GetDataFolder(), StringResources.GetString(9009), patientRow.Tag, StringResources.GetString(8844), Path.GetFileName(sourceDicomDirectory)), destinationFolder, false)) return;
 
-                            string seriesNumber = "";
+                            string relativePath = "";
                             foreach (string file in Directory.GetFiles(destinationFolder, StringResources.GetString(3957), SearchOption.AllDirectories))
                             {
                                 // The part of the path after the study folder name, minus its
                                 // leading separator, becomes the file's ID in the index. For
-                                // example, ...\<studyDescription>\A\B.dcm gives "A\B.dcm".
-                                seriesNumber = Regex.Split(file, Regex.Escape(studyDescription), RegexOptions.IgnoreCase)[1].Substring(1);
-                                dicomDirectory.AddFile(file, seriesNumber);
+                                // example, ...\<mediaFolder>\A\B.dcm gives "A\B.dcm".
+                                relativePath = Regex.Split(file, Regex.Escape(mediaFolder), RegexOptions.IgnoreCase)[1].Substring(1);
+                                dicomDirectory.AddFile(file, relativePath);
                             }
 
-                            huizhen_c++;
+                            folderNumber++;
                         }
                         // This records which media folder the row was written to.
-                        patientRow.Cells[0].Value = studyDescription;
+                        patientRow.Cells[0].Value = mediaFolder;
                     }
                 }
                 // The counter starts at 1 and rises once per copied folder. If it is still 1,
                 // nothing was copied, so no index is saved and no preview item is added.
-                if (huizhen_c > 1)
+                if (folderNumber > 1)
                 {
-                    dicomDirectory.Save(string.Concat(GetDataFolder(), StringResources.GetString(8996), studyDescription, StringResources.GetString(9035)));
+                    dicomDirectory.Save(string.Concat(GetDataFolder(), StringResources.GetString(8996), mediaFolder, StringResources.GetString(9035)));
 
                     // The extra folder is merged into the media root only when a real entry is
                     // chosen, it isn't the placeholder text, and it exists on disk.
                     if ((folderCombo.SelectedIndex != -1) && folderCombo.Text != StringResources.GetString(9054) && Directory.Exists(folderCombo.SelectedValue.ToString()))
                     {
-                        if (!CopyDirectory(folderCombo.SelectedValue.ToString(), string.Concat(GetDataFolder(), StringResources.GetString(8996), studyDescription), false))
+                        if (!CopyDirectory(folderCombo.SelectedValue.ToString(), string.Concat(GetDataFolder(), StringResources.GetString(8996), mediaFolder), false))
                             return;
                     }
 
-                    FieldSpec iTem = new FieldSpec(titleSuffix, string.Concat(GetDataFolder(), StringResources.GetString(8996), studyDescription), "", studyDescription, true, false);
+                    FieldSpec iTem = new FieldSpec(titleSuffix, string.Concat(GetDataFolder(), StringResources.GetString(8996), mediaFolder), "", mediaFolder, true, false);
                     files.Add(iTem);
                 }
                 // This checks every item in the list, including items added before this call.
@@ -169,7 +169,7 @@ namespace Interop
                 }
                 if (!Directory.Exists(filepath))
                 {
-                    DirectoryInfo dirInfo = Directory.CreateDirectory(filepath);
+                    Directory.CreateDirectory(filepath);
                 }
                 // A single file, such as a zip, is copied into the target folder.
                 var allFiles = File.Exists(sourcePath) ? new[] { sourcePath } : Directory.GetFileSystemEntries(sourcePath);
@@ -219,8 +219,8 @@ namespace Interop
                 }
                 AppendLog(StringResources.GetString(9238));
                 // Auto start takes priority over the per-study toggle.
-                if (autoStartCheckBox.Checked) ImportSelected();
-                else if (toggleCheckBox.Checked) ImportByStudy();
+                if (autoStartCheckBox.Checked) BuildMediaFoldersPerRow();
+                else if (toggleCheckBox.Checked) BuildMediaFoldersPerStudy();
                 else if (!toggleCheckBox.Checked) BuildDicomDirectory();
             }
         }
@@ -230,11 +230,11 @@ namespace Interop
             if (selectorCombo.SelectedIndex == 1)
             {
                 // The task isn't awaited, so this method returns before the export finishes.
-                Task exportTask = Task.Run(() => ExportFilesAsync());
+                Task.Run(() => ExportFilesAsync());
             }
             else if (selectorCombo.SelectedIndex == 2)
             {
-                Task exportTask = Task.Run(() => ExportSelectedAsync());
+                Task.Run(() => ExportSelectedAsync());
             }
             else RunSelectedMode();
         }
@@ -276,11 +276,11 @@ namespace Interop
                 if (HasRequiredRuntime())
                 {
                     // The call is queued to the UI thread and not waited on.
-                    IAsyncResult result = this.BeginInvoke(new MethodInvoker(ExportSelected));
+                    this.BeginInvoke(new MethodInvoker(QueueOnDashboard));
                 }
                 else
                 {
-                    IAsyncResult result = this.BeginInvoke(new MethodInvoker(QueueUnselectedFiles));
+                    this.BeginInvoke(new MethodInvoker(QueueOnBurnerPanel));
                 }
             }
         }
