@@ -1,5 +1,5 @@
-// Call proxies: small static forwarders that the code calls in place of framework and library members.
-// Each method forwards to one member and does nothing more.
+// Call proxies: small static forwarders that the licence manager calls in place of framework members.
+// Each method forwards to one member and does nothing more. The last three classes hold settings values.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -71,7 +71,7 @@ internal static partial class Utf8Converter { public static string Execute(byte[
 internal static partial class ViewSlot { public static DateTime Create(long e) => new DateTime(e); }
 internal static partial class WriterFactory { public static StreamWriter Create(string e) => new StreamWriter(e); }
 internal static partial class WriterHelper { public static void Invoke(StreamWriter e, string h) => e.Write(h); }
-// --- main window ---
-internal static partial class DefaultStringProvider { internal static string Value = ""; public static string Invoke() => Value; }
-internal static partial class HolderFiftyFive { internal static string Value = ""; public static void Invoke(string value) => Value = value; }
-internal static partial class ValueSink { internal static string Value = ""; public static void Invoke(string value) => Value = value; }
+// --- main window: settings values read at load ---
+internal static partial class DefaultStringProvider { internal static string Value = ""; }
+internal static partial class HolderFiftyFive { internal static string Value = ""; }
+internal static partial class ValueSink { internal static string Value = ""; }
