@@ -23,7 +23,7 @@ namespace Interop
         private FolderBrowserDialog folderDialog;
         private OpenFileDialog openFileDialog;
         private BackgroundWorker eraseWorker;
-        private KryptonLabel spacerLabel;
+        private KryptonLabel mediaTypeLabel;
         private KryptonButton selectButton;
         private KryptonLabel fileLabel;
         private KryptonLabel progressLabel;
@@ -144,7 +144,7 @@ namespace Interop
             IDiscRecorder2 recorder = this.recorderCombo.SelectedItem as IDiscRecorder2;
             if (recorder != null)
             {
-                this.spacerLabel.Values.Text = new MsftDiscFormat2Data { Recorder = recorder }.CurrentPhysicalMediaType.ToString();
+                this.mediaTypeLabel.Values.Text = new MsftDiscFormat2Data { Recorder = recorder }.CurrentPhysicalMediaType.ToString();
             }
         }
 

@@ -15,7 +15,7 @@ namespace Interop {
             this.folderDialog = new System.Windows.Forms.FolderBrowserDialog();
             this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
             this.eraseWorker = new System.ComponentModel.BackgroundWorker();
-            this.spacerLabel = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
+            this.mediaTypeLabel = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
             this.selectButton = new ComponentFactory.Krypton.Toolkit.KryptonButton();
             this.fileLabel = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
             this.progressLabel = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
@@ -106,16 +106,16 @@ namespace Interop {
             this.eraseWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.OnEraseProgressChanged);
             this.eraseWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.OnEraseCompleted);
             // 
-            // spacerLabel
+            // mediaTypeLabel
             // 
-            this.spacerLabel.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.spacerLabel.LabelStyle = ComponentFactory.Krypton.Toolkit.LabelStyle.NormalPanel;
-            this.spacerLabel.Location = new System.Drawing.Point(95, 20);
-            this.spacerLabel.Name = StringResources.GetString(32972);
-            this.spacerLabel.Size = new System.Drawing.Size(15, 20);
-            this.spacerLabel.TabIndex = 10;
-            // An empty text leaves the label as blank filler in its header cell.
-            this.spacerLabel.Values.Text = "";
+            this.mediaTypeLabel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.mediaTypeLabel.LabelStyle = ComponentFactory.Krypton.Toolkit.LabelStyle.NormalPanel;
+            this.mediaTypeLabel.Location = new System.Drawing.Point(95, 20);
+            this.mediaTypeLabel.Name = StringResources.GetString(32972);
+            this.mediaTypeLabel.Size = new System.Drawing.Size(15, 20);
+            this.mediaTypeLabel.TabIndex = 10;
+            // Empty until OnSelectClick shows the type of the media in the selected recorder.
+            this.mediaTypeLabel.Values.Text = "";
             // 
             // selectButton
             // 
@@ -169,7 +169,7 @@ namespace Interop {
             this.headerLayout.Controls.Add(this.fileLabel, 0, 0);
             this.headerLayout.Controls.Add(this.recorderCombo, 1, 0);
             this.headerLayout.Controls.Add(this.selectButton, 0, 1);
-            this.headerLayout.Controls.Add(this.spacerLabel, 1, 1);
+            this.headerLayout.Controls.Add(this.mediaTypeLabel, 1, 1);
             this.headerLayout.Controls.Add(this.progressLabel, 0, 2);
             this.headerLayout.Controls.Add(this.overallProgressBar, 1, 2);
             this.headerLayout.Dock = System.Windows.Forms.DockStyle.Top;
