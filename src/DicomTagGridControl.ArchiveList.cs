@@ -79,13 +79,13 @@ namespace Interop
         private void AddArchive(object sender, EventArgs e)
         {
             // Make sure no empty text fields
-            string ipAddress = TitleBox.Text.Trim();
-            string aeTitle = UrlBox.Text.Trim();
-            string portText = PageNumberBox.Text.Trim();
+            string ipAddress = HostBox.Text.Trim();
+            string aeTitle = AeTitleBox.Text.Trim();
+            string portText = PortBox.Text.Trim();
             if (ipAddress == "" || aeTitle == "" || portText == "") { MessageBox.Show("Fill out title, media title, and description fields"); }
             else
             {
-                // A non-numeric port shows a message and adds nothing; the title, address
+                // A non-numeric port shows a message and adds nothing; the host, AE title
                 // and number must all be non-blank after trimming.
                 int port = -1;
                 if (!int.TryParse(portText, out port))
@@ -96,9 +96,9 @@ namespace Interop
                 {
                     LevelItem archive = new LevelItem(aeTitle, ipAddress, port);
                     PageSelector.Items.Add(archive);
-                    TitleBox.Text = "";
-                    UrlBox.Text = "";
-                    PageNumberBox.Text = "";
+                    HostBox.Text = "";
+                    AeTitleBox.Text = "";
+                    PortBox.Text = "";
                     SaveArchives();
                     MessageBox.Show("Template Saved");
                     // Selects the first page only when nothing is selected yet, so adding never

@@ -12,11 +12,11 @@ namespace Interop
             this.pageFlowPanel = new System.Windows.Forms.FlowLayoutPanel();
             this.pageHeaderLabel = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
             this.titleLabel = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
-            this.TitleBox = new ComponentFactory.Krypton.Toolkit.KryptonTextBox();
+            this.HostBox = new ComponentFactory.Krypton.Toolkit.KryptonTextBox();
             this.urlLabel = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
-            this.UrlBox = new ComponentFactory.Krypton.Toolkit.KryptonTextBox();
+            this.AeTitleBox = new ComponentFactory.Krypton.Toolkit.KryptonTextBox();
             this.pageNumberLabel = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
-            this.PageNumberBox = new ComponentFactory.Krypton.Toolkit.KryptonTextBox();
+            this.PortBox = new ComponentFactory.Krypton.Toolkit.KryptonTextBox();
             this.addPageButton = new ComponentFactory.Krypton.Toolkit.KryptonButton();
             this.removePageButton = new ComponentFactory.Krypton.Toolkit.KryptonButton();
             this.studiesSplitContainer = new ComponentFactory.Krypton.Toolkit.KryptonSplitContainer();
@@ -165,11 +165,11 @@ namespace Interop
             this.pageFlowPanel.BackColor = System.Drawing.Color.Transparent;
             this.pageFlowPanel.Controls.Add(this.pageHeaderLabel);
             this.pageFlowPanel.Controls.Add(this.titleLabel);
-            this.pageFlowPanel.Controls.Add(this.TitleBox);
+            this.pageFlowPanel.Controls.Add(this.HostBox);
             this.pageFlowPanel.Controls.Add(this.urlLabel);
-            this.pageFlowPanel.Controls.Add(this.UrlBox);
+            this.pageFlowPanel.Controls.Add(this.AeTitleBox);
             this.pageFlowPanel.Controls.Add(this.pageNumberLabel);
-            this.pageFlowPanel.Controls.Add(this.PageNumberBox);
+            this.pageFlowPanel.Controls.Add(this.PortBox);
             this.pageFlowPanel.Controls.Add(this.addPageButton);
             this.pageFlowPanel.Controls.Add(this.removePageButton);
             this.pageFlowPanel.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -198,11 +198,11 @@ namespace Interop
             this.titleLabel.TabIndex = 0;
             this.titleLabel.Values.Text = StringResources.GetString(29135);
             // 
-            // TitleBox
+            // HostBox
             // 
-            this.TitleBox.Location = new System.Drawing.Point(79, 29);
-            this.TitleBox.Name = StringResources.GetString(29158);
-            this.TitleBox.TabIndex = 1;
+            this.HostBox.Location = new System.Drawing.Point(79, 29);
+            this.HostBox.Name = StringResources.GetString(29158);
+            this.HostBox.TabIndex = 1;
             // 
             // urlLabel
             // 
@@ -213,12 +213,12 @@ namespace Interop
             this.urlLabel.TabIndex = 2;
             this.urlLabel.Values.Text = StringResources.GetString(29169);
             // 
-            // UrlBox
+            // AeTitleBox
             // 
-            this.UrlBox.Location = new System.Drawing.Point(265, 29);
-            this.UrlBox.Name = StringResources.GetString(16035);
-            this.UrlBox.Size = new System.Drawing.Size(70, 20);
-            this.UrlBox.TabIndex = 3;
+            this.AeTitleBox.Location = new System.Drawing.Point(265, 29);
+            this.AeTitleBox.Name = StringResources.GetString(16035);
+            this.AeTitleBox.Size = new System.Drawing.Size(70, 20);
+            this.AeTitleBox.TabIndex = 3;
             // 
             // pageNumberLabel
             // 
@@ -229,12 +229,12 @@ namespace Interop
             this.pageNumberLabel.TabIndex = 4;
             this.pageNumberLabel.Values.Text = StringResources.GetString(29192);
             // 
-            // PageNumberBox
+            // PortBox
             // 
-            this.PageNumberBox.Location = new System.Drawing.Point(91, 55);
-            this.PageNumberBox.Name = StringResources.GetString(16091);
-            this.PageNumberBox.Size = new System.Drawing.Size(51, 20);
-            this.PageNumberBox.TabIndex = 5;
+            this.PortBox.Location = new System.Drawing.Point(91, 55);
+            this.PortBox.Name = StringResources.GetString(16091);
+            this.PortBox.Size = new System.Drawing.Size(51, 20);
+            this.PortBox.TabIndex = 5;
             // 
             // addPageButton
             // 

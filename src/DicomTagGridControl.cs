@@ -85,11 +85,11 @@ namespace Interop
 
         KryptonLabel aeTitleLabel;
         KryptonLabel hostLabel;
-        KryptonTextBox TitleBox;
+        KryptonTextBox HostBox;
         KryptonLabel portLabel;
-        KryptonTextBox UrlBox;
+        KryptonTextBox AeTitleBox;
         KryptonLabel localAeLabel;
-        KryptonTextBox PageNumberBox;
+        KryptonTextBox PortBox;
         KryptonButton testButton;
         KryptonButton connectButton;
         KryptonLabel dateLabel;
