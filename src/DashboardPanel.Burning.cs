@@ -42,8 +42,8 @@ namespace Interop
         private KryptonButton middleButton;
         private KryptonCheckBox firstOptionCheckBox;
         private KryptonButton leftButton;
-        private KryptonLabel templateLabel;
-        private KryptonComboBox templateCombo;
+        private KryptonLabel verificationLabel;
+        private KryptonComboBox verificationCombo;
         private KryptonLabel infoLabel;
         private ProgressBar fileProgressBar;
         private KryptonWrapLabel noteLabel;

@@ -34,8 +34,8 @@ namespace Interop {
             this.middleButton = new ComponentFactory.Krypton.Toolkit.KryptonButton();
             this.firstOptionCheckBox = new ComponentFactory.Krypton.Toolkit.KryptonCheckBox();
             this.leftButton = new ComponentFactory.Krypton.Toolkit.KryptonButton();
-            this.templateLabel = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
-            this.templateCombo = new ComponentFactory.Krypton.Toolkit.KryptonComboBox();
+            this.verificationLabel = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
+            this.verificationCombo = new ComponentFactory.Krypton.Toolkit.KryptonComboBox();
             this.infoLabel = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
             this.FileList = new System.Windows.Forms.ListBox();
             this.fileProgressBar = new System.Windows.Forms.ProgressBar();
@@ -56,7 +56,7 @@ namespace Interop {
             ((System.ComponentModel.ISupportInitialize)(this.filesPanel)).BeginInit();
             this.filesPanel.SuspendLayout();
             this.optionsLayout.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.templateCombo)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.verificationCombo)).BeginInit();
             this.settingsPage.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.settingsPanel)).BeginInit();
             this.SuspendLayout();
@@ -264,8 +264,8 @@ namespace Interop {
             this.optionsLayout.Controls.Add(this.middleButton, 1, 0);
             this.optionsLayout.Controls.Add(this.firstOptionCheckBox, 2, 1);
             this.optionsLayout.Controls.Add(this.leftButton, 0, 0);
-            this.optionsLayout.Controls.Add(this.templateLabel, 0, 2);
-            this.optionsLayout.Controls.Add(this.templateCombo, 1, 2);
+            this.optionsLayout.Controls.Add(this.verificationLabel, 0, 2);
+            this.optionsLayout.Controls.Add(this.verificationCombo, 1, 2);
             this.optionsLayout.Dock = System.Windows.Forms.DockStyle.Top;
             this.optionsLayout.Location = new System.Drawing.Point(0, 82);
             this.optionsLayout.Margin = new System.Windows.Forms.Padding(2);
@@ -356,35 +356,35 @@ namespace Interop {
             this.leftButton.Visible = false;
             this.leftButton.Click += new System.EventHandler(this.OnLeftButtonClick);
             // 
-            // templateLabel
+            // verificationLabel
             // 
-            this.templateLabel.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.templateLabel.LabelStyle = ComponentFactory.Krypton.Toolkit.LabelStyle.NormalPanel;
-            this.templateLabel.Location = new System.Drawing.Point(3, 29);
-            this.templateLabel.Name = StringResources.GetString(33648);
-            this.templateLabel.Size = new System.Drawing.Size(87, 24);
-            this.templateLabel.TabIndex = 8;
-            this.templateLabel.Values.Text = StringResources.GetString(33683);
+            this.verificationLabel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.verificationLabel.LabelStyle = ComponentFactory.Krypton.Toolkit.LabelStyle.NormalPanel;
+            this.verificationLabel.Location = new System.Drawing.Point(3, 29);
+            this.verificationLabel.Name = StringResources.GetString(33648);
+            this.verificationLabel.Size = new System.Drawing.Size(87, 24);
+            this.verificationLabel.TabIndex = 8;
+            this.verificationLabel.Values.Text = StringResources.GetString(33683);
             // 
-            // templateCombo
+            // verificationCombo
             // 
-            this.templateCombo.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.verificationCombo.Dock = System.Windows.Forms.DockStyle.Fill;
             // DropDownList allows only the listed items, never typed text. The selected index is
             // -1 until one is picked.
-            this.templateCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.templateCombo.DropDownWidth = 161;
-            this.templateCombo.FormattingEnabled = true;
-            // The three template entries come from string resources. OnTemplateChanged sees their
+            this.verificationCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.verificationCombo.DropDownWidth = 161;
+            this.verificationCombo.FormattingEnabled = true;
+            // The three levels come from string resources. OnVerificationChanged sees their
             // positions as SelectedIndex 0, 1 and 2.
-            this.templateCombo.Items.AddRange(new object[] {
+            this.verificationCombo.Items.AddRange(new object[] {
             StringResources.GetString(21846),
             StringResources.GetString(33710),
             StringResources.GetString(33721)});
-            this.templateCombo.Location = new System.Drawing.Point(96, 29);
-            this.templateCombo.Name = StringResources.GetString(33730);
-            this.templateCombo.Size = new System.Drawing.Size(80, 21);
-            this.templateCombo.TabIndex = 9;
-            this.templateCombo.SelectedIndexChanged += new System.EventHandler(this.OnTemplateChanged);
+            this.verificationCombo.Location = new System.Drawing.Point(96, 29);
+            this.verificationCombo.Name = StringResources.GetString(33730);
+            this.verificationCombo.Size = new System.Drawing.Size(80, 21);
+            this.verificationCombo.TabIndex = 9;
+            this.verificationCombo.SelectedIndexChanged += new System.EventHandler(this.OnVerificationChanged);
             // 
             // infoLabel
             // 
@@ -537,7 +537,7 @@ namespace Interop {
             this.filesPanel.PerformLayout();
             this.optionsLayout.ResumeLayout(false);
             this.optionsLayout.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.templateCombo)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.verificationCombo)).EndInit();
             this.settingsPage.ResumeLayout(false);
             this.settingsPage.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.settingsPanel)).EndInit();

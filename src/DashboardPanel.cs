@@ -34,10 +34,10 @@ namespace Interop
             }
         }
 
-        private void OnTemplateChanged(object sender, System.EventArgs e)
+        private void OnVerificationChanged(object sender, System.EventArgs e)
         {
             // The three entries are the verification levels in VerificationLevel order.
-            this.selectedVerification = (VerificationLevel)this.templateCombo.SelectedIndex;
+            this.selectedVerification = (VerificationLevel)this.verificationCombo.SelectedIndex;
         }
 
         protected override void Dispose(bool disposing)
