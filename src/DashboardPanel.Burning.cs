@@ -48,10 +48,10 @@ namespace Interop
         private ProgressBar fileProgressBar;
         private KryptonWrapLabel noteLabel;
         private TabPage settingsPage;
-        private KryptonCheckBox settingsCheckBox;
+        private KryptonCheckBox quickEraseCheckBox;
         private KryptonCheckBox extraCheckBox;
         private ProgressBar progressBar;
-        private KryptonButton applyButton;
+        private KryptonButton eraseButton;
         private KryptonPanel settingsPanel;
         private KryptonLabel statusLabel;
 
@@ -72,7 +72,7 @@ namespace Interop
             public List<IFileItem> Items;
         }
 
-        /// <summary>True while a burn or the second tab's job runs.</summary>
+        /// <summary>True while a burn or an erase runs.</summary>
         public bool IsBusy()
         {
             return this.burnWorker.IsBusy || this.eraseWorker.IsBusy;
@@ -103,8 +103,8 @@ namespace Interop
             this.selectButton.Enabled = enabled;
             this.createButton.Enabled = enabled;
             this.optionsLayout.Enabled = enabled;
-            this.applyButton.Enabled = enabled;
-            this.settingsCheckBox.Enabled = enabled;
+            this.eraseButton.Enabled = enabled;
+            this.quickEraseCheckBox.Enabled = enabled;
         }
 
         /// <summary>Lists the recorders that the disc master reports, and selects the first.</summary>
@@ -245,13 +245,13 @@ namespace Interop
             this.OnSelectClick(this, EventArgs.Empty);
         }
 
-        /// <summary>The second tab's job: erases the media in the selected recorder.</summary>
-        private void OnApplyClick(object sender, EventArgs e)
+        /// <summary>The erase tab's job: erases the media in the selected recorder.</summary>
+        private void OnEraseClick(object sender, EventArgs e)
         {
             this.isWorking = true;
             this.SetControlsEnabled(false);
             // The check box asks for a quick erase; unchecked, the whole media is overwritten.
-            this.eraseWorker.RunWorkerAsync(new MsftDiscFormat2Erase { Recorder = (IDiscRecorder2)this.recorderCombo.SelectedItem, FullErase = !this.settingsCheckBox.Checked });
+            this.eraseWorker.RunWorkerAsync(new MsftDiscFormat2Erase { Recorder = (IDiscRecorder2)this.recorderCombo.SelectedItem, FullErase = !this.quickEraseCheckBox.Checked });
         }
 
         private void OnEraseDoWork(object sender, DoWorkEventArgs e)

@@ -41,10 +41,10 @@ namespace Interop {
             this.fileProgressBar = new System.Windows.Forms.ProgressBar();
             this.noteLabel = new ComponentFactory.Krypton.Toolkit.KryptonWrapLabel();
             this.settingsPage = new System.Windows.Forms.TabPage();
-            this.settingsCheckBox = new ComponentFactory.Krypton.Toolkit.KryptonCheckBox();
+            this.quickEraseCheckBox = new ComponentFactory.Krypton.Toolkit.KryptonCheckBox();
             this.extraCheckBox = new ComponentFactory.Krypton.Toolkit.KryptonCheckBox();
             this.progressBar = new System.Windows.Forms.ProgressBar();
-            this.applyButton = new ComponentFactory.Krypton.Toolkit.KryptonButton();
+            this.eraseButton = new ComponentFactory.Krypton.Toolkit.KryptonButton();
             this.settingsPanel = new ComponentFactory.Krypton.Toolkit.KryptonPanel();
             this.statusLabel = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
             ((System.ComponentModel.ISupportInitialize)(this.recorderCombo)).BeginInit();
@@ -436,10 +436,10 @@ namespace Interop {
             this.settingsPage.AutoScroll = true;
             // statusLabel, added last, is docked first along the top. settingsPanel then fills
             // from y 20 downward.
-            this.settingsPage.Controls.Add(this.settingsCheckBox);
+            this.settingsPage.Controls.Add(this.quickEraseCheckBox);
             this.settingsPage.Controls.Add(this.extraCheckBox);
             this.settingsPage.Controls.Add(this.progressBar);
-            this.settingsPage.Controls.Add(this.applyButton);
+            this.settingsPage.Controls.Add(this.eraseButton);
             this.settingsPage.Controls.Add(this.settingsPanel);
             this.settingsPage.Controls.Add(this.statusLabel);
             this.settingsPage.Location = new System.Drawing.Point(4, 25);
@@ -449,15 +449,15 @@ namespace Interop {
             this.settingsPage.Text = StringResources.GetString(33941);
             this.settingsPage.UseVisualStyleBackColor = true;
             // 
-            // settingsCheckBox
+            // quickEraseCheckBox
             // 
-            this.settingsCheckBox.Checked = true;
-            this.settingsCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.settingsCheckBox.Location = new System.Drawing.Point(70, 42);
-            this.settingsCheckBox.Name = StringResources.GetString(33964);
-            this.settingsCheckBox.Size = new System.Drawing.Size(97, 20);
-            this.settingsCheckBox.TabIndex = 14;
-            this.settingsCheckBox.Values.Text = StringResources.GetString(34003);
+            this.quickEraseCheckBox.Checked = true;
+            this.quickEraseCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.quickEraseCheckBox.Location = new System.Drawing.Point(70, 42);
+            this.quickEraseCheckBox.Name = StringResources.GetString(33964);
+            this.quickEraseCheckBox.Size = new System.Drawing.Size(97, 20);
+            this.quickEraseCheckBox.TabIndex = 14;
+            this.quickEraseCheckBox.Values.Text = StringResources.GetString(34003);
             // 
             // extraCheckBox
             // 
@@ -480,15 +480,15 @@ namespace Interop {
             this.progressBar.Size = new System.Drawing.Size(258, 16);
             this.progressBar.TabIndex = 13;
             // 
-            // applyButton
+            // eraseButton
             // 
-            this.applyButton.ButtonStyle = ComponentFactory.Krypton.Toolkit.ButtonStyle.Alternate;
-            this.applyButton.Location = new System.Drawing.Point(70, 68);
-            this.applyButton.Name = StringResources.GetString(34141);
-            this.applyButton.Size = new System.Drawing.Size(83, 29);
-            this.applyButton.TabIndex = 10;
-            this.applyButton.Values.Text = StringResources.GetString(34166);
-            this.applyButton.Click += new System.EventHandler(this.OnApplyClick);
+            this.eraseButton.ButtonStyle = ComponentFactory.Krypton.Toolkit.ButtonStyle.Alternate;
+            this.eraseButton.Location = new System.Drawing.Point(70, 68);
+            this.eraseButton.Name = StringResources.GetString(34141);
+            this.eraseButton.Size = new System.Drawing.Size(83, 29);
+            this.eraseButton.TabIndex = 10;
+            this.eraseButton.Values.Text = StringResources.GetString(34166);
+            this.eraseButton.Click += new System.EventHandler(this.OnEraseClick);
             // 
             // settingsPanel
             // 
