@@ -271,7 +271,7 @@ namespace Interop
             this.progressBar.Value = e.ProgressPercentage;
         }
 
-        private void OnLeftButtonClick(object sender, EventArgs e)
+        private void OnAddFileClick(object sender, EventArgs e)
         {
             if (this.openFileDialog.ShowDialog(this) == DialogResult.OK)
             {
@@ -279,7 +279,7 @@ namespace Interop
             }
         }
 
-        private void OnMiddleButtonClick(object sender, EventArgs e)
+        private void OnAddFolderClick(object sender, EventArgs e)
         {
             if (this.folderDialog.ShowDialog(this) == DialogResult.OK)
             {
@@ -287,7 +287,7 @@ namespace Interop
             }
         }
 
-        private void OnRightButtonClick(object sender, EventArgs e)
+        private void OnRemoveClick(object sender, EventArgs e)
         {
             if (this.FileList.SelectedItem != null)
             {

@@ -312,7 +312,7 @@ namespace Interop {
             this.rightButton.Values.Text = StringResources.GetString(33425);
             // The left, middle and right buttons start hidden like createButton.
             this.rightButton.Visible = false;
-            this.rightButton.Click += new System.EventHandler(this.OnRightButtonClick);
+            this.rightButton.Click += new System.EventHandler(this.OnRemoveClick);
             // 
             // optionsTextBox
             // 
@@ -332,7 +332,7 @@ namespace Interop {
             this.middleButton.TabIndex = 2;
             this.middleButton.Values.Text = StringResources.GetString(33525);
             this.middleButton.Visible = false;
-            this.middleButton.Click += new System.EventHandler(this.OnMiddleButtonClick);
+            this.middleButton.Click += new System.EventHandler(this.OnAddFolderClick);
             // 
             // firstOptionCheckBox
             // 
@@ -354,7 +354,7 @@ namespace Interop {
             this.leftButton.TabIndex = 1;
             this.leftButton.Values.Text = StringResources.GetString(33631);
             this.leftButton.Visible = false;
-            this.leftButton.Click += new System.EventHandler(this.OnLeftButtonClick);
+            this.leftButton.Click += new System.EventHandler(this.OnAddFileClick);
             // 
             // verificationLabel
             // 
