@@ -26,9 +26,9 @@ namespace Interop
 
         private string queryLevel;
 
-        private string patientIdFilter;
+        private string studyInstanceUidFilter;
 
-        private string studyIdFilter;
+        private string seriesInstanceUidFilter;
 
         private string accessionNumberFilter;
 
@@ -64,16 +64,16 @@ namespace Interop
             set { queryLevel = value; }
         }
 
-        public string PatientIdFilter
+        public string StudyInstanceUidFilter
         {
-            get { return patientIdFilter; }
-            set { patientIdFilter = value; }
+            get { return studyInstanceUidFilter; }
+            set { studyInstanceUidFilter = value; }
         }
 
-        public string StudyIdFilter
+        public string SeriesInstanceUidFilter
         {
-            get { return studyIdFilter; }
-            set { studyIdFilter = value; }
+            get { return seriesInstanceUidFilter; }
+            set { seriesInstanceUidFilter = value; }
         }
 
         public string AccessionNumberFilter
@@ -97,12 +97,12 @@ namespace Interop
             string host,
             int port,
             string level,
-            string patientFilter,
-            string studyFilter)
+            string studyInstanceUid,
+            string seriesInstanceUid)
         {
             QueryLevel = level;
-            PatientIdFilter = patientFilter;
-            StudyIdFilter = studyFilter;
+            StudyInstanceUidFilter = studyInstanceUid;
+            SeriesInstanceUidFilter = seriesInstanceUid;
 
             try
             {
@@ -168,8 +168,7 @@ namespace Interop
             }
             else if (queryLevel == StringResources.GetString(26908))
             {
-                // At series level, PatientIdFilter is matched against the study instance UID.
-                dataset[DicomTags.StudyInstanceUid].SetStringValue(PatientIdFilter);
+                dataset[DicomTags.StudyInstanceUid].SetStringValue(StudyInstanceUidFilter);
                 dataset[DicomTags.SeriesInstanceUid].SetStringValue("");
                 dataset[DicomTags.PatientId].SetStringValue("");
                 dataset[DicomTags.Modality].SetStringValue("");
@@ -182,9 +181,8 @@ namespace Interop
             }
             else if (queryLevel == StringResources.GetString(26921))
             {
-                dataset[DicomTags.StudyInstanceUid].SetStringValue(PatientIdFilter);
-                // At image level, StudyIdFilter is matched against the series instance UID.
-                dataset[DicomTags.SeriesInstanceUid].SetStringValue(StudyIdFilter);
+                dataset[DicomTags.StudyInstanceUid].SetStringValue(StudyInstanceUidFilter);
+                dataset[DicomTags.SeriesInstanceUid].SetStringValue(SeriesInstanceUidFilter);
                 dataset[DicomTags.SopInstanceUid].SetStringValue("");
                 dataset[DicomTags.InstanceNumber].SetStringValue("");
                 dataset[DicomTags.SopClassUid].SetStringValue("");
