@@ -118,25 +118,25 @@ namespace Interop
             int statusTextId;
             var knownMode = true;
             var showProgress = true;
-            if (record.Mode == StatusCode3.Starting)
+            if (record.Mode == JobStageStatus.Starting)
                 statusTextId = 22859;
-            else if (record.Mode == StatusCode3.Running)
+            else if (record.Mode == JobStageStatus.Running)
                 statusTextId = 22878;
-            else if (record.Mode == StatusCode3.Paused)
+            else if (record.Mode == JobStageStatus.Paused)
                 statusTextId = 22893;
-            else if (record.Mode == StatusCode3.Stopping)
+            else if (record.Mode == JobStageStatus.Stopping)
             {
                 // A stage that is stopping keeps its status text, but its bar is reset to 0.
                 statusTextId = 22912;
                 showProgress = false;
             }
-            else if (record.Mode == StatusCode3.Stopped)
+            else if (record.Mode == JobStageStatus.Stopped)
                 statusTextId = 22937;
-            else if (record.Mode == StatusCode3.Failed)
+            else if (record.Mode == JobStageStatus.Failed)
                 statusTextId = 22964;
-            else if (record.Mode == StatusCode3.Retrying)
+            else if (record.Mode == JobStageStatus.Retrying)
                 statusTextId = 22995;
-            else if (record.Mode == StatusCode3.Cancelled)
+            else if (record.Mode == JobStageStatus.Cancelled)
                 statusTextId = 23022;
             else
             {

@@ -4,7 +4,7 @@ namespace Interop {
     /// key. A key that is absent or empty leaves the field as it was.
     /// </summary>
     internal sealed class SensorRecord {
-        public StatusCode3 Mode;
+        public JobStageStatus Mode;
         public string Caption;
         public string Options;
         public uint Flags;
@@ -28,7 +28,7 @@ namespace Interop {
         }
 
         public void Load() {
-            Mode = (StatusCode3)IniFile.ReadIniValueOrKeep(iniPath, section, "Mode", (uint)Mode);
+            Mode = (JobStageStatus)IniFile.ReadIniValueOrKeep(iniPath, section, "Mode", (uint)Mode);
             Caption = IniFile.ReadIniValueOrKeep(iniPath, section, "Caption", Caption);
             Options = IniFile.ReadIniValueOrKeep(iniPath, section, "Options", Options);
             Flags = IniFile.ReadIniValueOrKeep(iniPath, section, "Flags", Flags);

@@ -3,7 +3,7 @@ namespace Interop
     /// <summary>
     /// Numeric values are explicit; reordering members would change what stored codes mean.
     /// </summary>
-    public enum StatusCode3
+    public enum JobStageStatus
     {
         Idle = 0,
         Starting = 1,
