@@ -12,15 +12,6 @@ using ClearCanvas.Dicom;
 
 namespace Interop
 {
-    public enum ProcessAccess : int
-    {
-        None2 = 0,
-        Read2 = 1,
-        Write = 2,
-        Execute = 4,
-        Extended = 0x40000000
-    }
-
     public enum SearchScope : int
     {
         Default = 0,

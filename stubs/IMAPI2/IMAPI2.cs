@@ -43,7 +43,9 @@ namespace IMAPI2.Interop
     {
         FsiFileSystemNone = 0,
         FsiFileSystemISO9660 = 1,
-        FsiFileSystemJoliet = 2
+        FsiFileSystemJoliet = 2,
+        FsiFileSystemUDF = 4,
+        FsiFileSystemUnknown = 0x40000000
     }
 
     public delegate void DiscFormat2Data_EventHandler(object sender, object progress);
