@@ -13,10 +13,10 @@ namespace Interop
         /// <summary>
         /// Path must be set before InitWatcher, which reads it to build the watcher.
         /// </summary>
-        public FileWatcher(string path, OptionsCallback h)
+        public FileWatcher(string path, OptionsCallback client)
         {
             Path = path;
-            Client = h;
+            Client = client;
             InitWatcher();
         }
         public string Path
@@ -82,10 +82,10 @@ namespace Interop
                 Client.Invoke(10, new String[] { StringResources.GetString(4173) });
             }
         }
-        public void ScheduleNotice(string e)
+        public void ScheduleNotice(string message)
         {
             // Timer starts null and is filled in after creation so the callback can reach it.
-            var timerState = new TimerContext { Owner = this, Message = e, Timer = null };
+            var timerState = new TimerContext { Owner = this, Message = message, Timer = null };
 
             // The delay is 5000 ms; the period of -1 means no repeat.
             timerState.Timer = new Timer(new TimerCallback(timerState.SendDelayedNotice), null, 5000, -1);
