@@ -15,10 +15,10 @@ namespace Interop
         private DicomExportForm exportForm;
         private Timer timer;
 
-        public FileLockPoller(int inteval, string sPath, DicomExportForm oDI)
+        public FileLockPoller(int tickLimit, string sPath, DicomExportForm oDI)
         {
             tickCount = 0;
-            maxTicks = inteval;
+            maxTicks = tickLimit;
             filePath = sPath;
             exportForm = oDI;
             TimerCallback tcb = OnPollTick;
