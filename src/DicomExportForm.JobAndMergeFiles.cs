@@ -30,52 +30,52 @@ namespace Interop
                         using StreamWriter streamWriter2 = new StreamWriter(string.Concat(outputFolder, StringResources.GetString(8844), item.Group, StringResources.GetString(10276)), false, encoding);
                         text = string.Concat(StringResources.GetString(10285), GetStagingFolder(), StringResources.GetString(8996), item.Group);
                         streamWriter.WriteLine(text);
-                        bool flag = Convert.ToBoolean(IniFile.ReadIniValue(folderPath, StringResources.GetString(447), StringResources.GetString(482), StringResources.GetString(497)));
-                        if (flag)
+                        bool fixedMedia = Convert.ToBoolean(IniFile.ReadIniValue(folderPath, StringResources.GetString(447), StringResources.GetString(482), StringResources.GetString(497)));
+                        if (fixedMedia)
                         {
                             text = string.Concat(StringResources.GetString(10296), IniFile.ReadIniValue(folderPath, StringResources.GetString(447), StringResources.GetString(542), StringResources.GetString(567)));
                             streamWriter.WriteLine(text);
-                            string text2 = IniFile.ReadIniValue(folderPath, StringResources.GetString(447), StringResources.GetString(572), StringResources.GetString(605));
-                            text = string.Concat(StringResources.GetString(10317), text2.Split(StringResources.GetString(6709).ToCharArray())[1]);
+                            string fixedMediaOption = IniFile.ReadIniValue(folderPath, StringResources.GetString(447), StringResources.GetString(572), StringResources.GetString(605));
+                            text = string.Concat(StringResources.GetString(10317), fixedMediaOption.Split(StringResources.GetString(6709).ToCharArray())[1]);
                             streamWriter.WriteLine(text);
                         }
                         else
                         {
-                            bool flag2 = Convert.ToBoolean(IniFile.ReadIniValue(folderPath, StringResources.GetString(447), StringResources.GetString(635), StringResources.GetString(497)));
-                            string text3 = IniFile.ReadIniValue(folderPath, StringResources.GetString(447), StringResources.GetString(788), StringResources.GetString(567));
-                            string text4 = IniFile.ReadIniValue(folderPath, StringResources.GetString(447), StringResources.GetString(835), StringResources.GetString(815));
-                            if (flag2)
+                            bool autoMedia = Convert.ToBoolean(IniFile.ReadIniValue(folderPath, StringResources.GetString(447), StringResources.GetString(635), StringResources.GetString(497)));
+                            string primaryMedia = IniFile.ReadIniValue(folderPath, StringResources.GetString(447), StringResources.GetString(788), StringResources.GetString(567));
+                            string secondaryMedia = IniFile.ReadIniValue(folderPath, StringResources.GetString(447), StringResources.GetString(835), StringResources.GetString(815));
+                            if (autoMedia)
                             {
-                                float num = Convert.ToSingle(IniFile.ReadIniValue(folderPath, StringResources.GetString(447), StringResources.GetString(862), StringResources.GetString(3944)));
-                                float num2 = ConvertSize(GetFolderSize(string.Concat(GetStagingFolder(), StringResources.GetString(8996), item.Group)), 0);
-                                string text5 = IniFile.ReadIniValue(folderPath, StringResources.GetString(447), StringResources.GetString(887), StringResources.GetString(1960));
-                                if (num2 <= num)
+                                float sizeLimit = Convert.ToSingle(IniFile.ReadIniValue(folderPath, StringResources.GetString(447), StringResources.GetString(862), StringResources.GetString(3944)));
+                                float dataSize = ConvertSize(GetFolderSize(string.Concat(GetStagingFolder(), StringResources.GetString(8996), item.Group)), 0);
+                                string preference = IniFile.ReadIniValue(folderPath, StringResources.GetString(447), StringResources.GetString(887), StringResources.GetString(1960));
+                                if (dataSize <= sizeLimit)
                                 {
-                                    if (text5.Equals(StringResources.GetString(1960)))
+                                    if (preference.Equals(StringResources.GetString(1960)))
                                     {
-                                        text = string.Concat(StringResources.GetString(10296), text3);
+                                        text = string.Concat(StringResources.GetString(10296), primaryMedia);
                                         streamWriter.WriteLine(text);
                                         text = StringResources.GetString(10340);
                                         streamWriter.WriteLine(text);
                                     }
-                                    else if (text5.Equals(StringResources.GetString(1969)))
+                                    else if (preference.Equals(StringResources.GetString(1969)))
                                     {
-                                        text = string.Concat(StringResources.GetString(10296), text4);
+                                        text = string.Concat(StringResources.GetString(10296), secondaryMedia);
                                         streamWriter.WriteLine(text);
                                         text = StringResources.GetString(10365);
                                         streamWriter.WriteLine(text);
                                     }
                                 }
-                                else if (text5.Equals(StringResources.GetString(1960)))
+                                else if (preference.Equals(StringResources.GetString(1960)))
                                 {
-                                    text = string.Concat(StringResources.GetString(10296), text4);
+                                    text = string.Concat(StringResources.GetString(10296), secondaryMedia);
                                     streamWriter.WriteLine(text);
                                     text = StringResources.GetString(10365);
                                     streamWriter.WriteLine(text);
                                 }
-                                else if (text5.Equals(StringResources.GetString(1969)))
+                                else if (preference.Equals(StringResources.GetString(1969)))
                                 {
-                                    text = string.Concat(StringResources.GetString(10296), text3);
+                                    text = string.Concat(StringResources.GetString(10296), primaryMedia);
                                     streamWriter.WriteLine(text);
                                     text = StringResources.GetString(10340);
                                     streamWriter.WriteLine(text);
@@ -110,10 +110,10 @@ namespace Interop
                             StringResources.GetString(10276)
                         });
                         streamWriter.WriteLine(text);
-                        int num3 = 0;
-                        foreach (DataGridViewRow dataGridViewRow2 in destinationGrid.Rows)
+                        int count = 0;
+                        foreach (DataGridViewRow row in destinationGrid.Rows)
                         {
-                            if (dataGridViewRow2.Cells[0].Value != null && dataGridViewRow2.Cells[0].Value.ToString().Equals(item.Group))
+                            if (row.Cells[0].Value != null && row.Cells[0].Value.ToString().Equals(item.Group))
                             {
                                 string[] sourceFiles = Directory.GetFiles(item.Label, StringResources.GetString(3957), SearchOption.AllDirectories);
                                 DicomFile dicomFile = new DicomFile();
@@ -133,43 +133,43 @@ namespace Interop
                                     {
                                     }
                                 }
-                                if (num3 == 0)
+                                if (count == 0)
                                 {
-                                    num3 = 1;
-                                    string text2 = Regex.Replace(dicomFile.DataSet[DicomTags.PatientsName].GetString(0, ""), string.Concat(StringResources.GetString(7902), ExportFolder, StringResources.GetString(7925)), StringResources.GetString(6709)).Trim();
-                                    string text3 = Regex.Replace(dicomFile.DataSet[DicomTags.PatientId].GetString(0, ""), StringResources.GetString(6684), StringResources.GetString(6709)).Trim();
-                                    string text4 = Regex.Replace(dicomFile.DataSet[DicomTags.OtherPatientIds].GetString(0, ""), StringResources.GetString(6684), StringResources.GetString(6709)).Trim();
-                                    string text5 = dicomFile.DataSet[DicomTags.PatientsBirthDate].ToString().Trim();
-                                    string text6 = dicomFile.DataSet[DicomTags.PatientsSex].ToString().Trim();
-                                    if (text2.Length <= 10)
+                                    count = 1;
+                                    string patientName = Regex.Replace(dicomFile.DataSet[DicomTags.PatientsName].GetString(0, ""), string.Concat(StringResources.GetString(7902), ExportFolder, StringResources.GetString(7925)), StringResources.GetString(6709)).Trim();
+                                    string patientId = Regex.Replace(dicomFile.DataSet[DicomTags.PatientId].GetString(0, ""), StringResources.GetString(6684), StringResources.GetString(6709)).Trim();
+                                    string otherPatientId = Regex.Replace(dicomFile.DataSet[DicomTags.OtherPatientIds].GetString(0, ""), StringResources.GetString(6684), StringResources.GetString(6709)).Trim();
+                                    string birthDate = dicomFile.DataSet[DicomTags.PatientsBirthDate].ToString().Trim();
+                                    string sex = dicomFile.DataSet[DicomTags.PatientsSex].ToString().Trim();
+                                    if (patientName.Length <= 10)
                                     {
-                                        text = string.Concat(StringResources.GetString(10571), text2);
+                                        text = string.Concat(StringResources.GetString(10571), patientName);
                                     }
                                     else
                                     {
-                                        text = string.Concat(StringResources.GetString(10571), text2.Substring(0, 10));
+                                        text = string.Concat(StringResources.GetString(10571), patientName.Substring(0, 10));
                                     }
                                     streamWriter.WriteLine(text);
-                                    if (text5.Length >= 8)
+                                    if (birthDate.Length >= 8)
                                     {
                                         try
                                         {
                                             DateTime value = dicomFile.DataSet[DicomTags.PatientsBirthDate].GetDateTime(0).Value;
-                                            text5 = value.ToShortDateString();
+                                            birthDate = value.ToShortDateString();
                                         }
                                         catch
                                         {
                                         }
                                     }
-                                    text = string.Concat(StringResources.GetString(10598), text3);
+                                    text = string.Concat(StringResources.GetString(10598), patientId);
                                     streamWriter2.WriteLine(text);
-                                    text = string.Concat(StringResources.GetString(10619), text4);
+                                    text = string.Concat(StringResources.GetString(10619), otherPatientId);
                                     streamWriter2.WriteLine(text);
-                                    text = string.Concat(StringResources.GetString(10650), text2);
+                                    text = string.Concat(StringResources.GetString(10650), patientName);
                                     streamWriter2.WriteLine(text);
-                                    text = string.Concat(StringResources.GetString(10675), text5);
+                                    text = string.Concat(StringResources.GetString(10675), birthDate);
                                     streamWriter2.WriteLine(text);
-                                    text = string.Concat(StringResources.GetString(10710), text6);
+                                    text = string.Concat(StringResources.GetString(10710), sex);
                                     streamWriter2.WriteLine(text);
                                     if (!overwriteCheckBox.Checked)
                                     {
@@ -186,21 +186,21 @@ namespace Interop
                                                 password = !archiveNameTextBox.Text.Trim().Equals("") ? archiveNameTextBox.Text.Trim() : StringResources.GetString(9900);
                                                 break;
                                             case 1:
-                                                password = !text3.Equals("") ? text3 : StringResources.GetString(9900);
+                                                password = !patientId.Equals("") ? patientId : StringResources.GetString(9900);
                                                 break;
                                             case 0:
-                                                password = !text5.Equals("") ? text5 : StringResources.GetString(9900);
+                                                password = !birthDate.Equals("") ? birthDate : StringResources.GetString(9900);
                                                 break;
                                             case 3:
-                                                string text7 = "";
+                                                string combined = "";
                                                 try
                                                 {
-                                                    text7 = string.Concat(text3.Substring(text3.Length - 4, 4), Regex.Replace(text5, StringResources.GetString(9907), ""));
+                                                    combined = string.Concat(patientId.Substring(patientId.Length - 4, 4), Regex.Replace(birthDate, StringResources.GetString(9907), ""));
                                                 }
                                                 catch
                                                 {
                                                 }
-                                                password = !text7.Equals("") ? text7 : StringResources.GetString(9900);
+                                                password = !combined.Equals("") ? combined : StringResources.GetString(9900);
                                                 break;
                                         }
                                         zipFile.Password = password;
@@ -219,22 +219,22 @@ namespace Interop
                                     }
                                     streamWriter.WriteLine(text);
                                 }
-                                string text10 = Convert.ToString(dataGridViewRow2.Cells[StringResources.GetString(9990)].Value);
-                                string text11 = Convert.ToString(dataGridViewRow2.Cells[StringResources.GetString(10015)].Value);
-                                string text12 = Regex.Replace(Convert.ToString(dataGridViewRow2.Cells[StringResources.GetString(10040)].Value), string.Concat(StringResources.GetString(7902), ExportFolder, StringResources.GetString(7925)), StringResources.GetString(6709));
-                                object value2 = dataGridViewRow2.Cells[StringResources.GetString(10067)].Value;
-                                string text13 = Regex.Replace(Convert.ToString(dataGridViewRow2.Cells[StringResources.GetString(10096)].Value), string.Concat(StringResources.GetString(7902), ExportFolder, StringResources.GetString(7925)), StringResources.GetString(6709));
-                                text = string.Concat(StringResources.GetString(10733), num3, StringResources.GetString(10750), text10);
+                                string applicant = Convert.ToString(row.Cells[StringResources.GetString(9990)].Value);
+                                string date = Convert.ToString(row.Cells[StringResources.GetString(10015)].Value);
+                                string name = Regex.Replace(Convert.ToString(row.Cells[StringResources.GetString(10040)].Value), string.Concat(StringResources.GetString(7902), ExportFolder, StringResources.GetString(7925)), StringResources.GetString(6709));
+                                object other = row.Cells[StringResources.GetString(10067)].Value;
+                                string identifier = Regex.Replace(Convert.ToString(row.Cells[StringResources.GetString(10096)].Value), string.Concat(StringResources.GetString(7902), ExportFolder, StringResources.GetString(7925)), StringResources.GetString(6709));
+                                text = string.Concat(StringResources.GetString(10733), count, StringResources.GetString(10750), applicant);
                                 streamWriter2.WriteLine(text);
-                                text = string.Concat(StringResources.GetString(10753), num3, StringResources.GetString(10750), value2);
+                                text = string.Concat(StringResources.GetString(10753), count, StringResources.GetString(10750), other);
                                 streamWriter2.WriteLine(text);
-                                text = string.Concat(StringResources.GetString(10774), num3, StringResources.GetString(10750), text12);
+                                text = string.Concat(StringResources.GetString(10774), count, StringResources.GetString(10750), name);
                                 streamWriter2.WriteLine(text);
-                                text = string.Concat(StringResources.GetString(10805), num3, StringResources.GetString(10750), text11);
+                                text = string.Concat(StringResources.GetString(10805), count, StringResources.GetString(10750), date);
                                 streamWriter2.WriteLine(text);
-                                text = string.Concat(StringResources.GetString(10822), num3, StringResources.GetString(10750), text13);
+                                text = string.Concat(StringResources.GetString(10822), count, StringResources.GetString(10750), identifier);
                                 streamWriter2.WriteLine(text);
-                                num3++;
+                                count++;
                             }
                         }
                         streamWriter.Close();
