@@ -135,7 +135,7 @@ namespace Interop
         {
             // The first piece of the item text, split on the resource characters, must be a code
             // page number that GetEncoding accepts.
-            encoding = Encoding.GetEncoding(Int32.Parse(colorModeCombo.SelectedItem.ToString().Split(StringResources.GetString(7225).ToCharArray())[0]));
+            encoding = Encoding.GetEncoding(Int32.Parse(encodingComboBox.SelectedItem.ToString().Split(StringResources.GetString(7225).ToCharArray())[0]));
         }
         private void OnMediaSettingsClicked(object sender, EventArgs e)
         {

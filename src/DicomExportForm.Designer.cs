@@ -23,7 +23,7 @@ namespace Interop
         private KryptonComboBox selectorCombo;
         private KryptonComboBox defaultComboBox;
         private KryptonComboBox modeComboBox;
-        private KryptonComboBox colorModeCombo;
+        private KryptonComboBox encodingComboBox;
         private KryptonComboBox folderCombo;
         private KryptonComboBox namingComboBox;
         private KryptonComboBox exportModeBox;
@@ -102,7 +102,7 @@ namespace Interop
             this.selectorCombo = new KryptonComboBox();
             this.defaultComboBox = new KryptonComboBox();
             this.modeComboBox = new KryptonComboBox();
-            this.colorModeCombo = new KryptonComboBox();
+            this.encodingComboBox = new KryptonComboBox();
             this.folderCombo = new KryptonComboBox();
             this.namingComboBox = new KryptonComboBox();
             this.exportModeBox = new KryptonComboBox();
@@ -290,7 +290,7 @@ namespace Interop
             this.numericUpDown.Leave += new System.EventHandler(this.OnSettingChanged);
             this.folderCombo.DropDownStyle = ComboBoxStyle.DropDownList;
             this.folderCombo.SelectionChangeCommitted += new System.EventHandler(this.OnSettingChanged);
-            this.colorModeCombo.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.encodingComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             this.copiesNumericUpDown.Minimum = 1;
             this.optionComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             this.optionComboBox.Items.AddRange(new object[] { "1", "2", "3", "4", "5" });
@@ -313,7 +313,7 @@ namespace Interop
             settingsPanel.Controls.Add(this.autoStartCheckBox);
             settingsPanel.Controls.Add(this.numericUpDown);
             settingsPanel.Controls.Add(this.folderCombo);
-            settingsPanel.Controls.Add(this.colorModeCombo);
+            settingsPanel.Controls.Add(this.encodingComboBox);
             settingsPanel.Controls.Add(this.copiesNumericUpDown);
             settingsPanel.Controls.Add(this.optionComboBox);
             settingsPanel.Controls.Add(this.overwriteCheckBox);

@@ -76,14 +76,14 @@ namespace Interop
             : Encoding.GetEncoding(int.Parse(IniFile.ReadIniValue(this.folderPath, StringResources.GetString(7172), StringResources.GetString(7208), StringResources.GetString(7419))));
           foreach (EncodingInfo info in Encoding.GetEncodings().OrderBy(this.NameSelector))
           {
-            int index = this.colorModeCombo.Items.Add(string.Concat(info.CodePage, StringResources.GetString(7225), info.DisplayName));
+            int index = this.encodingComboBox.Items.Add(string.Concat(info.CodePage, StringResources.GetString(7225), info.DisplayName));
             // If no installed encoding has this code page, the combo keeps its previous selection.
             if (info.CodePage == this.encoding.CodePage)
-              this.colorModeCombo.SelectedIndex = index;
+              this.encodingComboBox.SelectedIndex = index;
           }
           // The handler is attached only after the list is filled and selected, so the initial
           // selection does not fire OnEncodingSelected.
-          this.colorModeCombo.SelectedIndexChanged += new EventHandler(this.OnEncodingSelected);
+          this.encodingComboBox.SelectedIndexChanged += new EventHandler(this.OnEncodingSelected);
           ValueSink.Value = IniFile.ReadIniValue(this.folderPath, StringResources.GetString(11378), StringResources.GetString(11409), "");
           HolderFiftyFive.Value = IniFile.ReadIniValue(this.folderPath, StringResources.GetString(11378), StringResources.GetString(11432), "");
           List<KeyValuePair<string, string>> pairList = new List<KeyValuePair<string, string>>();

@@ -83,7 +83,7 @@ public sealed partial class DicomExportForm : global::ComponentFactory.Krypton.T
 
             IniFile.WriteIniValue(folderPath, StringResources.GetString(7172), StringResources.GetString(7189), selectorCombo.SelectedIndex.ToString());
             // Only the first element of the split selection text is stored.
-            IniFile.WriteIniValue(folderPath, StringResources.GetString(7172), StringResources.GetString(7208), colorModeCombo.SelectedItem.ToString().Split(StringResources.GetString(7225).ToCharArray())[0]);
+            IniFile.WriteIniValue(folderPath, StringResources.GetString(7172), StringResources.GetString(7208), encodingComboBox.SelectedItem.ToString().Split(StringResources.GetString(7225).ToCharArray())[0]);
 
             // Each column adds the separator and then its width, so the string starts with a
             // leading separator.
