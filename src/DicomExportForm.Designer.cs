@@ -29,7 +29,7 @@ namespace Interop
         private KryptonComboBox exportModeBox;
         private KryptonComboBox formatBox;
         private KryptonComboBox optionComboBox;
-        private DomainUpDown numericUpDown;
+        private DomainUpDown domainUpDown;
         private NumericUpDown copiesNumericUpDown;
         private KryptonCheckBox toggleCheckBox;
         private KryptonCheckBox autoStartCheckBox;
@@ -108,7 +108,7 @@ namespace Interop
             this.exportModeBox = new KryptonComboBox();
             this.formatBox = new KryptonComboBox();
             this.optionComboBox = new KryptonComboBox();
-            this.numericUpDown = new DomainUpDown();
+            this.domainUpDown = new DomainUpDown();
             this.copiesNumericUpDown = new NumericUpDown();
             this.toggleCheckBox = new KryptonCheckBox();
             this.autoStartCheckBox = new KryptonCheckBox();
@@ -287,7 +287,7 @@ namespace Interop
             this.toggleCheckBox.Click += new System.EventHandler(this.RefreshControlStates);
             this.modeComboBox.Leave += new System.EventHandler(this.OnIdleSecondsLeave);
             this.autoStartCheckBox.Click += new System.EventHandler(this.OnAutoStartClicked);
-            this.numericUpDown.Leave += new System.EventHandler(this.OnSettingChanged);
+            this.domainUpDown.Leave += new System.EventHandler(this.OnSettingChanged);
             this.folderCombo.DropDownStyle = ComboBoxStyle.DropDownList;
             this.folderCombo.SelectionChangeCommitted += new System.EventHandler(this.OnSettingChanged);
             this.encodingComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -311,7 +311,7 @@ namespace Interop
             settingsPanel.Controls.Add(this.helpLabel);
             settingsPanel.Controls.Add(this.modeComboBox);
             settingsPanel.Controls.Add(this.autoStartCheckBox);
-            settingsPanel.Controls.Add(this.numericUpDown);
+            settingsPanel.Controls.Add(this.domainUpDown);
             settingsPanel.Controls.Add(this.folderCombo);
             settingsPanel.Controls.Add(this.encodingComboBox);
             settingsPanel.Controls.Add(this.copiesNumericUpDown);

@@ -67,7 +67,7 @@ namespace Interop
           this.idleThreshold = int.Parse(this.modeComboBox.Text);
           this.autoStartCheckBox.Checked = Convert.ToBoolean(IniFile.ReadIniValue(this.folderPath, StringResources.GetString(6938), StringResources.GetString(7016), this.autoStartCheckBox.Checked.ToString()));
           this.deviceComboBox.SelectedIndex = int.Parse(IniFile.ReadIniValue(this.folderPath, StringResources.GetString(6938), StringResources.GetString(7037), this.deviceComboBox.SelectedIndex.ToString()));
-          this.numericUpDown.SelectedIndex = int.Parse(IniFile.ReadIniValue(this.folderPath, StringResources.GetString(6938), StringResources.GetString(7066), this.numericUpDown.SelectedIndex.ToString()));
+          this.domainUpDown.SelectedIndex = int.Parse(IniFile.ReadIniValue(this.folderPath, StringResources.GetString(6938), StringResources.GetString(7066), this.domainUpDown.SelectedIndex.ToString()));
           this.selectorCombo.SelectedIndex = int.Parse(IniFile.ReadIniValue(this.folderPath, StringResources.GetString(7172), StringResources.GetString(7189), StringResources.GetString(7419)));
           // A stored code page of 0 selects Encoding.Default; any other value is passed to
           // Encoding.GetEncoding.

@@ -66,7 +66,7 @@ public sealed partial class DicomExportForm : global::ComponentFactory.Krypton.T
             IniFile.WriteIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(7016), autoStartCheckBox.Checked.ToString());
 
             IniFile.WriteIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(7037), deviceComboBox.SelectedIndex.ToString());
-            IniFile.WriteIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(7066), numericUpDown.SelectedIndex.ToString());
+            IniFile.WriteIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(7066), domainUpDown.SelectedIndex.ToString());
             IniFile.WriteIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(7099), Convert.ToString(folderCombo.SelectedValue));
 
             global::System.Drawing.Rectangle bounds = Screen.PrimaryScreen.Bounds;
