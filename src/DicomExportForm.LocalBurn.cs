@@ -174,7 +174,7 @@ namespace Interop
 		{
 			if (!this.pendingQueue.IsBusy())
 			{
-				List<FieldSpec> _selectedRows = Enumerable.ToList<FieldSpec>(Enumerable.Where<FieldSpec>(Enumerable.Cast<FieldSpec>(this.files), new Func<FieldSpec, bool>(HandlerCache.PageLayoutHandlers.IsWritable2)));
+				List<FieldSpec> _selectedRows = Enumerable.ToList<FieldSpec>(Enumerable.Where<FieldSpec>(Enumerable.Cast<FieldSpec>(this.files), new Func<FieldSpec, bool>(HandlerCache.PageLayoutHandlers.IsWritable)));
 				_selectedRows.ForEach(new Action<FieldSpec>(HandlerCache.PageLayoutHandlers.SetReadOnly));
 				this.files.Clear();
 				this.pendingQueue.AddFiles(Enumerable.ToArray<FieldSpec>(_selectedRows));

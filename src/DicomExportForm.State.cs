@@ -182,11 +182,11 @@ namespace Interop
 
         private void UpdateStatus(int action, params string[] args) => Dispatch(action, args);
 
-        private bool IsSelected(FieldSpec field) => HandlerCache.PageLayoutHandlers.IsWritable3(field);
+        private bool IsSelected(FieldSpec field) => HandlerCache.PageLayoutHandlers.IsWritable(field);
 
-        private void ClearSelection(FieldSpec field) => HandlerCache.PageLayoutHandlers.SetReadOnly2(field);
+        private void ClearSelection(FieldSpec field) => HandlerCache.PageLayoutHandlers.SetReadOnly(field);
 
-        private void PrepareJob(FieldSpec field) => HandlerCache.PageLayoutHandlers.SetReadOnly3(field);
+        private void PrepareJob(FieldSpec field) => HandlerCache.PageLayoutHandlers.SetReadOnly(field);
 
         /// <summary>
         /// Each folder found by the start-up scan goes through the 30-day cleanup.
