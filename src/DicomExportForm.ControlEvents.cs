@@ -271,12 +271,12 @@ namespace Interop
                 progressState = dataSource.Sections[formatBox.SelectedIndex] as PageSettings;
                 this.aeTitleSelectorView.Bind(progressState, keyText);
 
-                this.applyButton2.Enabled = true;
+                this.commandFileButton.Enabled = true;
             }
             else
             {
                 progressState = null;
-                this.applyButton2.Enabled = false;
+                this.commandFileButton.Enabled = false;
                 // Binding null clears the previous layout from the view.
                 this.aeTitleSelectorView.Bind(null, keyText);
             }

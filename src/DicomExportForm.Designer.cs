@@ -45,10 +45,10 @@ namespace Interop
         private KryptonButton actionButton;
         private KryptonButton testButton;
         private KryptonButton moveUpButton;
-        private KryptonButton refreshButton2;
-        private KryptonButton okButton;
-        private KryptonButton applyButton;
-        private KryptonButton applyButton2;
+        private KryptonButton printPreviewButton;
+        private KryptonButton printButton;
+        private KryptonButton printPdfButton;
+        private KryptonButton commandFileButton;
         private KryptonLabel moveLabel;
         private KryptonLabel queueLabel;
         private KryptonLabel helpLabel;
@@ -124,10 +124,10 @@ namespace Interop
             this.actionButton = new KryptonButton();
             this.testButton = new KryptonButton();
             this.moveUpButton = new KryptonButton();
-            this.refreshButton2 = new KryptonButton();
-            this.okButton = new KryptonButton();
-            this.applyButton = new KryptonButton();
-            this.applyButton2 = new KryptonButton();
+            this.printPreviewButton = new KryptonButton();
+            this.printButton = new KryptonButton();
+            this.printPdfButton = new KryptonButton();
+            this.commandFileButton = new KryptonButton();
             this.moveLabel = new KryptonLabel();
             this.queueLabel = new KryptonLabel();
             this.helpLabel = new KryptonLabel();
@@ -240,7 +240,7 @@ namespace Interop
             //
             controlsPanel.Dock = DockStyle.Fill;
             controlsPanel.AutoScroll = true;
-            foreach (Button button in new Button[] { this.actionButton, this.testButton, this.moveUpButton, openPageButton, this.applyButton, this.refreshButton2, this.okButton })
+            foreach (Button button in new Button[] { this.actionButton, this.testButton, this.moveUpButton, openPageButton, this.printPdfButton, this.printPreviewButton, this.printButton })
                 button.AutoSize = true;
             this.actionButton.Click += new System.EventHandler(this.OnBurnClicked);
             this.testButton.Enabled = false;
@@ -251,12 +251,12 @@ namespace Interop
             this.moveLabel.Visible = false;
             this.queueLabel.AutoSize = true;
             openPageButton.Click += new System.EventHandler(this.OnOpenPageClicked);
-            this.applyButton.Click += new System.EventHandler(this.OnPrintPdfClicked);
-            this.refreshButton2.Click += new System.EventHandler(this.OnPrintPreviewClicked);
-            this.okButton.Click += new System.EventHandler(this.OnPrintClicked);
+            this.printPdfButton.Click += new System.EventHandler(this.OnPrintPdfClicked);
+            this.printPreviewButton.Click += new System.EventHandler(this.OnPrintPreviewClicked);
+            this.printButton.Click += new System.EventHandler(this.OnPrintClicked);
             this.refreshLinkLabel.Text = "1";
             this.refreshLinkLabel.LinkClicked += new LinkLabelLinkClickedEventHandler(this.OnPageOptionsClicked);
-            controlsPanel.Controls.AddRange(new Control[] { this.actionButton, this.testButton, this.moveUpButton, this.moveLabel, this.queueLabel, openPageButton, this.applyButton, this.refreshButton2, this.okButton, this.refreshLinkLabel });
+            controlsPanel.Controls.AddRange(new Control[] { this.actionButton, this.testButton, this.moveUpButton, this.moveLabel, this.queueLabel, openPageButton, this.printPdfButton, this.printPreviewButton, this.printButton, this.refreshLinkLabel });
             this.browserPanel.Dock = DockStyle.Fill;
             this.logTextBox.Multiline = true;
             this.logTextBox.ReadOnly = true;
@@ -348,11 +348,11 @@ namespace Interop
             this.formatBox.SelectedIndexChanged += new System.EventHandler(this.OnFormatSelected);
             this.exportModeBox.DropDownStyle = ComboBoxStyle.DropDownList;
             this.exportModeBox.Items.AddRange(new object[] { "0", "1", "2", "3", "4", "5" });
-            this.applyButton2.Enabled = false;
-            this.applyButton2.Click += new System.EventHandler(this.OnExportClick);
+            this.commandFileButton.Enabled = false;
+            this.commandFileButton.Click += new System.EventHandler(this.OnExportClick);
             this.statusLabel.AutoSize = true;
             this.summaryLabel.AutoSize = true;
-            publisherPanel.Controls.AddRange(new Control[] { refreshStatusButton, this.formatBox, this.exportModeBox, this.filePathBox, this.applyButton2, this.statusLabel, this.summaryLabel });
+            publisherPanel.Controls.AddRange(new Control[] { refreshStatusButton, this.formatBox, this.exportModeBox, this.filePathBox, this.commandFileButton, this.statusLabel, this.summaryLabel });
             this.aeTitleSelectorView.Dock = DockStyle.Fill;
             publisherTab.Controls.Add(this.aeTitleSelectorView);
             publisherTab.Controls.Add(publisherPanel);

@@ -125,7 +125,7 @@ namespace Interop
 			// Buttons are enabled only when at least one slot has any part filled, a destination
 			// row is selected, and the mode is not index 0.
 			bool enabled = pageSlots.Where(slot => SlotValidator.IsFilled(slot.Header) || SlotValidator.IsFilled(slot.Footer) || SlotValidator.IsFilled(slot.Title) || SlotValidator.IsFilled(slot.Logo) || SlotValidator.IsFilled(slot.Note)).Count() > 0 && destinationGrid.SelectedRows.Count > 0 && (selectorCombo.SelectedIndex != 0);
-			refreshButton2.Enabled = okButton.Enabled = applyButton.Enabled = enabled;
+			printPreviewButton.Enabled = printButton.Enabled = printPdfButton.Enabled = enabled;
 		}
 		private void OnOpenPageClicked(object sender, EventArgs e)
 		{
