@@ -143,12 +143,12 @@ namespace Interop
         }
         private void RefreshControlStates(object sender, EventArgs e)
         {
-            this.actionButton.Visible = !this.toggleCheckBox.Checked;
+            this.burnButton.Visible = !this.toggleCheckBox.Checked;
             this.browserPanel.Controls.OfType<WebBrowser>().ToList().ForEach(SetViewerEnabled);
 
             if (!toggleCheckBox.Checked)
             {
-                helpLabel.Visible = modeComboBox.Visible = moveLabel.Visible = moveUpButton.Visible = false;
+                helpLabel.Visible = modeComboBox.Visible = moveLabel.Visible = stopButton.Visible = false;
 
                 this.destinationHeader.Values.Heading = StringResources.GetString(11547);
                 AppendLog(StringResources.GetString(11654));

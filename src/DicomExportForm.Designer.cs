@@ -42,9 +42,9 @@ namespace Interop
         private KryptonSplitContainer innerSplitter;
         private KryptonSplitContainer lowerSplitter;
         private TreeView deviceTree;
-        private KryptonButton actionButton;
-        private KryptonButton testButton;
-        private KryptonButton moveUpButton;
+        private KryptonButton burnButton;
+        private KryptonButton resetButton;
+        private KryptonButton stopButton;
         private KryptonButton printPreviewButton;
         private KryptonButton printButton;
         private KryptonButton printPdfButton;
@@ -121,9 +121,9 @@ namespace Interop
             this.innerSplitter = new KryptonSplitContainer();
             this.lowerSplitter = new KryptonSplitContainer();
             this.deviceTree = new TreeView();
-            this.actionButton = new KryptonButton();
-            this.testButton = new KryptonButton();
-            this.moveUpButton = new KryptonButton();
+            this.burnButton = new KryptonButton();
+            this.resetButton = new KryptonButton();
+            this.stopButton = new KryptonButton();
             this.printPreviewButton = new KryptonButton();
             this.printButton = new KryptonButton();
             this.printPdfButton = new KryptonButton();
@@ -240,13 +240,13 @@ namespace Interop
             //
             controlsPanel.Dock = DockStyle.Fill;
             controlsPanel.AutoScroll = true;
-            foreach (Button button in new Button[] { this.actionButton, this.testButton, this.moveUpButton, openPageButton, this.printPdfButton, this.printPreviewButton, this.printButton })
+            foreach (Button button in new Button[] { this.burnButton, this.resetButton, this.stopButton, openPageButton, this.printPdfButton, this.printPreviewButton, this.printButton })
                 button.AutoSize = true;
-            this.actionButton.Click += new System.EventHandler(this.OnBurnClicked);
-            this.testButton.Enabled = false;
-            this.testButton.Click += new System.EventHandler(this.ResetState);
-            this.moveUpButton.Enabled = false;
-            this.moveUpButton.Click += new System.EventHandler(this.OnStopClicked);
+            this.burnButton.Click += new System.EventHandler(this.OnBurnClicked);
+            this.resetButton.Enabled = false;
+            this.resetButton.Click += new System.EventHandler(this.ResetState);
+            this.stopButton.Enabled = false;
+            this.stopButton.Click += new System.EventHandler(this.OnStopClicked);
             this.moveLabel.Enabled = false;
             this.moveLabel.Visible = false;
             this.queueLabel.AutoSize = true;
@@ -256,7 +256,7 @@ namespace Interop
             this.printButton.Click += new System.EventHandler(this.OnPrintClicked);
             this.refreshLinkLabel.Text = "1";
             this.refreshLinkLabel.LinkClicked += new LinkLabelLinkClickedEventHandler(this.OnPageOptionsClicked);
-            controlsPanel.Controls.AddRange(new Control[] { this.actionButton, this.testButton, this.moveUpButton, this.moveLabel, this.queueLabel, openPageButton, this.printPdfButton, this.printPreviewButton, this.printButton, this.refreshLinkLabel });
+            controlsPanel.Controls.AddRange(new Control[] { this.burnButton, this.resetButton, this.stopButton, this.moveLabel, this.queueLabel, openPageButton, this.printPdfButton, this.printPreviewButton, this.printButton, this.refreshLinkLabel });
             this.browserPanel.Dock = DockStyle.Fill;
             this.logTextBox.Multiline = true;
             this.logTextBox.ReadOnly = true;

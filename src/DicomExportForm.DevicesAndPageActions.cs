@@ -99,21 +99,21 @@ namespace Interop
 			if (selectorCombo.SelectedIndex == 0)
 			{ 
 				refreshLinkLabel.Enabled = false;
-				actionButton.Text = StringResources.GetString(13777);
+				burnButton.Text = StringResources.GetString(13777);
 				toggleCheckBox.Text = StringResources.GetString(13794);			
 				paperLabel.Enabled = deviceComboBox.Enabled = defaultComboBox.Enabled = true;
             }
 			else if (deviceComboBox.SelectedIndex > 1 && selectorCombo.SelectedIndex == 1)
 			{ 
 				refreshLinkLabel.Enabled = true;
-				actionButton.Text = StringResources.GetString(13813);
+				burnButton.Text = StringResources.GetString(13813);
 				toggleCheckBox.Text = StringResources.GetString(13832);
 				paperLabel.Enabled = deviceComboBox.Enabled = defaultComboBox.Enabled = false;
 			}
 			else if (deviceComboBox.SelectedIndex > 1 && selectorCombo.SelectedIndex == 2)
 			{
 				refreshLinkLabel.Enabled = true;
-				actionButton.Text = StringResources.GetString(13853);
+				burnButton.Text = StringResources.GetString(13853);
 				toggleCheckBox.Text = StringResources.GetString(13888);
 				paperLabel.Enabled = deviceComboBox.Enabled = defaultComboBox.Enabled = true;			
 			}

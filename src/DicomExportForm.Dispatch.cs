@@ -36,17 +36,17 @@ namespace Interop
           GetInstance().logTextBox.ScrollToCaret();
           break;
         case 30:
-          this.testButton.Enabled = Convert.ToBoolean(args[0]);
-          this.actionButton.Enabled = !this.testButton.Enabled;
+          this.resetButton.Enabled = Convert.ToBoolean(args[0]);
+          this.burnButton.Enabled = !this.resetButton.Enabled;
           break;
         case 31:
           this.destinationGrid.Rows.OfType<DataGridViewRow>().ToList().ForEach(this.RowAction);
           break;
         case 39:
-          this.moveUpButton.Enabled = (this.moveLabel.Enabled = false);
+          this.stopButton.Enabled = (this.moveLabel.Enabled = false);
           break;
         case 40:
-          this.moveUpButton.Enabled = (this.moveLabel.Enabled = true);
+          this.stopButton.Enabled = (this.moveLabel.Enabled = true);
           break;
         case 41:
         {
@@ -131,7 +131,7 @@ namespace Interop
         }
         case 50:
           // Shows a countdown. For example, a pollStage of 2 shows 4 followed by the suffix.
-          this.moveUpButton.Text = string.Concat(6 - this.pollStage, StringResources.GetString(11477));
+          this.stopButton.Text = string.Concat(6 - this.pollStage, StringResources.GetString(11477));
           break;
         case 60:
           foreach (DataGridViewRow row in this.destinationGrid.Rows)

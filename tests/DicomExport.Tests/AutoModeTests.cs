@@ -96,7 +96,7 @@ namespace DicomExport.Tests
         {
             Open();
             DropStudy();
-            Button stop = Field<Button>(form, "moveUpButton");
+            Button stop = Field<Button>(form, "stopButton");
             WaitFor(() => stop.Enabled, 10);
             Assert.Empty(Grid("previewGrid").Rows);
             Assert.Single(Grid("destinationGrid").Rows);
@@ -114,7 +114,7 @@ namespace DicomExport.Tests
         {
             Open();
             DropStudy();
-            Button stop = Field<Button>(form, "moveUpButton");
+            Button stop = Field<Button>(form, "stopButton");
             WaitFor(() => stop.Enabled, 10);
             stop.PerformClick();
             Assert.False(Field<CheckBox>(form, "toggleCheckBox").Checked);
@@ -123,7 +123,7 @@ namespace DicomExport.Tests
             Application.DoEvents();
             Assert.Null(Assert.Single(Grid("destinationGrid").Rows.Cast<DataGridViewRow>()).Cells[0].Value);
             Assert.Empty(Field<System.ComponentModel.BindingList<FieldSpec>>(form, "files"));
-            Assert.False(Field<Button>(form, "testButton").Enabled);
+            Assert.False(Field<Button>(form, "resetButton").Enabled);
         }
 
         // Tray: with "hide to tray" ticked, resizing the window hides it; the tray menu's item shows

@@ -73,7 +73,7 @@ namespace DicomExport.Tests
 
         public void Start()
         {
-            Control<Button>("actionButton").PerformClick();
+            Control<Button>("burnButton").PerformClick();
             Application.DoEvents();
         }
 
