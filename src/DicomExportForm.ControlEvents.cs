@@ -124,11 +124,11 @@ namespace Interop
         {
             if (deviceComboBox.SelectedIndex == 0 || deviceComboBox.SelectedIndex == 1)
             {
-                helpLink.Visible = detailLabel.Visible = defaultComboBox.Visible = true;
+                mediaSettingsLink.Visible = detailLabel.Visible = defaultComboBox.Visible = true;
             }
             else
             {
-                helpLink.Visible = defaultComboBox.Visible = detailLabel.Visible = false;
+                mediaSettingsLink.Visible = defaultComboBox.Visible = detailLabel.Visible = false;
             }
         }
         private void OnEncodingSelected(object sender, EventArgs e)

@@ -56,8 +56,8 @@ namespace Interop
         private KryptonLabel paperLabel;
         private KryptonLabel statusLabel;
         private KryptonLabel summaryLabel;
-        private LinkLabel helpLink;
-        private LinkLabel refreshLinkLabel;
+        private LinkLabel mediaSettingsLink;
+        private LinkLabel pageOptionsLink;
         private NotifyIcon trayIcon;
         private ContextMenuStrip trayMenu;
         private ToolStripMenuItem showMenuItem;
@@ -135,8 +135,8 @@ namespace Interop
             this.paperLabel = new KryptonLabel();
             this.statusLabel = new KryptonLabel();
             this.summaryLabel = new KryptonLabel();
-            this.helpLink = new LinkLabel();
-            this.refreshLinkLabel = new LinkLabel();
+            this.mediaSettingsLink = new LinkLabel();
+            this.pageOptionsLink = new LinkLabel();
             this.trayIcon = new NotifyIcon(this.components);
             this.trayMenu = new ContextMenuStrip(this.components);
             this.showMenuItem = new ToolStripMenuItem();
@@ -254,9 +254,9 @@ namespace Interop
             this.printPdfButton.Click += new System.EventHandler(this.OnPrintPdfClicked);
             this.printPreviewButton.Click += new System.EventHandler(this.OnPrintPreviewClicked);
             this.printButton.Click += new System.EventHandler(this.OnPrintClicked);
-            this.refreshLinkLabel.Text = "1";
-            this.refreshLinkLabel.LinkClicked += new LinkLabelLinkClickedEventHandler(this.OnPageOptionsClicked);
-            controlsPanel.Controls.AddRange(new Control[] { this.burnButton, this.resetButton, this.stopButton, this.moveLabel, this.queueLabel, openPageButton, this.printPdfButton, this.printPreviewButton, this.printButton, this.refreshLinkLabel });
+            this.pageOptionsLink.Text = "1";
+            this.pageOptionsLink.LinkClicked += new LinkLabelLinkClickedEventHandler(this.OnPageOptionsClicked);
+            controlsPanel.Controls.AddRange(new Control[] { this.burnButton, this.resetButton, this.stopButton, this.moveLabel, this.queueLabel, openPageButton, this.printPdfButton, this.printPreviewButton, this.printButton, this.pageOptionsLink });
             this.browserPanel.Dock = DockStyle.Fill;
             this.logTextBox.Multiline = true;
             this.logTextBox.ReadOnly = true;
@@ -279,8 +279,8 @@ namespace Interop
             this.deviceComboBox.SelectionChangeCommitted += new System.EventHandler(this.OnSettingChanged);
             this.defaultComboBox.Items.AddRange(new object[] { "0", "1", "2", "3" });
             this.defaultComboBox.SelectionChangeCommitted += new System.EventHandler(this.OnSettingChanged);
-            this.helpLink.Text = "2";
-            this.helpLink.LinkClicked += new LinkLabelLinkClickedEventHandler(this.OnMediaSettingsClicked);
+            this.mediaSettingsLink.Text = "2";
+            this.mediaSettingsLink.LinkClicked += new LinkLabelLinkClickedEventHandler(this.OnMediaSettingsClicked);
             this.selectorCombo.DropDownStyle = ComboBoxStyle.DropDownList;
             this.selectorCombo.Items.AddRange(new object[] { "0", "1", "2" });
             this.selectorCombo.SelectedIndexChanged += new System.EventHandler(this.OnActionIndexChanged);
@@ -304,7 +304,7 @@ namespace Interop
             settingsPanel.Controls.Add(this.deviceComboBox);
             settingsPanel.Controls.Add(this.detailLabel);
             settingsPanel.Controls.Add(this.defaultComboBox);
-            settingsPanel.Controls.Add(this.helpLink);
+            settingsPanel.Controls.Add(this.mediaSettingsLink);
             settingsPanel.Controls.Add(this.paperLabel);
             settingsPanel.Controls.Add(this.selectorCombo);
             settingsPanel.Controls.Add(this.toggleCheckBox);

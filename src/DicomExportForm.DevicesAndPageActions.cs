@@ -98,21 +98,21 @@ namespace Interop
         {
 			if (selectorCombo.SelectedIndex == 0)
 			{ 
-				refreshLinkLabel.Enabled = false;
+				pageOptionsLink.Enabled = false;
 				burnButton.Text = StringResources.GetString(13777);
 				toggleCheckBox.Text = StringResources.GetString(13794);			
 				paperLabel.Enabled = deviceComboBox.Enabled = defaultComboBox.Enabled = true;
             }
 			else if (deviceComboBox.SelectedIndex > 1 && selectorCombo.SelectedIndex == 1)
 			{ 
-				refreshLinkLabel.Enabled = true;
+				pageOptionsLink.Enabled = true;
 				burnButton.Text = StringResources.GetString(13813);
 				toggleCheckBox.Text = StringResources.GetString(13832);
 				paperLabel.Enabled = deviceComboBox.Enabled = defaultComboBox.Enabled = false;
 			}
 			else if (deviceComboBox.SelectedIndex > 1 && selectorCombo.SelectedIndex == 2)
 			{
-				refreshLinkLabel.Enabled = true;
+				pageOptionsLink.Enabled = true;
 				burnButton.Text = StringResources.GetString(13853);
 				toggleCheckBox.Text = StringResources.GetString(13888);
 				paperLabel.Enabled = deviceComboBox.Enabled = defaultComboBox.Enabled = true;			

@@ -284,7 +284,7 @@ namespace DicomExport.Tests
             IniFile.WriteIniValue(ini, S(7172), S(7189), "1");
             Open();
             var tabs = Field<TabControl>(form, "mainTabs");
-            foreach (var (tab, link, dialog) in new[] { (3, "helpLink", typeof(SearchForm)), (0, "refreshLinkLabel", typeof(PageOptionsForm)) })
+            foreach (var (tab, link, dialog) in new[] { (3, "mediaSettingsLink", typeof(SearchForm)), (0, "pageOptionsLink", typeof(PageOptionsForm)) })
             {
                 var header = tabs.GetTabRect(tab);
                 Mouse(tabs, header.X + header.Width / 2, header.Y + header.Height / 2, "click 1", () => tabs.SelectedIndex == tab);
