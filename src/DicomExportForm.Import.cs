@@ -24,11 +24,11 @@ namespace Interop
                 short seriesNumber = 0;
                 var dicomFile = new DicomFile();
                 dicomFile.Load(DicomReadOptions.DoNotStorePixelDataInDataSet, sourcePath);
-                var flag = dicomFile.DataSet[DicomTags.SopInstanceUid].TryGetUid(0, out sopInstanceUid);
-                if (flag)
-                    flag = dicomFile.DataSet[DicomTags.SeriesInstanceUid].TryGetString(0, out seriesUid);
-                if (flag)
-                    flag = dicomFile.DataSet[DicomTags.StudyInstanceUid].TryGetString(0, out studyUid);
+                var hasUids = dicomFile.DataSet[DicomTags.SopInstanceUid].TryGetUid(0, out sopInstanceUid);
+                if (hasUids)
+                    hasUids = dicomFile.DataSet[DicomTags.SeriesInstanceUid].TryGetString(0, out seriesUid);
+                if (hasUids)
+                    hasUids = dicomFile.DataSet[DicomTags.StudyInstanceUid].TryGetString(0, out studyUid);
 
                 _ = dicomFile.DataSet[DicomTags.SeriesNumber].TryGetInt16(0, out seriesNumber);
                 _ = dicomFile.DataSet[DicomTags.PatientsName].TryGetString(0, out text);
@@ -47,7 +47,7 @@ namespace Interop
 
                 // The UID check comes after the name work, and nothing is written when any UID is
                 // missing.
-                if (!flag)
+                if (!hasUids)
                 {
                     AppendLog(StringResources.GetString(8690));
                     return false;
@@ -61,8 +61,8 @@ namespace Interop
                 var stringBuilder = new StringBuilder();
                 _ = stringBuilder.AppendFormat(StringResources.GetString(8813),
                     GetDataFolder(), Path.DirectorySeparatorChar, ToFolderName(studyUid), Path.DirectorySeparatorChar, text);
-                var text2 = stringBuilder + StringResources.GetString(8844);
-                if (!Directory.Exists(text2))
+                var targetFolder = stringBuilder + StringResources.GetString(8844);
+                if (!Directory.Exists(targetFolder))
                 {
                     _ = Directory.CreateDirectory(stringBuilder.ToString());
                 }
@@ -72,8 +72,8 @@ namespace Interop
                 var studyFolder = stringBuilder.ToString();
                 _ = stringBuilder.AppendFormat(StringResources.GetString(8847), StringResources.GetString(8844),
                     PadFileName(Convert.ToString(seriesNumber), StringResources.GetString(8860)));
-                text2 = stringBuilder + StringResources.GetString(8844);
-                if (!Directory.Exists(text2))
+                targetFolder = stringBuilder + StringResources.GetString(8844);
+                if (!Directory.Exists(targetFolder))
                 {
                     _ = Directory.CreateDirectory(stringBuilder.ToString());
                 }
