@@ -18,7 +18,7 @@ namespace Interop
         {
             ExportState state = new ExportState();
             state.Owner = this;
-            System.Linq.Enumerable.ToList(System.Linq.Enumerable.Where(System.Linq.Enumerable.Cast<FieldSpec>(files), HandlerCache.PageLayoutHandlers.IsWritableKey)).ForEach(state.RunExport);
+            System.Linq.Enumerable.ToList(System.Linq.Enumerable.Where(System.Linq.Enumerable.Cast<FieldSpec>(files), HandlerCache.Instance.IsWritableKey)).ForEach(state.RunExport);
             // A successful copy ends with the eject that the drives tab's box asks for.
             if (state.IsPending)
                 Dispatch(82, new string[]{""});

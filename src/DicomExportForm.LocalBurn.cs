@@ -51,7 +51,7 @@ namespace Interop
 		{
 			if (!this.fileQueue.IsBusy())
 			{
-				List<FieldSpec> _selectedRows = Enumerable.ToList<FieldSpec>(Enumerable.Where<FieldSpec>(Enumerable.Cast<FieldSpec>(this.files), new Func<FieldSpec, bool>(HandlerCache.PageLayoutHandlers.IsWritable)));
+				List<FieldSpec> _selectedRows = Enumerable.ToList<FieldSpec>(Enumerable.Where<FieldSpec>(Enumerable.Cast<FieldSpec>(this.files), new Func<FieldSpec, bool>(HandlerCache.Instance.IsWritable)));
 				_selectedRows.ForEach(new Action<FieldSpec>(this.MarkFileSelected));
 				this.files.Clear();
 				if (!this.overwriteCheckBox.Checked)
@@ -174,8 +174,8 @@ namespace Interop
 		{
 			if (!this.pendingQueue.IsBusy())
 			{
-				List<FieldSpec> _selectedRows = Enumerable.ToList<FieldSpec>(Enumerable.Where<FieldSpec>(Enumerable.Cast<FieldSpec>(this.files), new Func<FieldSpec, bool>(HandlerCache.PageLayoutHandlers.IsWritable)));
-				_selectedRows.ForEach(new Action<FieldSpec>(HandlerCache.PageLayoutHandlers.SetReadOnly));
+				List<FieldSpec> _selectedRows = Enumerable.ToList<FieldSpec>(Enumerable.Where<FieldSpec>(Enumerable.Cast<FieldSpec>(this.files), new Func<FieldSpec, bool>(HandlerCache.Instance.IsWritable)));
+				_selectedRows.ForEach(new Action<FieldSpec>(HandlerCache.Instance.SetReadOnly));
 				this.files.Clear();
 				this.pendingQueue.AddFiles(Enumerable.ToArray<FieldSpec>(_selectedRows));
 			}

@@ -200,7 +200,7 @@ namespace Interop
 			/// </summary>
 			static HandlerCache()
 			{
-				PageLayoutHandlers = new DicomExportForm.HandlerCache();
+				Instance = new DicomExportForm.HandlerCache();
 			}
 
 			public HandlerCache()
@@ -397,7 +397,7 @@ namespace Interop
 			{
 			}
 
-			public static readonly DicomExportForm.HandlerCache PageLayoutHandlers;
+			public static readonly DicomExportForm.HandlerCache Instance;
 
 			public static Action<WebBrowser> BrowserAction;
 

@@ -148,9 +148,9 @@ namespace Interop
 
         private object GetTargetFolder() => GetSecondaryAssociation()?.CalledAE;
 
-        private Action<DataGridViewRow> RowAction => HandlerCache.PageLayoutHandlers.ClearRow;
+        private Action<DataGridViewRow> RowAction => HandlerCache.Instance.ClearRow;
 
-        private Func<EncodingInfo, string> NameSelector => HandlerCache.PageLayoutHandlers.GetEncodingName;
+        private Func<EncodingInfo, string> NameSelector => HandlerCache.Instance.GetEncodingName;
 
         private string ResolveTagValue(string tag, DicomFile file) => ReadTagValue(tag, file);
 
@@ -182,16 +182,16 @@ namespace Interop
 
         private void UpdateStatus(int action, params string[] args) => Dispatch(action, args);
 
-        private bool IsSelected(FieldSpec field) => HandlerCache.PageLayoutHandlers.IsWritable(field);
+        private bool IsSelected(FieldSpec field) => HandlerCache.Instance.IsWritable(field);
 
-        private void ClearSelection(FieldSpec field) => HandlerCache.PageLayoutHandlers.SetReadOnly(field);
+        private void ClearSelection(FieldSpec field) => HandlerCache.Instance.SetReadOnly(field);
 
-        private void PrepareJob(FieldSpec field) => HandlerCache.PageLayoutHandlers.SetReadOnly(field);
+        private void PrepareJob(FieldSpec field) => HandlerCache.Instance.SetReadOnly(field);
 
         /// <summary>
         /// Each folder found by the start-up scan goes through the 30-day cleanup.
         /// </summary>
-        private static void DeleteStaleFolder(DicomExportForm form, string date, string path) => HandlerCache.PageLayoutHandlers.DeleteStaleFolder(new DirectoryInfo(path));
+        private static void DeleteStaleFolder(DicomExportForm form, string date, string path) => HandlerCache.Instance.DeleteStaleFolder(new DirectoryInfo(path));
 
         /// <summary>
         /// The number of files already in the folder, where numbering of new files starts.
