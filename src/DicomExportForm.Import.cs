@@ -32,11 +32,11 @@ namespace Interop
 
                 _ = dicomFile.DataSet[DicomTags.SeriesNumber].TryGetInt16(0, out seriesNumber);
                 _ = dicomFile.DataSet[DicomTags.PatientsName].TryGetString(0, out text);
-                if (text == null || Convert.ToString(text) == "")
+                if (text == null || text == "")
                     text = StringResources.GetString(8650);
                 text = Regex.Replace(text,
                     StringResources.GetString(7902) + ExportFolder + StringResources.GetString(7925), "");
-                if (text == null || Convert.ToString(text) == "")
+                if (text == null || text == "")
                     text = StringResources.GetString(8679);
                 // Names longer than 8 characters keep their first 7, so a 10-character name
                 // becomes 7.
