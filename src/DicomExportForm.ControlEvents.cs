@@ -124,18 +124,18 @@ namespace Interop
         {
             if (deviceComboBox.SelectedIndex == 0 || deviceComboBox.SelectedIndex == 1)
             {
-                helpLink.Visible = detailLabel.Visible = defaultComboBox.Visible = true;
+                mediaSettingsLink.Visible = detailLabel.Visible = defaultComboBox.Visible = true;
             }
             else
             {
-                helpLink.Visible = defaultComboBox.Visible = detailLabel.Visible = false;
+                mediaSettingsLink.Visible = defaultComboBox.Visible = detailLabel.Visible = false;
             }
         }
         private void OnEncodingSelected(object sender, EventArgs e)
         {
             // The first piece of the item text, split on the resource characters, must be a code
             // page number that GetEncoding accepts.
-            encoding = Encoding.GetEncoding(Int32.Parse(colorModeCombo.SelectedItem.ToString().Split(StringResources.GetString(7225).ToCharArray())[0]));
+            encoding = Encoding.GetEncoding(Int32.Parse(encodingComboBox.SelectedItem.ToString().Split(StringResources.GetString(7225).ToCharArray())[0]));
         }
         private void OnMediaSettingsClicked(object sender, EventArgs e)
         {
@@ -143,12 +143,12 @@ namespace Interop
         }
         private void RefreshControlStates(object sender, EventArgs e)
         {
-            this.actionButton.Visible = !this.toggleCheckBox.Checked;
+            this.burnButton.Visible = !this.toggleCheckBox.Checked;
             this.browserPanel.Controls.OfType<WebBrowser>().ToList().ForEach(SetViewerEnabled);
 
             if (!toggleCheckBox.Checked)
             {
-                helpLabel.Visible = modeComboBox.Visible = moveLabel.Visible = moveUpButton.Visible = false;
+                helpLabel.Visible = modeComboBox.Visible = moveLabel.Visible = stopButton.Visible = false;
 
                 this.destinationHeader.Values.Heading = StringResources.GetString(11547);
                 AppendLog(StringResources.GetString(11654));
@@ -271,12 +271,12 @@ namespace Interop
                 progressState = dataSource.Sections[formatBox.SelectedIndex] as PageSettings;
                 this.aeTitleSelectorView.Bind(progressState, keyText);
 
-                this.applyButton2.Enabled = true;
+                this.commandFileButton.Enabled = true;
             }
             else
             {
                 progressState = null;
-                this.applyButton2.Enabled = false;
+                this.commandFileButton.Enabled = false;
                 // Binding null clears the previous layout from the view.
                 this.aeTitleSelectorView.Bind(null, keyText);
             }

@@ -98,22 +98,22 @@ namespace Interop
         {
 			if (selectorCombo.SelectedIndex == 0)
 			{ 
-				refreshLinkLabel.Enabled = false;
-				actionButton.Text = StringResources.GetString(13777);
+				pageOptionsLink.Enabled = false;
+				burnButton.Text = StringResources.GetString(13777);
 				toggleCheckBox.Text = StringResources.GetString(13794);			
 				paperLabel.Enabled = deviceComboBox.Enabled = defaultComboBox.Enabled = true;
             }
 			else if (deviceComboBox.SelectedIndex > 1 && selectorCombo.SelectedIndex == 1)
 			{ 
-				refreshLinkLabel.Enabled = true;
-				actionButton.Text = StringResources.GetString(13813);
+				pageOptionsLink.Enabled = true;
+				burnButton.Text = StringResources.GetString(13813);
 				toggleCheckBox.Text = StringResources.GetString(13832);
 				paperLabel.Enabled = deviceComboBox.Enabled = defaultComboBox.Enabled = false;
 			}
 			else if (deviceComboBox.SelectedIndex > 1 && selectorCombo.SelectedIndex == 2)
 			{
-				refreshLinkLabel.Enabled = true;
-				actionButton.Text = StringResources.GetString(13853);
+				pageOptionsLink.Enabled = true;
+				burnButton.Text = StringResources.GetString(13853);
 				toggleCheckBox.Text = StringResources.GetString(13888);
 				paperLabel.Enabled = deviceComboBox.Enabled = defaultComboBox.Enabled = true;			
 			}
@@ -125,7 +125,7 @@ namespace Interop
 			// Buttons are enabled only when at least one slot has any part filled, a destination
 			// row is selected, and the mode is not index 0.
 			bool enabled = pageSlots.Where(slot => SlotValidator.IsFilled(slot.Header) || SlotValidator.IsFilled(slot.Footer) || SlotValidator.IsFilled(slot.Title) || SlotValidator.IsFilled(slot.Logo) || SlotValidator.IsFilled(slot.Note)).Count() > 0 && destinationGrid.SelectedRows.Count > 0 && (selectorCombo.SelectedIndex != 0);
-			refreshButton2.Enabled = okButton.Enabled = applyButton.Enabled = enabled;
+			printPreviewButton.Enabled = printButton.Enabled = printPdfButton.Enabled = enabled;
 		}
 		private void OnOpenPageClicked(object sender, EventArgs e)
 		{

@@ -36,17 +36,17 @@ namespace Interop
           GetInstance().logTextBox.ScrollToCaret();
           break;
         case 30:
-          this.testButton.Enabled = Convert.ToBoolean(args[0]);
-          this.actionButton.Enabled = !this.testButton.Enabled;
+          this.resetButton.Enabled = Convert.ToBoolean(args[0]);
+          this.burnButton.Enabled = !this.resetButton.Enabled;
           break;
         case 31:
           this.destinationGrid.Rows.OfType<DataGridViewRow>().ToList().ForEach(this.RowAction);
           break;
         case 39:
-          this.moveUpButton.Enabled = (this.moveLabel.Enabled = false);
+          this.stopButton.Enabled = (this.moveLabel.Enabled = false);
           break;
         case 40:
-          this.moveUpButton.Enabled = (this.moveLabel.Enabled = true);
+          this.stopButton.Enabled = (this.moveLabel.Enabled = true);
           break;
         case 41:
         {
@@ -67,7 +67,7 @@ namespace Interop
           this.idleThreshold = int.Parse(this.modeComboBox.Text);
           this.autoStartCheckBox.Checked = Convert.ToBoolean(IniFile.ReadIniValue(this.folderPath, StringResources.GetString(6938), StringResources.GetString(7016), this.autoStartCheckBox.Checked.ToString()));
           this.deviceComboBox.SelectedIndex = int.Parse(IniFile.ReadIniValue(this.folderPath, StringResources.GetString(6938), StringResources.GetString(7037), this.deviceComboBox.SelectedIndex.ToString()));
-          this.numericUpDown.SelectedIndex = int.Parse(IniFile.ReadIniValue(this.folderPath, StringResources.GetString(6938), StringResources.GetString(7066), this.numericUpDown.SelectedIndex.ToString()));
+          this.domainUpDown.SelectedIndex = int.Parse(IniFile.ReadIniValue(this.folderPath, StringResources.GetString(6938), StringResources.GetString(7066), this.domainUpDown.SelectedIndex.ToString()));
           this.selectorCombo.SelectedIndex = int.Parse(IniFile.ReadIniValue(this.folderPath, StringResources.GetString(7172), StringResources.GetString(7189), StringResources.GetString(7419)));
           // A stored code page of 0 selects Encoding.Default; any other value is passed to
           // Encoding.GetEncoding.
@@ -76,14 +76,14 @@ namespace Interop
             : Encoding.GetEncoding(int.Parse(IniFile.ReadIniValue(this.folderPath, StringResources.GetString(7172), StringResources.GetString(7208), StringResources.GetString(7419))));
           foreach (EncodingInfo info in Encoding.GetEncodings().OrderBy(this.NameSelector))
           {
-            int index = this.colorModeCombo.Items.Add(string.Concat(info.CodePage, StringResources.GetString(7225), info.DisplayName));
+            int index = this.encodingComboBox.Items.Add(string.Concat(info.CodePage, StringResources.GetString(7225), info.DisplayName));
             // If no installed encoding has this code page, the combo keeps its previous selection.
             if (info.CodePage == this.encoding.CodePage)
-              this.colorModeCombo.SelectedIndex = index;
+              this.encodingComboBox.SelectedIndex = index;
           }
           // The handler is attached only after the list is filled and selected, so the initial
           // selection does not fire OnEncodingSelected.
-          this.colorModeCombo.SelectedIndexChanged += new EventHandler(this.OnEncodingSelected);
+          this.encodingComboBox.SelectedIndexChanged += new EventHandler(this.OnEncodingSelected);
           ValueSink.Value = IniFile.ReadIniValue(this.folderPath, StringResources.GetString(11378), StringResources.GetString(11409), "");
           HolderFiftyFive.Value = IniFile.ReadIniValue(this.folderPath, StringResources.GetString(11378), StringResources.GetString(11432), "");
           List<KeyValuePair<string, string>> pairList = new List<KeyValuePair<string, string>>();
@@ -131,7 +131,7 @@ namespace Interop
         }
         case 50:
           // Shows a countdown. For example, a pollStage of 2 shows 4 followed by the suffix.
-          this.moveUpButton.Text = string.Concat(6 - this.pollStage, StringResources.GetString(11477));
+          this.stopButton.Text = string.Concat(6 - this.pollStage, StringResources.GetString(11477));
           break;
         case 60:
           foreach (DataGridViewRow row in this.destinationGrid.Rows)

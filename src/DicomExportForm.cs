@@ -66,7 +66,7 @@ public sealed partial class DicomExportForm : global::ComponentFactory.Krypton.T
             IniFile.WriteIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(7016), autoStartCheckBox.Checked.ToString());
 
             IniFile.WriteIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(7037), deviceComboBox.SelectedIndex.ToString());
-            IniFile.WriteIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(7066), numericUpDown.SelectedIndex.ToString());
+            IniFile.WriteIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(7066), domainUpDown.SelectedIndex.ToString());
             IniFile.WriteIniValue(folderPath, StringResources.GetString(6938), StringResources.GetString(7099), Convert.ToString(folderCombo.SelectedValue));
 
             global::System.Drawing.Rectangle bounds = Screen.PrimaryScreen.Bounds;
@@ -83,7 +83,7 @@ public sealed partial class DicomExportForm : global::ComponentFactory.Krypton.T
 
             IniFile.WriteIniValue(folderPath, StringResources.GetString(7172), StringResources.GetString(7189), selectorCombo.SelectedIndex.ToString());
             // Only the first element of the split selection text is stored.
-            IniFile.WriteIniValue(folderPath, StringResources.GetString(7172), StringResources.GetString(7208), colorModeCombo.SelectedItem.ToString().Split(StringResources.GetString(7225).ToCharArray())[0]);
+            IniFile.WriteIniValue(folderPath, StringResources.GetString(7172), StringResources.GetString(7208), encodingComboBox.SelectedItem.ToString().Split(StringResources.GetString(7225).ToCharArray())[0]);
 
             // Each column adds the separator and then its width, so the string starts with a
             // leading separator.
