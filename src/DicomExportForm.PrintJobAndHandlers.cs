@@ -272,16 +272,6 @@ namespace Interop
 				return !field.IsReadOnly;
 			}
 
-			internal bool IsWritable2(FieldSpec field)
-			{
-				return !field.IsReadOnly;
-			}
-
-			internal bool IsWritable3(FieldSpec field)
-			{
-				return !field.IsReadOnly;
-			}
-
 			internal bool IsWritable4(FieldSpec field)
 			{
 				return !field.IsReadOnly;
@@ -302,19 +292,9 @@ namespace Interop
 				return !field.IsReadOnly;
 			}
 
-			internal void SetReadOnly2(FieldSpec field)
-			{
-				field.IsReadOnly = true;
-			}
-
 			internal bool IsWritable7(FieldSpec field)
 			{
 				return !field.IsReadOnly;
-			}
-
-			internal void SetReadOnly3(FieldSpec field)
-			{
-				field.IsReadOnly = true;
 			}
 
 			internal bool IsPreviewable(FieldSpec field)
