@@ -193,7 +193,6 @@ namespace Interop
                     // Removed before the replacement is added, so the key "viewN" names only one
                     // control.
                     browserPanel.Controls.Remove(closure.Parent.State.Browser);
-                    closure.Parent.State.Browser.Dispose();
                     browserPanel.Controls.Add(closure.Browser);
                     closure.Browser.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(closure.OnBrowserDocumentCompleted);
                     // TemplatePath holds the template file path; its full path is passed in as the
